@@ -1,0 +1,640 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Microsoft.Isam.Esent.Interop;
+using Microsoft.Win32;
+using System.Text.RegularExpressions;
+using Welbelix;
+using System.Linq;
+using System.Net.Mail;
+using System.Runtime.CompilerServices;
+using System.IO;
+
+
+
+
+namespace ExchangeMailBoxRecovery
+{
+    public partial class ExchangeMailBoxRecovery : Form
+    {
+        #region Methods
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadFolderTreeThread(object sender, DoWorkEventArgs e)
+        {
+            // Every failure in this method is swallowed, so an error while loading leaves no
+            // message and can leave the tree and list disabled with the busy indicator still
+            // showing, because the re-enable step at the end is skipped.
+            try
+            {
+                // The indicator is shown and both the folder tree and message list are disabled
+                // before loading, so the user cannot pick another folder while this one is being
+                // read.
+                if (jI9r4JdNRm.InvokeRequired)
+                {
+                    jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                    {
+                        jI9r4JdNRm.Visible = true;
+                        IDirwFAJDs.Enabled = false;
+                        XC5rBAn1Ct.Enabled = false;
+                    });
+                }
+                else
+                {
+                    jI9r4JdNRm.Visible = true;
+                    IDirwFAJDs.Enabled = false;
+                    XC5rBAn1Ct.Enabled = false;
+                }
+
+                // The lookup and list fill run through Invoke when called off the UI thread,
+                // because they read SelectedNode and clear and fill the list control, which must
+                // happen on the thread that owns them.
+                if (IDirwFAJDs.InvokeRequired)
+                {
+                    IDirwFAJDs.Invoke((MethodInvoker)delegate
+                    {
+                        string folderName = string.Empty;
+                        string parent_info = string.Empty;
+                        TreeNode tn;
+                        // If no folder's node matches the selected node, this fresh empty object
+                        // is used, so the load still runs against a folder with no ids.
+                        ExMailBoxFolderTreeClass objLocTree = new ExMailBoxFolderTreeClass();
+
+
+                        // Folders are matched to the tree by node reference, not by text, so two
+                        // folders with the same name still resolve to their own entries.
+                        foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+                        {
+                            tn = x.FolderTreeNode;
+                            if (IDirwFAJDs.SelectedNode == tn)
+                            {
+                                folderName = x.CLSTYPE.ToString();
+                                parent_info = x.FOLDER_NAME.ToString().ToLower();
+
+                                objLocTree = x;
+                                break;
+                            }
+                        }
+
+                        XC5rBAn1Ct.ClearObjects();
+                        // A null MessageHeaderList means the folder has not been read yet; once
+                        // read, its list is cached on the folder and shown again without touching
+                        // the database.
+                        if (objLocTree.MessageHeaderList == null)
+                        {
+                            RecurseTraverseFolder(objLocTree);
+                        }
+                        else
+                        {
+                            Wd7h9mDBrB = objLocTree.MessageHeaderList;
+                            XC5rBAn1Ct.AddObjects(objLocTree.MessageHeaderList);
+                        }
+                        // The new list is discarded at once by the next assignment, so sPsTrRcHWh
+                        // ends up as the same list object as the folder's MessageHeaderList, which
+                        // may still be null.
+                        sPsTrRcHWh = new List<ExMailHeaderClass>();
+                        sPsTrRcHWh = objLocTree.MessageHeaderList;
+
+                    });
+                }
+                else
+                {
+                    try
+                    {
+                        string folderName = string.Empty;
+                        string parent_info = string.Empty;
+                        TreeNode tn;
+                        ExMailBoxFolderTreeClass objLocTree = new ExMailBoxFolderTreeClass();
+
+                        foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+                        {
+                            tn = x.FolderTreeNode;
+                            if (IDirwFAJDs.SelectedNode == tn)
+                            {
+                                folderName = x.CLSTYPE.ToString();
+                                parent_info = x.FOLDER_NAME.ToString().ToLower();
+
+                                objLocTree = x;
+                                break;
+                            }
+                        }
+
+                        XC5rBAn1Ct.ClearObjects();
+                        if (objLocTree.MessageHeaderList == null)
+                        {
+                            RecurseTraverseFolder(objLocTree);
+                        }
+                        else
+                        {
+                            Wd7h9mDBrB = objLocTree.MessageHeaderList;
+                            XC5rBAn1Ct.AddObjects(objLocTree.MessageHeaderList);
+                        }
+                        sPsTrRcHWh = new List<ExMailHeaderClass>();
+                        sPsTrRcHWh = objLocTree.MessageHeaderList;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                // The status text is cleared through the tree's Invoke because the label belongs
+                // to the same UI thread.
+                if (IDirwFAJDs.InvokeRequired)
+                {
+                    IDirwFAJDs.Invoke((MethodInvoker)delegate
+                    {
+                        RdSr0eBTdu.Text = "";
+                    });
+                }
+                else
+                {
+                    RdSr0eBTdu.Text = "";
+                }
+
+                // The controls are re-enabled only when no exception escaped the steps above.
+                if (jI9r4JdNRm.InvokeRequired)
+                {
+                    jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                    {
+                        jI9r4JdNRm.Visible = false;
+                        IDirwFAJDs.Enabled = true;
+                        XC5rBAn1Ct.Enabled = true;
+                    });
+                }
+                else
+                {
+                    jI9r4JdNRm.Visible = false;
+                    IDirwFAJDs.Enabled = true;
+                    XC5rBAn1Ct.Enabled = true;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string getVerFolderFilter(int version, string fvalue)
+        {
+            string filter = "";
+            if (fvalue.ToLower() == "ipf.note")
+            {
+                if (version == 2013)
+                {
+                    filter = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipc.note.smime or ipc.note.voicemail or ipf.task or ipc.webx.21.activity or ipc.webx.21.record or ipm.rule.message";
+                }
+                else if (version == 2010)
+                {
+                    filter = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipm.winmail.dat or ipc.note.smime or ipf.conversationindex";
+                }
+                else
+                {
+                    filter = "";
+                }
+            }
+            else if (fvalue.ToLower() == "ipf.appointment")
+            {
+                if (version == 2013)
+                {
+                    filter = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipc.note.smime or ipc.note.voicemail or ipf.task or ipc.webx.21.activity or ipc.webx.21.record or ipm.rule.message";
+                }
+                else if (version == 2010)
+                {
+                    filter = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipm.winmail.dat or ipc.note.smime or ipf.conversationindex";
+                }
+                else
+                {
+                    filter = "";
+                }
+            }
+            else if (fvalue.ToLower() == "ipm.contact")
+            {
+                if (version == 2013)
+                {
+                    filter = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipc.note.smime or ipc.note.voicemail or ipf.task or ipc.webx.21.activity or ipc.webx.21.record or ipm.rule.message";
+                }
+                else
+                {
+                    filter = "";
+                }
+            }
+            return filter;
+        }
+
+        /// <summary>
+        /// Loads the headers of one folder. Any stored version other than 2013 or 2010 is treated
+        /// as 2003. The filter is always the "ipf.note" one, whatever the folder's own class is.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RecurseTraverseFolder(ExMailBoxFolderTreeClass s)
+        {
+
+            try
+            {
+                int ikversion = 2003;
+                if (MithU3KeXu == 2013)
+                {
+                    ikversion = 2013;
+                }
+                else if (MithU3KeXu == 2010)
+                {
+                    ikversion = 2010;
+                }
+                else
+                {
+                    ikversion = 2003;
+                }
+
+                string Path = getVerFolderFilter(ikversion, "ipf.note");
+                FillFilesListView(ikversion, Path, s);
+
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Finds the folder whose tree node is this exact node. If none matches, it returns a new
+        /// empty folder, never null, so callers must not treat the result as proof of a match.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private ExMailBoxFolderTreeClass GetSelectedFolder(TreeNode o)
+        {
+            ExMailBoxFolderTreeClass r = new ExMailBoxFolderTreeClass();
+            foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+            {
+                TreeNode tn = x.FolderTreeNode;
+                if (tn == o)
+                {
+                    r = x;
+                    break;
+                }
+            }
+            return r;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GetParentFoldersInfo(int ikversion, ExMailBoxFolderTreeClass s, ref string szSeqNo, ref string szParent, ref string szMessageId, ref string szTopParentName)
+        {
+            try
+            {
+                TreeNode t = s.FolderTreeNode;
+                TreeNode p = s.FolderTreeNode;
+                TreeNode pro = s.FolderTreeNode;
+
+                if (t != null)
+                {
+                    szSeqNo = s.seq_no.ToString();
+                    szTopParentName = t.Text;
+                    string n;
+                    while (t.Parent != null)
+                    {
+                        p = t;
+                        t = t.Parent;
+
+                        ExMailBoxFolderTreeClass p_loc = GetSelectedFolder(t);
+                        // t was just taken from a non-null Parent, so this branch is always the
+                        // one that runs.
+                        if (t != null)
+                        {
+                            n = t.Text.Replace("(deleted)", "");
+                            szTopParentName = n + "/" + szTopParentName;
+                            szTopParentName = szTopParentName.Replace("(deleted)", "");
+
+                            szParent = szParent + p_loc.seq_no.ToString() + ",";
+                        }
+                        else
+                        {
+
+                            if (!String.IsNullOrEmpty(szParent))
+                            {
+                                szParent = szParent + s.seq_no.ToString() + ",";
+                            }
+                        }
+
+                    }
+                    // p ends as the child just below the root, or the folder's own node when it
+                    // has no parent, and its text is kept as the top-level folder name.
+                    a86hAT1c8C = p.Text;
+
+                    t = p;
+                }
+
+                // Both branches set the same value, so szMessageId is always the folder's seq_no.
+                if (ikversion == 2003 || FGBhqpyZAw)
+                {
+                    szMessageId = s.seq_no.ToString();
+                }
+                else
+                {
+                    szMessageId = s.seq_no.ToString();
+                }
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        // check mailbox folder
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void tvFolders_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            // BeginUpdate and EndUpdate wrap the cascade so the tree redraws once and not once for
+            // each changed node.
+            IDirwFAJDs.BeginUpdate();
+            if (e.Node.Checked)
+            {
+                CheckSubTree(e.Node, true);
+            }
+            else
+            {
+                CheckSubTree(e.Node, false);
+            }
+            IDirwFAJDs.EndUpdate();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool CheckSubTree(TreeNode o, bool s)
+        {
+            if (o.Nodes.Count == 0)
+            {
+                return false;
+            }
+
+            foreach (TreeNode t in o.Nodes)
+            {
+                t.Checked = s;
+
+                if (CheckSubTree(t, s))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FillFilesListView(int ikversion, string FOLDERFILTER, ExMailBoxFolderTreeClass folder)
+        {
+            try
+            {
+                string sID = "";
+                string sFolderIdColumn = "";
+                string szTopParentName = "";
+
+                if (string.IsNullOrEmpty(sFolderIdColumn))
+                {
+                    sFolderIdColumn = MagicNumbers.MainFolderId;
+                }
+                // The results of these conversions are thrown away. They only throw when the value
+                // is not numeric, and that throw is caught below, so the folder is then left
+                // unloaded.
+                Convert.ToInt32(sFolderIdColumn);
+                if (ikversion == 2010)
+                {
+                    if (FGBhqpyZAw)
+                    {
+                        sFolderIdColumn = folder.ID.ToString();
+                    }
+                    else
+                    {
+                        sFolderIdColumn = folder.MailBoxID.ToString();
+                    }
+                    sID = folder.ID.ToString();
+
+                }
+                else
+                {
+                    sFolderIdColumn = folder.ID.ToString();
+                    sID = folder.ID.ToString();
+                }
+                string L_TopParentString = "";
+                Convert.ToInt32(folder.seq_no);
+
+                string fType = folder.CLSTYPE.ToString().ToLower();
+                if (string.IsNullOrEmpty(fType))
+                {
+                    fType = folder.FOLDER_NAME.ToString().ToLower();
+                }
+
+
+
+                if (ikversion != 2013)
+                {
+                    if (sID.Length > 16)
+                    {
+                        sID = sID.Substring(3);
+                    }
+                    if (sFolderIdColumn.Length > 16)
+                    {
+                        sFolderIdColumn = sFolderIdColumn.Substring(3);
+                    }
+                }
+                string szTopParentName2 = "";
+
+
+                string local_vol_folder = "";
+
+                // 2013 bind TopParentName
+                if (ikversion == 2013)
+                {
+                    local_vol_folder = folder.MailBoxID.ToString().ToLower();
+
+                    L_TopParentString = GetTopParentString(local_vol_folder, ikversion, FOLDERFILTER);
+                    szTopParentName2 = L_TopParentString;
+
+
+                    string Path = getVerFolderFilter(ikversion, "ipm.contact");
+                    szTopParentName = GetTopParentString(local_vol_folder, ikversion, Path);
+
+
+                }
+                else
+                {
+                    L_TopParentString = GetTopParentString(sFolderIdColumn, ikversion, FOLDERFILTER);
+                }
+
+
+
+                string Header_RCID_Col_ = "";
+                string ParentColumnPara_ = "";
+
+                GetMessageInformation(L_TopParentString, sID, ikversion.ToString(), 0, szTopParentName2, szTopParentName,
+                    local_vol_folder, Header_RCID_Col_, ParentColumnPara_, "", "", folder
+                    );
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string ReplaceString(String data, String strToMatch, String strWithReplace)
+        {
+            data = System.Text.RegularExpressions.Regex.Replace(data, strToMatch, strWithReplace, RegexOptions.IgnoreCase);
+            return data;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GetMessageInformation(string sFolderIdColumn, string sID, string MBXVersion, long Folder_SeqNo, string L_TopParent, string L_TopParentString, string LocalFolderMailBoxID, string Header_RCID_Col, string ParentColumn_Name_Para, string LocalFolderMailBoxID_2013, string LocalHierarchyID, ExMailBoxFolderTreeClass folderinfo)
+        {
+            try
+            {
+                Hashtable HeaderPropsTable = new Hashtable();
+                List<Func<JET_SESID, JET_TABLEID, string>> readColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
+                JET_SESID sesid = OkurXd8Xh3;
+                object dummy = null;
+                Hashtable colName = new Hashtable();
+                // MBXVersion holds the version as text, for example "2013", and it is compared
+                // with a string constant to choose which column set and logging routine to use.
+                if (MBXVersion == MagicNumbers.RootFolderId)
+                {
+                    string[] primaryCol = vrHhw9OLYp;
+                    CreateColumnReaders(sesid, Ymcre1So5F, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
+                    if (readColumns.Count > 0)
+                    {
+                        // The list is replaced only if it already holds items. Otherwise the
+                        // existing empty list is kept and filled by the logging call.
+                        if (Wd7h9mDBrB.Count > 0)
+                        {
+                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
+                            XC5rBAn1Ct.ClearObjects();
+                        }
+                        this.LogMessageInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
+                        folderinfo.MessageHeaderList = Wd7h9mDBrB;
+                    }
+                }
+                else
+                {
+                    string[] primary_Col_para = this.TypeBasedColumn(MBXVersion);
+                    CreateColumnReaders(sesid, Ymcre1So5F, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
+                    if (readColumns.Count > 0)
+                    {
+                        if (Wd7h9mDBrB.Count > 0)
+                        {
+                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
+                            XC5rBAn1Ct.ClearObjects();
+                        }
+                        else
+                        {
+                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
+                            XC5rBAn1Ct.ClearObjects();
+                        }
+                        this.LogTypedMessageInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
+                        folderinfo.MessageHeaderList = Wd7h9mDBrB;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ExportMailFileThread(object sender, DoWorkEventArgs e)
+        {
+            string msgnum = e.Argument.ToString();
+            MsgToPST(msgnum);
+        }
+
+        #region Form load
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            // Double buffering the message list reduces flicker when large header lists are
+            // cleared and filled.
+            SetDoubleBuffered(XC5rBAn1Ct);
+            this.pY9h0OTI2Z.ColorDepth = ColorDepth.Depth32Bit;
+            this.Dm4hKjVWUR.ColorDepth = ColorDepth.Depth32Bit;
+            this.pY9h0OTI2Z.ImageSize = new Size(16, 16);
+            this.Dm4hKjVWUR.ImageSize = new Size(16, 16);
+            this.nshh4ugSH3 = new IconListManager(this.pY9h0OTI2Z, this.Dm4hKjVWUR);
+            this.PkwrDZHkTH.SmallImageList = this.pY9h0OTI2Z;
+            this.PkwrDZHkTH.LargeImageList = this.Dm4hKjVWUR;
+
+            InitializeFormSettings();
+            // The form keeps a reference to itself here, after settings are initialised and before
+            // the list columns are set up.
+            gOJhFWPoQh = this;
+            OLVList();
+            this.MaximizeBox = true;
+        }
+        #endregion
+
+
+       
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private string getOutlookCommonFolders(string path)
+        {
+            try
+            {
+                string s = Convert.ToString(getOutlookInstallPath()).Trim();
+                // Only paths that contain "Common Files" are redirected. The local "temp_outlook"
+                // folder is used only when both KillAllApplicationProc calls for the MAPI file
+                // that is present succeed. In every other case the path is returned unchanged, and
+                // any exception gives an empty string.
+                if (path.Contains("Common Files"))
+                {
+                    if (File.Exists(replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll"))
+                    {
+                        bool t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll");
+                        if (t)
+                        {
+                            t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
+                        }
+                        if (t)
+                        {
+                            path = @"temp_outlook\";
+                        }
+                    }
+                    else if (File.Exists(replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll"))
+                    {
+                        bool t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll");
+                        if (t)
+                        {
+                            t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
+                        }
+                        if (t)
+                        {
+                            path = @"temp_outlook\";
+                        }
+                    }
+                }
+                return path;
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void tvFolders_AfterSelect(object sender, EventArgs e)
+        {
+            // Nothing is exported unless a message row is selected in the list.
+            object loca_obj = XC5rBAn1Ct.SelectedObject;
+            if (loca_obj == null)
+            {
+                return;
+            }
+            ExMailHeaderClass obj_loca = (ExMailHeaderClass)loca_obj;
+            if (obj_loca != null)
+            {
+                string file_num = obj_loca.szNo.ToString();
+                // A new worker is created for each selection, so clicking again starts another
+                // export without waiting for the last one. It is given the message's szNo as text.
+                zAAhNQ2j2A = new BackgroundWorker();
+                zAAhNQ2j2A.DoWork += new DoWorkEventHandler(this.ExportMailFileThread);
+                zAAhNQ2j2A.RunWorkerAsync(file_num);
+            }
+        }
+        #endregion
+    }
+}

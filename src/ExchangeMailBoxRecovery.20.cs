@@ -1,0 +1,710 @@
+namespace ExchangeMailBoxRecovery
+{
+	using Microsoft.Isam.Esent.Interop;
+	using Welbelix;
+	using System;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics;
+	using System.Runtime.CompilerServices;
+	using System.Text;
+	using System.Windows.Forms;
+
+	public partial class ExchangeMailBoxRecovery : Form
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExtractPhoneNumbers(string source, ref string mobile, ref string phone)
+		{
+			try
+			{
+				// These swaps run before the D6hA4g5q6s cleanup and are reversed inside the length
+				// check, so the characters they protect are not stripped with the hvBh53WPuh list.
+				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596));
+				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612));
+				D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+				// Text of 6 characters or fewer is left alone and the ref values are not touched.
+				// The length limit for a number is applied further down.
+				if (source.Length > 6)
+				{
+					source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590));
+					source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606));
+					int num = source.IndexOfAny(new char[]
+					{
+						'(',
+						'0',
+						'1',
+						'2',
+						'3',
+						'4',
+						'5',
+						'6',
+						'7',
+						'8',
+						'9'
+					});
+					string text = '\u00a0'.ToString();
+					// A phone value the caller already supplied is kept. Only an empty one is
+					// filled from the text.
+					if (num >= 0 && string.IsNullOrEmpty(phone))
+					{
+						source = source.Substring(num);
+						string text2 = source;
+
+						// This reads from the first '(' or digit for as long as each character is
+						// a digit, one of the listed separators or a no-break space. num moves in
+						// step, so after the loop it points at the first character that was not
+						// taken.
+						for (int i = 0; i < text2.Length; i++)
+						{
+							char c = text2[i];
+
+							if (!char.IsDigit(c) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2350) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219622) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207738) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217074) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219628) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219634) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219640) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219646) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219652) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219658) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888) && c.ToString() != text && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606))
+							{
+								break;
+							}
+							phone += c;
+							num++;
+						}
+						// This skips one more character past the end of the phone run, so the
+						// mobile search starts after the character that stopped it.
+						num++;
+					}
+					phone = phone.Trim();
+					if (source.Length > num)
+					{
+						if (source.Length > num)
+						{
+							source = source.Substring(num);
+						}
+						num = source.IndexOfAny(new char[]
+						{
+							'M'
+						});
+						// Text is cut at 'M' only when 'M' is not already the first character. If
+						// there is no 'M', the search covers everything left.
+						if (num > 0)
+						{
+							source = source.Substring(num);
+						}
+						num = source.IndexOfAny(new char[]
+						{
+							'(',
+							'0',
+							'1',
+							'2',
+							'3',
+							'4',
+							'5',
+							'6',
+							'7',
+							'8',
+							'9'
+						});
+						D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+						// As with phone, a non-empty mobile passed in is kept.
+						if (num >= 0 && string.IsNullOrEmpty(mobile))
+						{
+							source = source.Substring(num);
+							string text3 = source;
+
+							for (int j = 0; j < text3.Length; j++)
+							{
+								char c2 = text3[j];
+								if (!char.IsDigit(c2) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2350) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219622) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207738) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217074) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219628) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219634) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219640) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219646) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219652) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219658) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888) && c2.ToString() != text && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606))
+								{
+									break;
+								}
+								mobile += c2;
+							}
+						}
+					}
+					// Values of 6 characters or fewer are dropped, so a stray "12-34" never comes
+					// back as a number.
+					if (phone.Length <= 6)
+					{
+						phone = "";
+					}
+					if (mobile.Length <= 6)
+					{
+						mobile = "";
+					}
+					// When both searches land on the same run, only phone keeps it.
+					if (phone == mobile)
+					{
+						mobile = "";
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static DateTime GetDateValue(Hashtable values, DateTime defaultDate)
+		{
+			// The caller's default is returned when the table is null, the key is missing, the
+			// value is empty, or the value will not parse. Parsing uses the current culture.
+			if (values != null && values[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219718)] != null && !string.IsNullOrEmpty(values[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219718)].ToString()))
+			{
+				try
+				{
+					defaultDate = Convert.ToDateTime(values[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219718)].ToString());
+				}
+				catch
+				{
+				}
+			}
+			return defaultDate;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExitMenuItem_Click(object sender, EventArgs e)
+		{
+			Application.Exit();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExitButton_Click(object sender, EventArgs e)
+		{
+			Application.Exit();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AboutMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start(irGhu0naow.pd_about_url);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void MenuItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SaveMailboxMenuItem_Click(object sender, EventArgs e)
+		{
+			// Every piece of session, database and tree state is handed over before the modal
+			// ShowDialog call. The dialog works on these same references, so they must be set up
+			// first.
+			SaveMailbox saveMailbox = new SaveMailbox();
+			saveMailbox.StartPosition = FormStartPosition.CenterParent;
+			saveMailbox.AllMailBoxDetails = Ux1h3XhJ1c;
+			saveMailbox.treeView = IDirwFAJDs;
+			saveMailbox.EDBFilePath = tG3hC4x36b;
+			saveMailbox.exchangeVersion = MithU3KeXu;
+			saveMailbox.EsentdbSession = UpurQbOtgb;
+			saveMailbox.EsentdbSesssionID = OkurXd8Xh3;
+			saveMailbox.EsentdbInstance = B7XrdNXTss;
+			saveMailbox.EsentdbID = Ymcre1So5F;
+			saveMailbox.szAppData = Gm8rzuAZcb;
+			saveMailbox.session = mYmhGgUuox;
+			saveMailbox.pd = irGhu0naow;
+			saveMailbox.SoftwareAs = b0JhgAmXJy;
+			saveMailbox.szTableList = qQlTVDpYoM;
+			saveMailbox.MailBoxRecovery = gOJhFWPoQh;
+			saveMailbox.LstSpecialCharaters = hvBh53WPuh;
+			saveMailbox.AllTableList = RsGTGhgGlC;
+			saveMailbox.AttachmentTableName20032007 = bKHhdmy4lJ;
+			saveMailbox.ispubdb = FGBhqpyZAw;
+			saveMailbox.AllMailboxFolderTreeList = gxnh7gdFIw;
+			saveMailbox.FormClosed += OnSaveMailboxClosed;
+			saveMailbox.ShowDialog();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OpenMenuItem_Click(object sender, EventArgs e)
+		{
+			yhWK5yThg(null, null);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ToolStripItem_Click(object sender, EventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// This decodes "=?charset?encoding?text?=" words and keeps the text around them. flag is
+		/// true inside a word, flag2 is true once any word has been seen, and num counts the '?'
+		/// characters in the current word.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string DecodeMimeEncodedWords(string value)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+
+			StringBuilder stringBuilder2 = new StringBuilder();
+
+			StringBuilder stringBuilder3 = new StringBuilder();
+
+			bool flag = false;
+
+			bool flag2 = false;
+
+			bool flag3 = true;
+
+			int num = 0;
+
+			int i = 0;
+
+			while (i < value.Length)
+			{
+				char c = value[i];
+
+				switch (c)
+				{
+					case '=':
+						{
+							char c2 = (i == value.Length - 1) ? ' ' : value[i + 1];
+
+							char c3 = (i == value.Length - 1) ? '\\' : value[i + 1];
+
+							flag3 = (c3 != '?');
+
+							bool flag4 = !flag && c2 == '?';
+
+							if (flag4)
+							{
+								// After the first encoded word, plain text that is only whitespace
+								// is dropped. This way two words split by a folded line join with
+								// no gap.
+								if (!flag2 || (flag2 && stringBuilder2.ToString().Trim().Length > 0))
+								{
+									stringBuilder.Append(stringBuilder2.ToString());
+								}
+								stringBuilder2 = new StringBuilder();
+								flag2 = true;
+								flag = true;
+								num = 0;
+							}
+							break;
+						}
+					case '?':
+						{
+							char c4 = (i < 1) ? '\\' : value[i - 1];
+
+							flag3 = (c4 != '=');
+
+							if (flag)
+							{
+								num++;
+								char c6 = (i == value.Length - 1) ? ' ' : value[i + 1];
+
+								// The fourth '?' followed by '=' ends the word. For example,
+								// "=?utf-8?Q?abc?=" has '?' at count 1, 2, 3 and then 4. The whole
+								// word, including "?=", goes to PjiVARx3AJ, and i moves past both
+								// characters.
+								bool flag5 = num > 3 && c6 == '=';
+								if (flag5)
+								{
+									flag = false;
+									stringBuilder3.Append(c.ToString());
+									stringBuilder3.Append(c6.ToString());
+									stringBuilder.Append(PjiVARx3AJ(stringBuilder3.ToString()));
+									stringBuilder3 = new StringBuilder();
+									i += 2;
+									continue;
+								}
+							}
+							break;
+						}
+				}
+				bool flag6 = flag;
+
+				if (flag6)
+				{
+					// Inside a word, '_' becomes a space except right next to the "=?" that opens
+					// it.
+					if (flag3)
+					{
+						stringBuilder3.Append(('_' == c) ? ' ' : c);
+					}
+					else
+					{
+						stringBuilder3.Append(('_' == c) ? c : c);
+					}
+					i++;
+				}
+				else
+				{
+					stringBuilder2.Append(c);
+					i++;
+				}
+			}
+			// Plain text still waiting after the last word is added here.
+			stringBuilder.Append(stringBuilder2.ToString());
+			return stringBuilder.ToString();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string DecodeQuotedPrintable(Encoding encoding, string value)
+		{
+			return DecodeQuotedPrintable(encoding, value, 0, false);
+		}
+
+		/// <summary>
+		/// This decodes in place. num is the write index and never passes i, so the decoded bytes
+		/// overwrite the input from the start. Because of Encoding.ASCII, any non-ASCII character
+		/// in value has already become '?' before decoding.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static string DecodeQuotedPrintable(Encoding encoding, string value, int start, bool skipEncodedWordEnd)
+		{
+			byte[] bytes = Encoding.ASCII.GetBytes(value);
+
+			int i = start;
+
+			int num = i;
+
+			while (i < bytes.Length)
+			{
+				byte b = bytes[i];
+
+				char[] array = new char[2];
+
+				byte b2 = b;
+
+				switch (b2)
+				{
+					case 61:
+						{
+							// An '=' in the last two bytes cannot hold two hex digits, so it is
+							// copied as is.
+							bool flag2 = i >= bytes.Length - 2;
+							if (flag2)
+							{
+								bytes[num] = bytes[i];
+								num++;
+								i++;
+							}
+							else
+							{
+								int num2 = 0;
+								for (int j = 0; j < 2; j++)
+								{
+									char c2 = (char)bytes[i + j + 1];
+									if ('\r' == c2 || '\n' == c2)
+									{
+										num2++;
+									}
+								}
+								// A soft line break, where '=' is followed by CR or LF, is dropped
+								// together with up to two line-break characters.
+								if (num2 > 0)
+								{
+									i += 1 + num2;
+								}
+								else
+								{
+									try
+									{
+										// For example, "=41" writes the single byte 0x41 and moves
+										// i ahead by 3.
+										array[0] = (char)bytes[i + 1];
+										array[1] = (char)bytes[i + 2];
+										byte b3 = Convert.ToByte(new string(array, 0, 2), 16);
+										bytes[num] = b3;
+										num++;
+										i += 3;
+									}
+									catch (Exception)
+									{
+										// If the hex is not valid, only the '=' is dropped. The
+										// two characters after it are copied on the next passes.
+										i++;
+									}
+								}
+							}
+							break;
+						}
+					case 63:
+						{
+							// When the caller asks, the "?=" that ends an encoded word is dropped
+							// instead of copied.
+							bool flag3 = skipEncodedWordEnd && bytes[i + 1] == 61;
+							if (flag3)
+							{
+								i += 2;
+							}
+							else
+							{
+								bytes[num] = bytes[i];
+								num++;
+								i++;
+							}
+							break;
+						}
+					case 62:
+					default:
+						{
+							bytes[num] = bytes[i];
+							num++;
+							i++;
+							break;
+						}
+				}
+			}
+			string text = string.Empty;
+			int k = num - start;
+			bool flag = k > 0;
+			if (flag)
+			{
+				// Only the compacted part from start to num is decoded with the given encoding. If
+				// nothing was written, the result is an empty string.
+				text = encoding.GetString(bytes, start, k);
+			}
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SupportMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start(irGhu0naow.pd_support_url);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void HelpMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start(irGhu0naow.pd_helpurl);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void BuyMenuItem_Click(object sender, EventArgs e)
+		{
+			Process.Start(irGhu0naow.pd_buyurl);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AboutButton_Click(object sender, EventArgs e)
+		{
+			Process.Start(irGhu0naow.pd_about_url);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SaveButton_Click(object sender, EventArgs e)
+		{
+			SaveMailboxMenuItem_Click(null, null);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyActivationState()
+		{
+			// The string put in b0JhgAmXJy here is also the test in ShowEvaluationDialog. The
+			// unlicensed branch must keep using the same dwASLo7YBS(6072) value, or the notice
+			// will stop showing.
+			bool flag = XWqlOjstP();
+			if (flag)
+			{
+				try
+				{
+					PdName = irGhu0naow.pd_title;
+					b0JhgAmXJy = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203118);
+					base.Text = PdName + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203130) + irGhu0naow.pd_version;
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, irGhu0naow.pd_title);
+				}
+			}
+			else
+			{
+				try
+				{
+					b0JhgAmXJy = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6072);
+					PdName = irGhu0naow.pd_title;
+					base.Text = PdName + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219740) + irGhu0naow.pd_version;
+				}
+				catch (Exception ex2)
+				{
+					MessageBox.Show(ex2.Message, irGhu0naow.pd_title);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ShowEvaluationDialog()
+		{
+			// The evaluation dialog is shown only in the mode set by the else branch of
+			// ApplyActivationState.
+			bool flag = b0JhgAmXJy == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6072);
+			if (flag)
+			{
+				EvaluationsDlg evaluationsDlg = new EvaluationsDlg();
+				evaluationsDlg.Owner = this;
+				evaluationsDlg.pd = irGhu0naow;
+				evaluationsDlg.StartPosition = FormStartPosition.CenterParent;
+				evaluationsDlg.FormClosed += OnEvaluationDialogClosed;
+				evaluationsDlg.ShowDialog();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void OnDialogClosed(object sender, FormClosedEventArgs e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void OnEvaluationDialogClosed(object sender, FormClosedEventArgs e)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ShowProgress()
+		{
+			jI9r4JdNRm.Visible = true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void HideProgress()
+		{
+			jI9r4JdNRm.Visible = false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadFolderTree()
+		{
+			SZ7VOkUC6i(IDirwFAJDs, tG3hC4x36b);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ClearStatus()
+		{
+			RdSr0eBTdu.Text = "";
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static bool IsCjkExtendedCharacter(char value)
+		{
+			return value >= 131072 && value <= 64045;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void DisableControls()
+		{
+			// This is the reverse of EnableControls. The progress indicator and the tree and list
+			// controls switch together while work runs.
+			jI9r4JdNRm.Visible = true;
+			IDirwFAJDs.Enabled = false;
+			XC5rBAn1Ct.Enabled = false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ShowSelectedFolderMessages()
+		{
+			try
+			{
+				// This starts as an empty object so that, when no folder matches the selected
+				// node, the code below still has a target. Its MessageHeaderList then sends it to
+				// zKoqGRYQHr.
+				L6ThvXa9is = new ExMailBoxFolderTreeClass();
+				using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = gxnh7gdFIw.GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						ExMailBoxFolderTreeClass current = enumerator.Current;
+						TreeNode folderTreeNode = current.FolderTreeNode;
+						bool flag = IDirwFAJDs.SelectedNode == folderTreeNode;
+						if (flag)
+						{
+							current.CLSTYPE.ToString();
+							current.FOLDER_NAME.ToString().ToLower();
+							L6ThvXa9is = current;
+							break;
+						}
+					}
+				}
+				XC5rBAn1Ct.ClearObjects();
+				// A folder's headers are loaded once. Later selections reuse the list stored on
+				// the folder.
+				bool flag2 = L6ThvXa9is.MessageHeaderList == null;
+				if (flag2)
+				{
+					zKoqGRYQHr(L6ThvXa9is);
+				}
+				else
+				{
+					Wd7h9mDBrB = L6ThvXa9is.MessageHeaderList;
+					XC5rBAn1Ct.AddObjects(L6ThvXa9is.MessageHeaderList);
+				}
+				// This points at the selected folder's own list, not at a copy.
+				sPsTrRcHWh = new List<ExMailHeaderClass>();
+				sPsTrRcHWh = L6ThvXa9is.MessageHeaderList;
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ResetStatus()
+		{
+			RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void EnableControls()
+		{
+			jI9r4JdNRm.Visible = false;
+			IDirwFAJDs.Enabled = true;
+			XC5rBAn1Ct.Enabled = true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadBooleanColumn(JET_SESID session, JET_TABLEID table)
+		{
+			// Every Read*Column method reads the column held in vQ5hLisLvM, so that field must be
+			// set to the current column before any of them is called. All of them share one format
+			// string.
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsBoolean(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadByteColumn(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsByte(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadInt16Column(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt16(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadInt32Column(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt32(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadInt64Column(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt64(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadFloatColumn(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsFloat(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadDoubleColumn(JET_SESID session, JET_TABLEID table)
+		{
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsDouble(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string ReadBinaryColumn(JET_SESID session, JET_TABLEID table)
+		{
+			// Binary columns are turned into text by H96AA906fg instead of the shared format
+			// string.
+			return H96AA906fg(Api.RetrieveColumn(session, table, vQ5hLisLvM));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void OnSaveMailboxClosed(object sender, FormClosedEventArgs e)
+		{
+		}
+	}
+}

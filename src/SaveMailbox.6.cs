@@ -1,0 +1,717 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Isam.Esent.Interop;
+
+namespace ExchangeMailBoxRecovery
+{
+    public partial class SaveMailbox : Form
+    {
+        private void LoadMessageHeaders(string PST_X5, string folders, List<Func<JET_SESID, JET_TABLEID, string>> headers, string table_name, long lng, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, ref Hashtable htbl, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
+        {
+            // Column values are joined with this sequence and split back on it, so the i-th entry
+            // of parse lines up with the i-th reader in headers. A value that contains the
+            // sequence would shift every later position.
+            string TitleStr = "\u0001\u0001\u07FE";
+            JET_SESID session = EsentdbSesssionID;
+            JET_DBID dbid = EsentdbID;
+            // Counts listed headers. It numbers each header from 0 and drives the edition limit.
+            aYjYGjQGem = 0;
+
+            bool IsClusturedIndex = false;
+
+            if (headers.Count > 0)
+            {
+                using (var table = new Table(session, dbid, PST_X5, OpenTableGrbit.ReadOnly))
+                {
+                    // Sequential hint for the forward scan; it is cleared again after the loop.
+                    Api.JetSetTableSequential(session, table, SetTableSequentialGrbit.None);
+                    IsClusturedIndex = true;
+
+                    byte[] col_items_bytearray = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(folders);
+
+                    Api.JetSetCurrentIndex(session, table, "Parent");
+                    // Positions at the first record whose Parent key is at or after this folder's
+                    // id. If no such key exists, JetSeek throws, and the catch in
+                    // LoadFolderHeaders ends the load with nothing assigned.
+                    Api.MakeKey(session, table, col_items_bytearray, MakeKeyGrbit.NewKey);
+                    Api.JetSeek(session, table, SeekGrbit.SeekGE);
+
+                    do
+                    {
+                        // lng counts every record visited, including skipped ones. It is a
+                        // by-value parameter, so the caller's value does not change.
+                        lng++;
+
+                        // From a worker thread, only the progress bar moves. On the UI thread the
+                        // bar is left alone, and the tree object's count and the label are updated
+                        // instead.
+                        if (this.v82knkweja.InvokeRequired)
+                        {
+                            this.v82knkweja.Invoke((MethodInvoker)delegate { this.v82knkweja.Value += 1; });
+                        }
+                        else
+                        {
+                            if (i5EYtvngUn != null)
+                            {
+                                i5EYtvngUn.loaded_message_count = lng;
+                                this.tHxkmlumCo.RefreshObject(i5EYtvngUn);
+                            }
+                            this.hhOkjbjDkq.Text = lng.ToString() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222500);
+
+                        }
+
+                        // This flag is checked once per record, after the progress update, so
+                        // setting it stops the scan at the next record.
+                        if (wYMYHfvSrG)
+                        {
+                            break;
+                        }
+                        // Any exception in this block discards only the current record, and the
+                        // scan goes on. That includes a column position of -1 used to index parse.
+                        try
+                        {
+                            string[] parse = null;
+
+                            // The query is deferred. Each column reader runs only when ChsH6ktyTg
+                            // enumerates it, and it reads whatever record the cursor is on at that
+                            // moment, so the query must be consumed before TryMoveNext moves on.
+                            IEnumerable<string> query = (from func in headers select func(session, table));
+
+                            string messages_Array = String.Empty;
+                            try
+                            {
+                                messages_Array = ChsH6ktyTg(query, TitleStr);
+                            }
+                            catch (Exception exp)
+                            {
+                                exp.ToString();
+                            }
+                            // A continue inside the do-while still evaluates TryMoveNext, so an
+                            // unreadable record is skipped, not retried.
+                            if (string.IsNullOrEmpty(messages_Array)) continue;
+                            parse = messages_Array.Split(new string[] { TitleStr }, StringSplitOptions.None);
+
+                            int j = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
+
+                            // The Parent index is ordered by folder id, so the first record with
+                            // another parent ends this folder's run. If the parent column is not
+                            // found (-1), this check never stops the scan, and it runs on to the
+                            // table's end or the edition limit.
+                            if (j != -1 && parse[j] != folders)
+                            {
+                                break;
+                            }
+
+                            string _sz2Subject = "";
+                            string _szStrFrom = "";
+                            string _szStrTo = "";
+                            string _szStrCc = "";
+
+                            string _szAttachment = "";
+                            int szAttachment, szdate, szUnkDate, szSentDate, szCc, szMsgType, szMsgItemSize, szSubject, szSeekKey, szAttachInfo, szPriority, szUnread;
+
+
+                            szAttachment = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760));
+                            szdate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666));
+                            szUnkDate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694));
+                            szSentDate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720));
+                            zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
+                            szPriority = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792));
+                            szUnread = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816));
+                            szMsgType = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832));
+                            szSeekKey = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860));
+                            szCc = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898));
+                            szSubject = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940));
+                            zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5968));
+                            szMsgItemSize = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998));
+                            szAttachInfo = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010));
+
+                            if (parse[szAttachment] != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(202784))
+                            {
+                                _szAttachment = dVjHPb1CpB(parse[szAttachInfo]);
+                            }
+                            else
+                            {
+                                _szAttachment = parse[szAttachment];
+                            }
+
+                            string _szEmail = "";
+
+                            // The type checks below test the message-type column, not a sender
+                            // column.
+                            string _szFrom = parse[szMsgType];
+                            var _szcc = parse[szCc];
+
+                            // Only this first pattern reads the header text from the subject
+                            // column. Every other type uses the Cc column.
+                            if (_szFrom.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216748)))
+                            {
+                                _szcc = parse[szSubject];
+                            }
+                            else if (_szFrom.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216768)))
+                            {
+                                _szcc = parse[szCc];
+                            }
+                            else if (_szFrom.ToLower().Contains("maildelivery"))
+                            {
+                                _szcc = parse[szCc];
+                            }
+                            else
+                            {
+                                _szcc = parse[szCc];
+                            }
+                            _szcc = _szcc.Replace("\u0009", "");
+                            _szcc = _szcc.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207902), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
+                            var message = _szcc.Split(new[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207450) }, StringSplitOptions.RemoveEmptyEntries);
+
+                            _szStrFrom = _szStrTo = _szStrCc = "";
+                            _szEmail = _sz2Subject = "";
+                            string XHeader = "";
+
+                            if (_szFrom.ToLower().Contains("postmaster"))
+                            {
+                                string item = parse[szSubject];
+
+                                yJjHUdmG0P(ref _szStrFrom, item, "From");
+                                yJjHUdmG0P(ref _sz2Subject, item, "Subject");
+                            }
+                            else
+                            {
+                                var item = parse[szSubject];
+                                string str_onvert_txt = "";
+                                EmKHa9YDms(ref str_onvert_txt, item);
+                                _szStrFrom = str_onvert_txt;
+
+                                str_onvert_txt = "";
+                                uYEHbKk0se(ref str_onvert_txt, item);
+                                _sz2Subject = str_onvert_txt;
+                            }
+
+                            // For delivery reports with no sender found, the Original-Recipient
+                            // value from the header text is shown as the sender.
+                            if (_szFrom.ToLower().Contains("maildelivery") && _szStrFrom == "")
+                            {
+                                _szStrFrom = KjYHKIvKrX(_szcc, "Original-Recipient");
+                            }
+
+                            // Only header text containing "commail" is scanned here. Each field
+                            // keeps its first match and never overwrites a value already set
+                            // above, so the postmaster and maildelivery results take precedence.
+                            if (_szcc.ToLower().Contains("commail"))
+                            {
+                                foreach (var msg in message)
+                                {
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458)) && _szStrFrom == "")
+                                    {
+                                        _szStrFrom = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458), "").Trim();
+                                    }
+
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502)) && _szStrTo == "")
+                                    {
+                                        _szStrTo = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502), "").Trim();
+                                    }
+
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534)) && _szStrCc == "")
+                                    {
+                                        _szStrCc = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534), "").Trim();
+                                    }
+
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910)) && _szEmail == "")
+                                    {
+                                        _szEmail = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910), "").Trim();
+                                    }
+
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372)) && _sz2Subject == "")
+                                    {
+                                        _sz2Subject = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372), "").Trim();
+                                    }
+
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922)) && XHeader == "")
+                                    {
+                                        XHeader = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922), "").Trim();
+                                    }
+                                }
+                            }
+
+                            // A record is listed only if a sender or a subject was found. Other
+                            // records are dropped silently but are still counted in lng.
+                            if (!string.IsNullOrEmpty(_szStrFrom) || !string.IsNullOrEmpty(_sz2Subject))
+                            {
+                                // Everything from the first '=' on is dropped, not decoded. "Hello
+                                // =?utf-8?B?SGk=?=" becomes "Hello ", and "a=b =?x" becomes "a".
+                                if (_sz2Subject.Contains("=?"))
+                                {
+                                    string[] _check = _sz2Subject.Split('=');
+                                    _sz2Subject = _check[0];
+
+                                }
+
+                                ExMailHeaderClass op = new ExMailHeaderClass();
+                                op = new ExMailHeaderClass();
+                                op.szNo = aYjYGjQGem;
+                                op.szAttachment = _szAttachment;
+                                op.szItemSize = parse[szMsgItemSize].ToString();
+                                op.szSeekKey = parse[szSeekKey];
+                                op.szDomainMail = "";
+                                op.szType = parse[szMsgType];
+                                op.szReply = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936);
+                                op.szFrom = _szStrFrom;
+                                op.szFromIsp = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936);
+                                op.szSubject = _sz2Subject;
+                                op.szSentDate = EfIH170Nyy(parse[szSentDate], IsClusturedIndex);
+                                op.szUnKnownDate = EfIH170Nyy(parse[szUnkDate], IsClusturedIndex);
+                                op.szDate = EfIH170Nyy(parse[szdate], IsClusturedIndex);
+                                op.szTO = _szStrTo;
+                                op.szCHARSET = r43YVifIaw;
+                                op.szMailBoxID = MAILBOX_DB_ID;
+                                op.szCurrentFolderID = folders;
+                                op.szNodeName = "";
+                                op.szPriority = parse[szPriority];
+                                op.szUnread = parse[szUnread];
+
+                                aYjYGjQGem++;
+
+                                // Every edition but "Survey" stops once the counter passes 29. The
+                                // test comes after the increment and before the add, so the record
+                                // that brings the counter to 30 is not added.
+                                if (SoftwareAs != "Survey" && aYjYGjQGem > 29)
+                                {
+                                    break;
+                                }
+
+                                // InvokeRequired is read from the progress bar but the label is
+                                // written, which relies on both controls belonging to the same
+                                // thread.
+                                if (this.v82knkweja.InvokeRequired)
+                                {
+                                    this.v82knkweja.Invoke((MethodInvoker)delegate { this.rqmk312iIs.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject; });
+                                }
+                                else
+                                {
+                                    this.rqmk312iIs.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject;
+                                }
+
+                                if (op != null)
+                                {
+                                    op.BodyTableName = bodytablename;
+                                    op.AttachmentTableName = attachtablename;
+
+                                    // The list and the grid are kept in step. LoadFolderHeaders
+                                    // later hands this list to the folder object.
+                                    noCkQsFVb8.Add(op);
+                                    tHxkmlumCo.AddObject(op);
+
+
+                                }
+                            }
+
+                        }
+                        catch { }
+                    }
+                    while (Api.TryMoveNext(session, table));
+                    Api.JetResetTableSequential(session, table, ResetTableSequentialGrbit.None);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Splits value into plain text and =?charset?encoding?text?= words, and decodes each word
+        /// with DecodeEncodedWord. A null value throws at value.Length.
+        /// </summary>
+        private static string DecodeEncodedWords(string value)
+        {
+            StringBuilder returnValue = new StringBuilder();
+            StringBuilder inputBuilder = new StringBuilder();
+            StringBuilder tempBuilder = new StringBuilder();
+            bool inUtf8 = false;
+            bool inB64 = false;
+            bool appendToInput = true;
+
+            // start position in the string
+            int i = 0;
+            int qMarkCount = 0;
+            while (i < value.Length)
+            {
+                // the char in the underlying array
+                char currentChar = value[i];
+                switch (currentChar)
+                {
+                    case '=':
+                        // At the last character nextChar is ' ', so a trailing '=' never opens a
+                        // word.
+                        char nextChar = (i == value.Length - 1) ? ' ' : value[i + 1];
+                        appendToInput = !(nextChar == '?');
+
+                        /**
+                         * The not-in-utf8 case is harder because we 
+                         * would need to figure out whether the UTF-8
+                         * string has already been parsed. 
+                         */
+                        if (!inUtf8 && nextChar == '?')
+                        {
+                            if (!inB64 || (inB64 && tempBuilder.ToString().Trim().Length > 0))
+                            {
+                                returnValue.Append(tempBuilder.ToString());
+                            }
+                            tempBuilder = new StringBuilder();
+                            inB64 = true;
+                            inUtf8 = true;
+                            qMarkCount = 0;
+                        }
+                        break;
+                    case '?':
+                        appendToInput = !((i >= 1) && (value[i - 1] == '='));
+
+                        // if we are inside escaped utf-8
+                        // then look ahead for the end of it and process
+                        if (inUtf8)
+                        {
+                            qMarkCount++;
+                            char followingChar = (i == value.Length - 1) ? ' ' : value[i + 1];
+                            // After "=?", the counter reaches 1 on that same '?', then 2 and 3
+                            // after the charset and the encoding letter. The fourth '?' followed
+                            // by '=' therefore closes the word. A '=' inside the word, such as
+                            // base64 padding, does nothing, because the '=' case acts only outside
+                            // a word.
+                            if (qMarkCount > 3 && followingChar == '=')
+                            {
+                                inUtf8 = false;
+                                tempBuilder.Append(currentChar);
+                                tempBuilder.Append(followingChar);
+                                returnValue.Append(DecodeEncodedWord(tempBuilder.ToString()));
+                                tempBuilder = new StringBuilder();
+                                // Steps past the '?' and '=' just appended.
+                                i = i + 2;
+                                continue;
+                            }
+                        }
+
+                        break;
+                }
+
+                if (inUtf8)
+                {
+                    if (appendToInput)
+                    {
+                        // Q encoding writes spaces as '_'. B-encoded text never contains '_', so
+                        // this mapping changes only Q words.
+                        tempBuilder.Append(('_' == currentChar) ? ' ' : currentChar);
+                    }
+                    else
+                    {
+                        tempBuilder.Append(('_' == currentChar) ? currentChar : currentChar);
+                    }
+
+                    i++;
+                }
+                else
+                {
+                    inputBuilder.Append(currentChar);
+                    i++;
+                }
+            }
+
+            // append the remainder
+            returnValue.Append(inputBuilder.ToString());
+            return returnValue.ToString();
+        }
+
+        private static string DecodeQuotedPrintable(Encoding encoding, string quotedString)
+        {
+            return DecodeQuotedPrintable(encoding, quotedString, 0, false);
+        }
+
+        /// <summary>
+        /// Decodes in place: dstPos never passes srcPos, so decoded bytes overwrite ones already
+        /// read. Characters become bytes through ASCII, which writes '?' for any non-ASCII
+        /// character. Example: with offset 10, "=?utf-8?Q?a=41?=" yields "aA".
+        /// </summary>
+        private static string DecodeQuotedPrintable(Encoding encoding, string quotedString, int offset, bool isUnderlineAsSpace)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(quotedString);
+
+            // strip out all soft line breaks and
+            // decode all the octets as we go
+            int srcPos = offset;
+            int dstPos = srcPos;
+            while (srcPos < bytes.Length)
+            {
+                byte currentByte = bytes[srcPos];
+                char[] hexChunk = new char[2];
+                switch (currentByte)
+                {
+                    // possible "soft line break"
+                    case (byte)'=':
+
+                        // if the next 2 chars are not available (the string possibly ends here...)
+                        if (srcPos >= (bytes.Length - 2))
+                        {
+                            bytes[dstPos++] = bytes[srcPos];
+                            srcPos++;
+                        }
+                        else
+                        {
+                            // filter out soft line breaks
+                            int softBreakLen = 0;
+                            for (int i = 0; i < 2;i++)
+                            {
+                                char nextChar = (char)bytes[srcPos + 1 + i];
+                                if ('\r' == nextChar || '\n' == nextChar)
+                                {
+                                    softBreakLen++;
+                                }
+                            }
+                            // soft line break, ignore it and skip forward
+                            if (softBreakLen > 0)
+                            {
+                                srcPos += (1 + softBreakLen);
+                            }
+                            // potential octet
+                            else
+                            {
+                                try
+                                {
+                                    hexChunk[0] = (char)bytes[srcPos + 1];
+                                    hexChunk[1] = (char)bytes[srcPos + 2];
+                                    byte octetValue = Convert.ToByte(new string(hexChunk, 0, 2), 16);
+                                    bytes[dstPos++] = octetValue;
+                                    srcPos += 3;
+                                }
+                                catch (Exception)
+                                {
+                                    // A pair that is not hex drops only the '=', so "=ZZ" becomes
+                                    // "ZZ".
+                                    srcPos++;
+                                }
+                            }
+                        }
+                        break;
+                    case (byte)'?':
+                        // With isUnderlineAsSpace set, a '?' followed by '=' is dropped, which
+                        // removes the closing ?= of an encoded word. Underscores are not mapped
+                        // here.
+                        if (isUnderlineAsSpace && bytes[srcPos + 1] == 0x3d)
+                        {
+                            srcPos += 2;
+                        }
+                        else
+                        {
+                            bytes[dstPos++] = bytes[srcPos];
+                            srcPos++;
+                        }
+                        break;
+                    default:
+                        bytes[dstPos++] = bytes[srcPos];
+                        srcPos++;
+                        break;
+                }
+            }
+
+            // now decode with the specified charEncoding
+            string returnValue = string.Empty;
+            // Only bytes from offset onward are decoded and returned.
+            int decodedByteCount = dstPos - offset;
+            if (decodedByteCount > 0)
+            {
+                returnValue = encoding.GetString(bytes, offset, decodedByteCount);
+            }
+            return returnValue;
+        }
+
+        /// <summary>
+        /// A string that does not both start with "=?" and end with "?=" comes back unchanged. For
+        /// "=?utf-8?B?SGk=?=", IndexOf gives 7, so the charset is "utf-8". The letter at 8 is 'B',
+        /// the offset is 10, and the 4 characters "SGk=" decode to "Hi". An unknown charset makes
+        /// GetEncoding throw, and bad base64 makes FromBase64String throw. Any letter other than B
+        /// or Q gives an empty string.
+        /// </summary>
+        private static string DecodeEncodedWord(string inputString)
+        {
+            StringBuilder buffer = new StringBuilder();
+            // check for the correct base string =? ..... ?=
+            if (!inputString.StartsWith("=?")) return inputString;
+            if (!inputString.EndsWith("?=")) return inputString;
+
+
+            // extract chars between the =? ?= delimiters
+            string encodedString = inputString.Substring(2, inputString.IndexOf("?", 2) - 2);
+
+            // default charencoding == US-ASCII
+            Encoding charEncoder = Encoding.ASCII;
+
+            // set charEncoder if explicit charEncoding specified
+            if (!string.IsNullOrEmpty(encodedString))
+            {
+                charEncoder = Encoding.GetEncoding(encodedString);
+            }
+
+            // extract encoding type
+            char enc = inputString[encodedString.Length + 3];
+
+            // offset for subsequent parsing
+            int offset = encodedString.Length + 5;
+
+            // normalize encType
+            char c = Char.ToLowerInvariant(enc);
+            switch (c)
+            {
+                case 'b':
+                    String valueToConvert = inputString.Substring(offset, inputString.Length - (offset) - 2);
+                    byte[] convertedValue = Convert.FromBase64String(valueToConvert);
+                    String convertedChar = charEncoder.GetString(convertedValue);
+                    buffer.Append(convertedChar);
+                    break;
+                case 'q':
+                    buffer.Append(DecodeQuotedPrintable(charEncoder, inputString, offset, true));
+                    break;
+                default:
+                    break;
+            }
+
+            return buffer.ToString();
+        }
+
+        /// <summary>
+        /// "Message" folders read the ba7kX8jnjq columns and go through LoadMessageHeaders. Any
+        /// other type takes its columns from GetColumnNames and goes through TFwHct6St4. Every
+        /// exception is swallowed, so a failed load leaves the folder's MessageHeaderList as it
+        /// was.
+        /// </summary>
+        private void LoadFolderHeaders(String PST_X5, string folders, string folderType, long lng, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
+        {
+            try
+            {
+                List<Func<JET_SESID, JET_TABLEID, string>> headerstoquery = new List<Func<JET_SESID, JET_TABLEID, string>>();
+
+                JET_SESID lsession = EsentdbSesssionID;
+                object tableobj = null;
+                //Collect the Value in hashtable
+                Hashtable htbl1 = new Hashtable();
+                if (folderType == "Message")
+                {
+                    string[] Column_Names = ba7kX8jnjq;
+                    dwfHN3bh8u(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    if (headerstoquery.Count > 0)
+                    {
+                        // A new list is made instead of clearing the old one, so a list already
+                        // given to another folder object keeps its headers.
+                        if (noCkQsFVb8.Count > 0) { noCkQsFVb8 = new List<ExMailHeaderClass>(); this.tHxkmlumCo.ClearObjects(); }
+
+                        LoadMessageHeaders(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
+
+
+                        TreeFolderObj.MessageHeaderList = noCkQsFVb8;
+                    }
+                }
+                else
+                {
+                    string[] Column_Names = GetColumnNames(folderType);
+
+                    dwfHN3bh8u(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+
+                    if (headerstoquery.Count > 0)
+                    {
+                        // All three branches end with a fresh list for this folder.
+                        if (noCkQsFVb8 == null)
+                            noCkQsFVb8 = new List<ExMailHeaderClass>();
+                        else
+                            if (noCkQsFVb8.Count > 0)
+                            {
+                                noCkQsFVb8 = new List<ExMailHeaderClass>();
+                            }
+                            else
+                            {
+                                noCkQsFVb8 = new List<ExMailHeaderClass>();
+                            }
+
+                        TFwHct6St4(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
+
+
+                        TreeFolderObj.MessageHeaderList = noCkQsFVb8;
+                    }
+                }
+
+            }
+            catch
+            {
+
+                
+            }
+
+
+        }
+
+        /// <summary>
+        /// Names match exactly and case-sensitively. "Inbox" and "DeletedItems" share one list.
+        /// "Messages" swaps ContentIndex and ReceivedByEmailType for SubmitDate and NewItem. Any
+        /// other name gets an array holding one empty name.
+        /// </summary>
+        private string[] GetColumnNames(string tableName)
+        {
+            String[] returnValue = new String[] { "" };
+            string[] szSQLColumn;
+            try
+            {
+                if (tableName == "Inbox" || tableName == "DeletedItems")
+                {
+
+                    string[] templateColumns = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance",
+                                                             "Attachment","ConversationId","Ancestor","ContentIndex","ContentLength","ContentTag","IdNoseeing",
+                                                             "NoAttachSeekkey", "ReceivedByEmailAddress","ReceivedByEmailType" };
+                    szSQLColumn = templateColumns;
+                }
+                else if (tableName == "Messages")
+                {
+                    string[] templateColumns = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance", "SubmitDate",
+                                                             "Attachment","ConversationId","Ancestor","NewItem","ContentLength","ContentTag","IdNoseeing",
+                                                             "NoAttachSeekkey", "ReceivedByEmailAddress" };
+
+                    szSQLColumn = templateColumns;
+                }
+                else
+                {
+                    szSQLColumn = returnValue;
+                }
+
+            }
+            catch
+            {
+                szSQLColumn = returnValue;
+            }
+
+            return szSQLColumn;
+
+        }
+
+        /// <summary>
+        /// Makes the list end in ',' and turns each of five "+IQ " sequences into a comma, so "a+IQ
+        /// &amp;b" gives "a,b,". A null list makes EndsWith throw, and the catch returns it as
+        /// null.
+        /// </summary>
+        private static string NormalizeAddressList(string addressList)
+        {
+
+            try
+            {
+                if (!addressList.EndsWith(",")) addressList = addressList + ",";
+                addressList = addressList.Replace("+IQ &", ",");
+                addressList = addressList.Replace("+IQ Ig", ",");
+                addressList = addressList.Replace("+IQ ,", ",");
+                addressList = addressList.Replace("+IQ -", ",");
+                addressList = addressList.Replace("+IQ .", ",");
+                return addressList;
+            }
+            catch
+            {
+                return addressList;
+            }
+
+
+
+        }
+    }
+}
