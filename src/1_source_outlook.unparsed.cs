@@ -41,7 +41,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        byte[] b_filetime = StringToByteArray(sVal.ToString());
+                        byte[] b_filetime = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(sVal.ToString());
 
                         if (b_filetime.Length == 8)
                         {
@@ -96,7 +96,7 @@ namespace ExchangeMailBoxRecovery
                             // runs from wherever the cursor stands.
                             if (SearchFilter == "MailScanDownload")
                             {
-                                byte[] ByteArrayFilter1 = StringToByteArray(StrHex16Uid);
+                                byte[] ByteArrayFilter1 = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(StrHex16Uid);
                                 Api.JetSetCurrentIndex(session, table, "Index_PR_SEARCH_KEY");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
@@ -104,7 +104,7 @@ namespace ExchangeMailBoxRecovery
                             else if (SearchFilter == "MailBoxView_L")
                             {
                                 isTrue = true;
-                                byte[] ByteArrayFilter1 = StringToByteArray(StrHex16Uid);
+                                byte[] ByteArrayFilter1 = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(StrHex16Uid);
                                 Api.JetSetCurrentIndex(session, table, "IMAP_Sequence_number_index");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
@@ -114,13 +114,13 @@ namespace ExchangeMailBoxRecovery
 
                         do
                         {
-                            N7PYADhkeF = theLogPath + "\\" + System.Guid.NewGuid().ToString();
+                            logFilePath = szAppData + "\\" + System.Guid.NewGuid().ToString();
 
                             r43YVifIaw = "";
-                            KLQYqgSrpV = "";
-                            e9BYroHjek = "";
-                            TN2Yhj10T8 = "";
-                            RmLYTm3DXp = "";
+                            strClientLngCode = "";
+                            strClientLngCodeCNT = "";
+                            replayExceptionMsg = "";
+                            emailFolderName = "";
 
                             RecordCountVal++;
                             // The progress count and label are updated through Invoke when called
@@ -134,7 +134,7 @@ namespace ExchangeMailBoxRecovery
                                         i5EYtvngUn.loaded_message_count = RecordCountVal;
                                         tHxkmlumCo.RefreshObject(i5EYtvngUn);
                                     }
-                                    hhOkjbjDkq.Text = RecordCountVal.ToString() + " Email.";
+                                    LBLEDBRecCountData.Text = RecordCountVal.ToString() + " Email.";
                                 });
                             }
                             else
@@ -144,7 +144,7 @@ namespace ExchangeMailBoxRecovery
                                     i5EYtvngUn.loaded_message_count = RecordCountVal;
                                     tHxkmlumCo.RefreshObject(i5EYtvngUn);
                                 }
-                                hhOkjbjDkq.Text = RecordCountVal.ToString() + " Email.";
+                                LBLEDBRecCountData.Text = RecordCountVal.ToString() + " Email.";
                             }
 
                             // Checked before and after each row so a cancel flag set from the UI
@@ -166,7 +166,7 @@ namespace ExchangeMailBoxRecovery
                                 string RowDataQrac = string.Empty;
                                 try
                                 {
-                                    RowDataQrac = JoinColumnValues(columsValueQrac, Separator);//以某組字元串接陣列value 值
+                                    RowDataQrac = JoinStrings(columsValueQrac, Separator);//以某組字元串接陣列value 值
                                 }
                                 catch (Exception er)
                                 {
@@ -237,12 +237,12 @@ namespace ExchangeMailBoxRecovery
 
                                         if (ColInternetAccountStamped != -1)
                                         {
-                                            byte[] StampedBytes = StringToByteArray(arrColumnValue[ColInternetAccountStamped]);
+                                            byte[] StampedBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(arrColumnValue[ColInternetAccountStamped]);
                                             messagebodytext = Encoding.UTF8.GetString(StampedBytes);
                                             // The stamped address bytes are decoded as UTF-8 and
                                             // the NUL characters are stripped; the builder gets
                                             // twice the text length as capacity.
-                                            messagebodytext = ReplaceInStringBuilder(new StringBuilder(messagebodytext, messagebodytext.Length * 2), "\0", "");
+                                            messagebodytext = replaceString(new StringBuilder(messagebodytext, messagebodytext.Length * 2), "\0", "");
                                         }
                                         if (ColMessageID == -1)
                                         {
@@ -297,7 +297,7 @@ namespace ExchangeMailBoxRecovery
                                             }
                                         }
 
-                                        ExMailHeader1 = AddMailHeader(session, dbid, Point_de_montage_folder_id, arrColumnValue, SearchFilter, isTrue, FieldValue, sInternetHeaderTableName, StrHex16Uid, "", ref tblcolumnIDIndex, ExMailBoxCategory_);
+                                        ExMailHeader1 = CreateMailHeader(session, dbid, Point_de_montage_folder_id, arrColumnValue, SearchFilter, isTrue, FieldValue, sInternetHeaderTableName, StrHex16Uid, "", ref tblcolumnIDIndex, ExMailBoxCategory_);
                                         if (ExMailHeader1 != null)
                                         {
                                             ExMailHeader1.BodyTableName = sBodyTableName;
@@ -319,12 +319,12 @@ namespace ExchangeMailBoxRecovery
                                             {
                                                 v82knkweja.Invoke((MethodInvoker)delegate
                                                 {
-                                                    this.rqmk312iIs.Text = "Collecting Emails " + ExMailHeader1.szSubject;
+                                                    this.Genstatuslbl.Text = "Collecting Emails " + ExMailHeader1.szSubject;
                                                 });
                                             }
                                             else
                                             {
-                                                this.rqmk312iIs.Text = "Collecting Emails " + ExMailHeader1.szSubject;
+                                                this.Genstatuslbl.Text = "Collecting Emails " + ExMailHeader1.szSubject;
                                             }
                                         }
                                     }
@@ -355,7 +355,7 @@ namespace ExchangeMailBoxRecovery
         private int GetHeaderColumnIndex(string columnName)
         {
             int IndexVale = 0;
-            foreach (ExSetColumnNameWithIndex ExSetColumnNameWithIndex_ in NnuYYnoflg)
+            foreach (ExSetColumnNameWithIndex ExSetColumnNameWithIndex_ in lstSetColumnName)
             {
                 if (ExSetColumnNameWithIndex_.ColumnName == columnName)
                 {

@@ -40,7 +40,7 @@ namespace ExchangeMailBoxRecovery
                 // the row or left blank.
                 if (mappingTableColumnArray.Length >= 5)
                 {
-                    if (STATUS_ONLINE(mappingTableColumnArray[3].Trim()))
+                    if (IsAllZeros(mappingTableColumnArray[3].Trim()))
                     {
                         // With no mailbox id, a row whose column 1 differs from this value is
                         // dropped without adding a node.
@@ -339,7 +339,7 @@ namespace ExchangeMailBoxRecovery
                             string columnsData = string.Empty;
                             try
                             {
-                                columnsData = JoinColumnValues(values, sMcuFol);
+                                columnsData = JoinValues(values, sMcuFol);
                             }
                             catch (Exception ex)
                             {
@@ -406,7 +406,7 @@ namespace ExchangeMailBoxRecovery
             string attIDs = string.Empty;
             List<string> valuesAttachmentTable = new List<string>();
             List<ExMessageAttachment> attList = new List<ExMessageAttachment>();
-            valuesAttachmentTable = ucfirst_parse_str(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
+            valuesAttachmentTable = Ry7VfjDk6Z(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
             ExMessageAttachment messageAttachment = null;
             try
             {
@@ -425,7 +425,7 @@ namespace ExchangeMailBoxRecovery
                         // "1A2B000000000000". Longer ids are kept as they are.
                         string AttachmentTableID = valuesAttachmentTable[RecipIndex].ToString().PadRight(16, '0');
                         messageAttachment = new ExMessageAttachment();
-                        messageAttachment = FetchAttachmentValues(objExchMessageHeader.AttachmentTableName, AttachmentTableID, objExchMessageHeader);
+                        messageAttachment = ReadAttachment(objExchMessageHeader.AttachmentTableName, AttachmentTableID, objExchMessageHeader);
                         attList.Add(messageAttachment);
                     }
                 }
@@ -473,7 +473,7 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 string sMsgString = string.Empty;
-                sMsgString = ReadMessageBodyData(objExchMessageHeader.BodyTableName, SKeyWithoutSave7, sMcu_Sbnm2, objExchMessageHeader);
+                sMsgString = ReadMessageBody(objExchMessageHeader.BodyTableName, SKeyWithoutSave7, sMcu_Sbnm2, objExchMessageHeader);
                 bodyData = sMsgString;
             }
             catch
@@ -569,7 +569,7 @@ namespace ExchangeMailBoxRecovery
                     if (!string.IsNullOrEmpty(bodyString))
                     {
                         string bodyTableName = bKHhdmy4lJ;
-                        ParseMessageBodyData(bodyString, bodyTableName, true, messageHeader);
+                        egXVckF6db(bodyString, bodyTableName, true, messageHeader);
                     }
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))
                     {
@@ -602,7 +602,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 if (sVersion == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203432))
                 {
-                    ExtractMessageTableData(sVersion, sBodyTableName, sSeekKey, false, ref itemTable, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                    h8TV4yKXuS(sVersion, sBodyTableName, sSeekKey, false, ref itemTable, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))
                     {
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554))
@@ -641,7 +641,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207718))
                         {
-                            ExtractCalendarItemData(sSeekKey, sBodyTableName, messageHeader.szSentDate, messageHeader.szDate, ref itemTable, messageHeader);
+                            iZAVKekbCd(sSeekKey, sBodyTableName, messageHeader.szSentDate, messageHeader.szDate, ref itemTable, messageHeader);
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213572))
                         {
@@ -650,7 +650,7 @@ namespace ExchangeMailBoxRecovery
                             // fetch just before it.
                             if (messageHeader.coulmnArrayList != null)
                             {
-                                ExtractContactItemData(messageHeader.coulmnArrayList, ref itemTable, messageHeader.szSubject);
+                                ExtractRecipientEntries(messageHeader.coulmnArrayList, ref itemTable, messageHeader.szSubject);
                                 messageHeader.ContactItems = itemTable;
                             }
                         }

@@ -76,7 +76,7 @@ namespace ExchangeMailBoxRecovery
                 }
 
                 // Names are handed over in line order, and duplicates are not removed here.
-                fO6qgrk4d7(names, ref table, key); names.Clear(); lineList.Clear();
+                getpstdatamy1(names, ref table, key); names.Clear(); lineList.Clear();
             }
             catch { }
         }

@@ -81,13 +81,13 @@ namespace ExchangeMailBoxRecovery
                 // MailData.Length is read before the null test, so a null array throws here and
                 // the outer catch returns null. Any row whose type field is all digits is skipped
                 // and yields no header.
-                if (MailData.Length >= 10 && MailData != null && !IsDigits(MailData[strType_Index]))
+                if (MailData.Length >= 10 && MailData != null && !IsAllDigits(MailData[strType_Index]))
                 {
                     //Data->MailDomainID
                     if (Type == "MS.Outlook" && !string.IsNullOrEmpty(MailData[DomainMail_Index].ToString()))
                     {
                         string sValue = string.Empty;
-                        GetReadColumnValue(MailData[DomainMail_Index], ref sValue, false);
+                        DecodeText(MailData[DomainMail_Index], ref sValue, false);
                         MailData[DomainMail_Index] = sValue;
                     }
 
@@ -138,9 +138,9 @@ namespace ExchangeMailBoxRecovery
                             {
                                 ht.Clear();
                             }
-                            Initial(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
+                            RetriveColumnNames(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
 
-                            strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, bSeekkey, Type);
+                            strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, bSeekkey);
                         }
 
                         if (Type == "Outlook Express")
@@ -151,23 +151,23 @@ namespace ExchangeMailBoxRecovery
                             {
                                 ht.Clear();
                             }
-                            Initial(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
-                            byte[] ByteArrayAfterSerialize = BinarySerializer.SerializeToByteArray(strValue);
-                            strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, ByteArrayAfterSerialize, Type);
+                            RetriveColumnNames(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
+                            byte[] ByteArrayAfterSerialize = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(strValue);
+                            strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, ByteArrayAfterSerialize);
                         }
 
                         if (Type == "MS.Outlook" || Type == "ML/MSG")
                         {
                             // The parts come back in the order of szColumnid: [0] wide transport
                             // headers, [1] wide body, [2] narrow headers, [3] narrow body.
-                            // GetRetrieveData joins them with " $$<<MBDATACUT>>$$ ", so the spaces
+                            // JoinValues joins them with " $$<<MBDATACUT>>$$ ", so the spaces
                             // around each marker stay in the parts.
                             string[] strRead = strBufferData.Split(new string[] { "$$<<MBDATACUT>>$$" }, StringSplitOptions.None);
                             if (strRead.Length >= 2)
                             {
                                 string strFrom = "";
                                 string strTO1 = "";
-                                GetFromTo(strRead, MailData[strFrom_Index], MailData[strFromISP_Index], ref strFrom, ref strTO1);
+                                ResolveDisplayName(strRead, MailData[strFrom_Index], MailData[strFromISP_Index], ref strFrom, ref strTO1);
 
                                 string strU_From = "";
                                 string strU_TO = "";
@@ -177,7 +177,7 @@ namespace ExchangeMailBoxRecovery
                                 // column values, but only when they are non-empty.
                                 if (strRead.Length >= 4 && !string.IsNullOrEmpty(strRead[3]))
                                 {
-                                    GetSubjectAndBody(ref strU_From, ref strU_TO, ref strU_MailBody1, ref strU_Subject, strRead[3]);
+                                    ParseHeaders(ref strU_From, ref strU_TO, ref strU_MailBody1, ref strU_Subject, strRead[3]);
                                     if (!string.IsNullOrEmpty(strU_From))
                                     {
                                         strFrom = strU_From;
@@ -191,12 +191,12 @@ namespace ExchangeMailBoxRecovery
                                         MailData[strSubject_Index] = strU_Subject;
                                     }
                                 }
-                                // When no recipient was parsed, GetCharset searches the header
+                                // When no recipient was parsed, ExtractEmailAddresses searches the header
                                 // part for one. It receives strTO by ref and may still leave it
                                 // empty.
                                 if (string.IsNullOrEmpty(strTO))
                                 {
-                                    GetCharset(strRead[0], ref strTO);
+                                    ExtractEmailAddresses(strRead[0], ref strTO);
                                 }
                                 MailData[strFrom_Index] = strFrom;
                             }
@@ -210,10 +210,10 @@ namespace ExchangeMailBoxRecovery
                             string strU_Subject = "";
                             // Outlook Express rows carry only headers and BodyDownload, so the
                             // headers are always at [0] and the parsed body at [1].
-                            GetCharset(strRead[0], ref strTO);
+                            ExtractEmailAddresses(strRead[0], ref strTO);
                             if (strRead.Length >= 2)
                             {
-                                GetSubjectAndBody(ref strU_From, ref strU_TO, ref strU_MailBody1, ref strU_Subject, strRead[1]);
+                                ParseHeaders(ref strU_From, ref strU_TO, ref strU_MailBody1, ref strU_Subject, strRead[1]);
                                 // The sender slot for Outlook Express rows is fixed at position 9.
                                 // Later code reads the sender from this index, not the one looked
                                 // up in columnids.
@@ -381,7 +381,7 @@ namespace ExchangeMailBoxRecovery
             //Mail Parser
             try
             {
-                string szFrom = DecodeFromMime(Data);
+                string szFrom = DecodeMimeEncodedWords(Data);
                 return szFrom;
             }
             catch
@@ -432,7 +432,7 @@ namespace ExchangeMailBoxRecovery
                      break;
                 case 'q':
                 {
-                    buffer.Append(HexDecode(CharacterSet, strText, startIndex, true));
+                    buffer.Append(DecodeQuotedPrintable(CharacterSet, strText, startIndex, true));
                 }
                      break;
             }
@@ -464,14 +464,14 @@ namespace ExchangeMailBoxRecovery
                     // greater than this one. If no exact match exists, the columns come from the
                     // next record in index order.
                     Api.JetSeek(dwSid, table, SeekGrbit.SeekGE);
-                    // Select is lazy, so each column reader runs only when GetRetrieveData
+                    // Select is lazy, so each column reader runs only when JoinValues
                     // enumerates the sequence. That happens while the table is still open inside
                     // this using block.
                     IEnumerable<string> strList = lszColumn.Select(x => x(dwSid, table));
                     string szData = string.Empty;
                     try
                     {
-                        szData = GetRetrieveData(strList, @" $$<<MBDATACUT>>$$ ");
+                        szData = JoinValues(strList, @" $$<<MBDATACUT>>$$ ");
                     }
                     catch (Exception innError)
                     {
@@ -520,7 +520,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         // 2007 values are raw bytes, and only an 8-byte result is read as a UTC
                         // FILETIME. Any other length gives "".
-                        Byte[] temptimedata = BinarySerializer.SerializeToByteArray(DataSrc.ToString());
+                        Byte[] temptimedata = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(DataSrc.ToString());
                         if (temptimedata.Length == 8)
                         {
                             timeStr = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0)).ToString();
@@ -560,7 +560,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        Byte[] temptimedata = BinarySerializer.SerializeToByteArray(DataSrc.ToString());
+                        Byte[] temptimedata = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(DataSrc.ToString());
                         if (temptimedata.Length == 8)
                         {
                             DateTime tempDate = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0));
@@ -601,7 +601,7 @@ namespace ExchangeMailBoxRecovery
                     // The stored value is a code page number, so only ASCII digit text is passed
                     // to GetEncoding. ysThTqcm5I receives its header name, such as "utf-8" for
                     // 65001.
-                    if (! string.IsNullOrEmpty(A1khePTHnl) && IsAscii(A1khePTHnl))
+                    if (! string.IsNullOrEmpty(A1khePTHnl) && IsAllDigits(A1khePTHnl))
                     {
                         Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(A1khePTHnl));
                         ysThTqcm5I = tEncoding.HeaderName;
@@ -630,7 +630,7 @@ namespace ExchangeMailBoxRecovery
                         if (CHARSETIndex.Count > Index)
                             A1khePTHnl = CHARSETIndex[Index].ToString();
                     }
-                    if (!string.IsNullOrEmpty(A1khePTHnl) && IsAscii(A1khePTHnl))
+                    if (!string.IsNullOrEmpty(A1khePTHnl) && IsAllDigits(A1khePTHnl))
                     {
                         Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(A1khePTHnl));
                         ysThTqcm5I = tEncoding.HeaderName;
@@ -658,7 +658,7 @@ namespace ExchangeMailBoxRecovery
                         if (CHARSETIndex.Count > Index)
                             oQBhz8xRQ9 = CHARSETIndex[Index].ToString();
                     }
-                    if (!string.IsNullOrEmpty(oQBhz8xRQ9) && IsAscii(oQBhz8xRQ9))
+                    if (!string.IsNullOrEmpty(oQBhz8xRQ9) && IsAllDigits(oQBhz8xRQ9))
                     {
                         Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(oQBhz8xRQ9));
                         yC5hHHQaQJ = tEncoding.HeaderName;
@@ -681,7 +681,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                Encoding tEncoding = GetWriteEncoding(A1khePTHnl);
+                Encoding tEncoding = GetEncodingByName(A1khePTHnl);
                 StreamWriter sw = new StreamWriter(strfile, false, tEncoding);
                 sw.Write(strSource);
                 sw.Close();
@@ -718,7 +718,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 
                 // Every '>' is removed, not only the leading one.
-                strSource = StringReplace(new StringBuilder(strSource, strSource.Length * 2), ">", "");
+                strSource = ReplaceText(new StringBuilder(strSource, strSource.Length * 2), ">", "");
                  
                 string lastSixChar = string.Empty;
                 if (strSource.Length >=6)
@@ -805,11 +805,11 @@ namespace ExchangeMailBoxRecovery
                 // message.
                 if (!string.IsNullOrEmpty(Td9hkPjWJx))
                 {
-                    tWriteEncoding = GetWriteEncoding(Td9hkPjWJx);
+                    tWriteEncoding = GetEncodingByName(Td9hkPjWJx);
                 }
                 else
                 {
-                    tWriteEncoding = GetWriteEncoding(A1khePTHnl);
+                    tWriteEncoding = GetEncodingByName(A1khePTHnl);
                 }
                 sr = new StreamWriter(strfile, false, tWriteEncoding);
                 if (sr != null)

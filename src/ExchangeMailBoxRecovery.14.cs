@@ -34,26 +34,26 @@ namespace ExchangeMailBoxRecovery
             string result;
             try
             {
-                string[] pPropertyColumns = GetPropertyColumns(2003, object_type, "");
+                string[] pPropertyColumns = GetTableColumns(2003, object_type, "");
                 List<Func<JET_SESID, JET_TABLEID, string>> columnReaders = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sesid = jetSession;
+                JET_SESID sesid = OkurXd8Xh3;
                 object listPropertyRecordNumber = null;
                 Hashtable htPRRecordNumber = new Hashtable();
-                // PrepareColumnReaders fills htPRRecordNumber with the index of each property
-                // column. ReadRecordContent then joins those columns into one string that
-                // SplitValues breaks back apart. The indexes in the map therefore assume the same
+                // RetriveColumnNames fills htPRRecordNumber with the index of each property
+                // column. ReadColumnValue then joins those columns into one string that
+                // Ry7VfjDk6Z breaks back apart. The indexes in the map therefore assume the same
                 // column order in both steps.
-                PrepareColumnReaders(sesid, jetTable, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
-                Content = ReadRecordContent(sesid, jetTable, strTemp1, columnReaders, bookmark);
+                RetriveColumnNames(sesid, Ymcre1So5F, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
+                Content = ReadColumnValue(sesid, Ymcre1So5F, strTemp1, columnReaders, bookmark);
                 List<string> values = new List<string>();
                 // From here on, values[i] is the text of column i. Every index looked up through
                 // htPRRecordNumber points into this list.
-                values = SplitValues(Content, EncodedStrings.Get(207644), false);
+                values = Ry7VfjDk6Z(Content, EncodedStrings.Get(207644), false);
                 if (object_type.ToLower() == EncodedStrings.Get(208040).ToLower())
                 {
                     // Only this branch re-maps property keys to value indexes before lookup. The
-                    // other branches rely on the map as PrepareColumnReaders left it.
-                    MapPropertyIndexes(htPRRecordNumber, values);
+                    // other branches rely on the map as RetriveColumnNames left it.
+                    DecodeColumnValues(htPRRecordNumber, values);
                     bool isUnicode = false;
                     if (htPRRecordNumber[EncodedStrings.Get(208130)] != null)
                     {
@@ -77,12 +77,12 @@ namespace ExchangeMailBoxRecovery
                             content = string.Empty;
                             // The cleaned text is turned back into bytes so the HTML decoder can
                             // work on the raw body rather than on its string form.
-                            byte[] plain_text = DataConverter.StringToBytes(Content);
-                            Content = DecodeHtmlBody(plain_text, htmlDecodeSettings, htmlDecodeFlags);
+                            byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
+                            Content = DecompressRtf(plain_text, GrkhSNaZbx, Gm8rzuAZcb);
                             // The StringBuilder capacity of twice the length is only a starting
                             // size. An empty Content gives a capacity of 0, which is allowed.
                             Content = ReplaceText(new StringBuilder(Content, Content.Length * 2), EncodedStrings.Get(206136), "");
-                            Content = CleanHtmlBody(Content);
+                            Content = RtfToHtml(Content);
                             ExMailBodyClass body = new ExMailBodyClass();
                             body.MessageBody = Content;
                             body.MessageType = EncodedStrings.Get(208168);
@@ -99,7 +99,7 @@ namespace ExchangeMailBoxRecovery
                             CleanValue(Content, ref content, true);
                             Content = content;
                             content = string.Empty;
-                            byte[] plain_text = DataConverter.StringToBytes(Content);
+                            byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
                             // This source is read as UTF-8 and then cleaned a second time, because
                             // decoding can produce characters that the first pass never saw.
                             string decodedText = System.Text.Encoding.UTF8.GetString(plain_text);
@@ -131,18 +131,18 @@ namespace ExchangeMailBoxRecovery
                             // Encoded bodies go through byte decoding; anything else goes through
                             // ConvertBodyText. Both paths end with the same marker removal and the
                             // same message type.
-                            if (IsEncodedBody(Content))
+                            if (IsEncodedText(Content))
                             {
-                                byte[] plain_text = DataConverter.StringToBytes(Content);
+                                byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
                                 // The decode step runs only when the column named by value8001047
                                 // has text. That index comes from the map lookup near the top of
                                 // this branch.
                                 if (plain_text != null && !string.IsNullOrEmpty(values[Convert.ToInt32(value8001047)]))
                                 {
-                                    // bodyDecodeInfo is passed by ref and is reset first, so
+                                    // NCHhYwvk6B is passed by ref and is reset first, so
                                     // output from a previous record does not remain in it.
-                                    bodyDecodeInfo = "";
-                                    plain_text = DecodeBodyBytes(plain_text, bodyDecodeContext, ref bodyDecodeInfo);
+                                    NCHhYwvk6B = "";
+                                    plain_text = UplAioGxXD(plain_text, EbShhSSjW7, ref NCHhYwvk6B);
                                 }
                                 if (isUnicode)
                                 {
@@ -156,7 +156,7 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 else if (plain_text != null)
                                 {
-                                    Content = GetBodyEncoding(bodyCodePage).GetString(plain_text);
+                                    Content = GetEncodingByName(A1khePTHnl).GetString(plain_text);
                                 }
                                 else
                                 {
@@ -209,10 +209,10 @@ namespace ExchangeMailBoxRecovery
                     Content = Content.Replace(EncodedStrings.Get(206136), "");
                     content = Content;
                     CleanValue(Content, ref content, true);
-                    // ResolveText rewrites content in place through resolveTable. Copying content
+                    // CleanSpecialCharacters rewrites content in place through hvBh53WPuh. Copying content
                     // into Content right after this captures the text before the final marker
                     // removal and trim, so the return value differs from the stored field.
-                    ResolveText(ref content, resolveTable, "", EncodedStrings.Get(213800));
+                    CleanSpecialCharacters(ref content, hvBh53WPuh, "", EncodedStrings.Get(213800));
                     Content = content;
                     content = content.Replace(EncodedStrings.Get(215182), "");
                     content = content.Trim();

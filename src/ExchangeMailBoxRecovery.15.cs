@@ -30,7 +30,7 @@ namespace ExchangeMailBoxRecovery
 				List<Func<JET_SESID, JET_TABLEID, string>> list = new List<Func<JET_SESID, JET_TABLEID, string>>();
 				object state = null;
 				Hashtable values = new Hashtable();
-				this.U9MAVdvOmN(this.OkurXd8Xh3, this.Ymcre1So5F, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
+				this.RetriveColumnNames(this.OkurXd8Xh3, this.Ymcre1So5F, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
 				string text2 = "";
 				text = text2;
 			}
@@ -131,7 +131,7 @@ namespace ExchangeMailBoxRecovery
 						// processing.
 						int.Parse(text3, NumberStyles.HexNumber);
 						string text5 = string.Empty;
-						text5 = eLrVb3SKNV(text2, 2010, "MBXPR06A001");
+						text5 = GetTopParentString(text2, 2010, "MBXPR06A001");
 						this.B8IVjnVn2S(text5, text, "");
 					}
 				}
@@ -547,7 +547,7 @@ namespace ExchangeMailBoxRecovery
 					string text2 = "";
 					// When the helper produces non-empty text, it replaces the headers for all
 					// later parsing.
-					eDHAbKP1T6(headers, ref text2, true);
+					DecodeText(headers, ref text2, true);
 					if (!string.IsNullOrEmpty(text2))
 					{
 						headers = text2;

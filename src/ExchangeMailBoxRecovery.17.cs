@@ -84,13 +84,13 @@ namespace ExchangeMailBoxRecovery
                     yakhjpRbm2 = true;
                 }
 
-                Convert.ToString(stLVn0BUYy()).Trim();
+                Convert.ToString(getOutlookInstallPath()).Trim();
                 // If HDXnKDoYl returns false, lPuLk7t7v runs. The short sleeps with DoEvents let
                 // the form repaint between steps. i09V7uxuAH runs only when writing the header
                 // bytes failed.
-                if (!HDXnKDoYl(tG3hC4x36b, ekkhngYsdH, pUAhcZq9B8))
+                if (!AttachEdbDatabase(tG3hC4x36b, ekkhngYsdH, pUAhcZq9B8))
                 {
-                    lPuLk7t7v();
+                    CloseEdbDatabase();
                     Thread.Sleep(0x64);
                     Application.DoEvents();
                     if (!status)
@@ -142,7 +142,7 @@ namespace ExchangeMailBoxRecovery
                 // Rows are read only when at least one column reader was produced.
                 if (list.Count > 0)
                 {
-                    qsNAjloNZd(sessionId, Ymcre1So5F, strTableName, filePath, fileName, list, columnTable);
+                    ExtractMappingTableSubFolders(sessionId, Ymcre1So5F, strTableName, filePath, fileName, list, columnTable);
                 }
             }
             catch
@@ -604,14 +604,14 @@ namespace ExchangeMailBoxRecovery
         {
             // First pass: the location is taken from the decoded text, scanning segments from the
             // end. The second-to-last segment is checked first, down to index 3.
-            string strXML = wSGAOnBUnW(strStartPattern, source, false, strStartPattern1, strStartPattern2, pstMSG);
+            string strXML = ReadColumnValue(strStartPattern, source, false, strStartPattern1, strStartPattern2, pstMSG);
             string estimatedEndTime = "";
             string endDate = "";
             string startDate = "";
             
             try
             {
-                string cleanedRtf = rXGAvJu9mA(new StringBuilder(strXML, strXML.Length * 2), @"\", "");
+                string cleanedRtf = ReplaceText(new StringBuilder(strXML, strXML.Length * 2), @"\", "");
                 var segments = cleanedRtf.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, System.StringSplitOptions.RemoveEmptyEntries).ToList();
                 var segmentData = string.Empty;
 
@@ -670,7 +670,7 @@ namespace ExchangeMailBoxRecovery
                                     var tbIterationCount = Regex.Matches(temp1, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217392)).Count;
                                     if (tbIterationCount <= 0)
                                     {
-                                        if (!p32Ar0eu6P(temp1.Substring(temp1.Length - 3)))
+                                        if (!IsAllDigits(temp1.Substring(temp1.Length - 3)))
                                         {
                                             locFirstIndex = temp1.IndexOf('8');
                                         }
@@ -711,7 +711,7 @@ namespace ExchangeMailBoxRecovery
             }
             catch {}
 
-            string strXML1 = wSGAOnBUnW(strStartPattern, source, true, strStartPattern1, strStartPattern2, pstMSG);
+            string strXML1 = ReadColumnValue(strStartPattern, source, true, strStartPattern1, strStartPattern2, pstMSG);
             string sentTime = "";
             int bareChunkLength = strXML1.Length;
             int hexLineCurPos = 0;
@@ -1006,7 +1006,7 @@ namespace ExchangeMailBoxRecovery
                 // A new worker is created on every selection, and the previous one is not
                 // cancelled.
                 qIqTTN6jTR = new BackgroundWorker();
-                qIqTTN6jTR.DoWork += CKiVeHoVZ2;
+                qIqTTN6jTR.DoWork += LoadFolderTreeThread;
                 qIqTTN6jTR.RunWorkerAsync();
             }
         }

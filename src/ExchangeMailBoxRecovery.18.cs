@@ -496,7 +496,7 @@ namespace ExchangeMailBoxRecovery
                 if (MBXVersion == MagicNumbers.RootFolderId)
                 {
                     string[] primaryCol = vrHhw9OLYp;
-                    CreateColumnReaders(sesid, Ymcre1So5F, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
+                    RetriveColumnNames(sesid, Ymcre1So5F, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
                         // The list is replaced only if it already holds items. Otherwise the
@@ -506,14 +506,14 @@ namespace ExchangeMailBoxRecovery
                             Wd7h9mDBrB = new List<ExMailHeaderClass>();
                             XC5rBAn1Ct.ClearObjects();
                         }
-                        this.LogMessageInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
+                        this.GetSelectedNodeMailInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
                         folderinfo.MessageHeaderList = Wd7h9mDBrB;
                     }
                 }
                 else
                 {
                     string[] primary_Col_para = this.TypeBasedColumn(MBXVersion);
-                    CreateColumnReaders(sesid, Ymcre1So5F, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
+                    RetriveColumnNames(sesid, Ymcre1So5F, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
                         if (Wd7h9mDBrB.Count > 0)
@@ -526,7 +526,7 @@ namespace ExchangeMailBoxRecovery
                             Wd7h9mDBrB = new List<ExMailHeaderClass>();
                             XC5rBAn1Ct.ClearObjects();
                         }
-                        this.LogTypedMessageInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
+                        this.GetSelectedNodeMailInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
                         folderinfo.MessageHeaderList = Wd7h9mDBrB;
                     }
                 }
@@ -540,7 +540,7 @@ namespace ExchangeMailBoxRecovery
         private void ExportMailFileThread(object sender, DoWorkEventArgs e)
         {
             string msgnum = e.Argument.ToString();
-            MsgToPST(msgnum);
+            ShowMessagePreview(msgnum);
         }
 
         #region Form load

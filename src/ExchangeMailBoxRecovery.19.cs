@@ -412,7 +412,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                   
                                 string ssd = ss;
-                                LegacyMigration(ref ssd, hvBh53WPuh, "", "Recipients");
+                                CleanSpecialCharacters(ref ssd, hvBh53WPuh, "", "Recipients");
                                 
                                ssd = ss.Trim();
                                 // attachData must be non-null. Otherwise the Contains call in the

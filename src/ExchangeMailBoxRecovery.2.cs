@@ -117,7 +117,7 @@ namespace ExchangeMailBoxRecovery
             this.openDatabaseMenuItem.Name = "SHxrWfHaQa";
             this.openDatabaseMenuItem.Size = new System.Drawing.Size(152, 22);
             this.openDatabaseMenuItem.Text = "&Open Database";
-            this.openDatabaseMenuItem.Click += new System.EventHandler(this.OpenDatabaseMenuItem_Click);
+            this.openDatabaseMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
             // 
             // saveCheckedMenuItem
             // 
@@ -125,7 +125,7 @@ namespace ExchangeMailBoxRecovery
             this.saveCheckedMenuItem.Name = "fU4rnHwgde";
             this.saveCheckedMenuItem.Size = new System.Drawing.Size(152, 22);
             this.saveCheckedMenuItem.Text = "&Save Checked";
-            this.saveCheckedMenuItem.Click += new System.EventHandler(this.SaveCheckedMenuItem_Click);
+            this.saveCheckedMenuItem.Click += new System.EventHandler(this.SaveMailboxMenuItem_Click);
             // 
             // exitMenuItem
             // 
@@ -160,7 +160,7 @@ namespace ExchangeMailBoxRecovery
             this.onlineManualMenuItem.Name = "G6nrcV8ZBk";
             this.onlineManualMenuItem.Size = new System.Drawing.Size(148, 22);
             this.onlineManualMenuItem.Text = "&On-Line Manual";
-            this.onlineManualMenuItem.Click += new System.EventHandler(this.OnlineManualMenuItem_Click);
+            this.onlineManualMenuItem.Click += new System.EventHandler(this.HelpMenuItem_Click);
             // 
             // productOnWebMenuItem
             // 
@@ -168,7 +168,7 @@ namespace ExchangeMailBoxRecovery
             this.productOnWebMenuItem.Name = "engrfAtOY4";
             this.productOnWebMenuItem.Size = new System.Drawing.Size(148, 22);
             this.productOnWebMenuItem.Text = "Product on &Web";
-            this.productOnWebMenuItem.Click += new System.EventHandler(this.ProductOnWebMenuItem_Click);
+            this.productOnWebMenuItem.Click += new System.EventHandler(this.BuyMenuItem_Click);
             // 
             // toolStrip
             // 
@@ -202,7 +202,7 @@ namespace ExchangeMailBoxRecovery
             this.openToolButton.Size = new System.Drawing.Size(61, 59);
             this.openToolButton.Text = "Open";
             this.openToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.openToolButton.Click += new System.EventHandler(this.OpenToolButton_Click);
+            this.openToolButton.Click += new System.EventHandler(this.OpenMenuItem_Click);
             // 
             // toolSeparator1
             // 
@@ -218,7 +218,7 @@ namespace ExchangeMailBoxRecovery
             this.saveAllToolButton.Size = new System.Drawing.Size(68, 59);
             this.saveAllToolButton.Text = "Save All";
             this.saveAllToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.saveAllToolButton.Click += new System.EventHandler(this.SaveAllToolButton_Click);
+            this.saveAllToolButton.Click += new System.EventHandler(this.SaveButton_Click);
             // 
             // toolSeparator2
             // 
@@ -234,7 +234,7 @@ namespace ExchangeMailBoxRecovery
             this.aboutToolButton.Size = new System.Drawing.Size(77, 59);
             this.aboutToolButton.Text = "About...";
             this.aboutToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.aboutToolButton.Click += new System.EventHandler(this.AboutToolButton_Click);
+            this.aboutToolButton.Click += new System.EventHandler(this.AboutButton_Click);
             // 
             // toolSeparator3
             // 
@@ -250,7 +250,7 @@ namespace ExchangeMailBoxRecovery
             this.productToolButton.Size = new System.Drawing.Size(81, 59);
             this.productToolButton.Text = "Product";
             this.productToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.productToolButton.Click += new System.EventHandler(this.ProductToolButton_Click);
+            this.productToolButton.Click += new System.EventHandler(this.BuyMenuItem_Click);
             // 
             // toolSeparator4
             // 
@@ -266,7 +266,7 @@ namespace ExchangeMailBoxRecovery
             this.exitToolButton.Size = new System.Drawing.Size(53, 59);
             this.exitToolButton.Text = "Exit";
             this.exitToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.exitToolButton.Click += new System.EventHandler(this.ExitToolButton_Click);
+            this.exitToolButton.Click += new System.EventHandler(this.ExitButton_Click);
             // 
             // statusStrip
             // 
@@ -315,8 +315,8 @@ namespace ExchangeMailBoxRecovery
             this.folderTreeView.SelectedImageIndex = 0;
             this.folderTreeView.Size = new System.Drawing.Size(223, 585);
             this.folderTreeView.TabIndex = 0;
-            this.folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTreeView_AfterCheck);
-            this.folderTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTreeView_AfterSelect);
+            this.folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvFolders_AfterCheck);
+            this.folderTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.J0VVd9R1rE);
             // 
             // treeImageList
             // 
@@ -367,7 +367,7 @@ namespace ExchangeMailBoxRecovery
             this.contentSplitContainer.Panel2.Controls.Add(this.receivedLabel);
             this.contentSplitContainer.Panel2.Controls.Add(this.subjectLabel);
             this.contentSplitContainer.Panel2.Controls.Add(this.messageBrowser);
-            this.contentSplitContainer.Panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.ContentPanel_Paint);
+            this.contentSplitContainer.Panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.HandlePaint);
             this.contentSplitContainer.Size = new System.Drawing.Size(682, 585);
             this.contentSplitContainer.SplitterDistance = 253;
             this.contentSplitContainer.TabIndex = 0;
@@ -417,7 +417,7 @@ namespace ExchangeMailBoxRecovery
             this.messageListView.UseSubItemCheckBoxes = true;
             this.messageListView.View = System.Windows.Forms.View.Details;
             this.messageListView.VirtualMode = true;
-            this.messageListView.SelectedIndexChanged += new System.EventHandler(this.MessageListView_SelectedIndexChanged);
+            this.messageListView.SelectedIndexChanged += new System.EventHandler(this.tvFolders_AfterSelect);
             // 
             // checkColumn
             // 
@@ -635,7 +635,7 @@ namespace ExchangeMailBoxRecovery
             this.attachmentListView.TabIndex = 9;
             this.attachmentListView.UseCompatibleStateImageBehavior = false;
             this.attachmentListView.View = System.Windows.Forms.View.List;
-            this.attachmentListView.SelectedIndexChanged += new System.EventHandler(this.AttachmentListView_SelectedIndexChanged);
+            this.attachmentListView.SelectedIndexChanged += new System.EventHandler(this.HandleEvent);
             // 
             // ExchangeMailBoxRecovery
             // 
@@ -654,7 +654,7 @@ namespace ExchangeMailBoxRecovery
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Exchange Mailbox Recovery";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.ExchangeMailBoxRecovery_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.toolStrip.ResumeLayout(false);

@@ -215,7 +215,7 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OpenMenuItem_Click(object sender, EventArgs e)
 		{
-			yhWK5yThg(null, null);
+			BrowseDatabase_Click(null, null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -492,7 +492,7 @@ namespace ExchangeMailBoxRecovery
 			// The string put in b0JhgAmXJy here is also the test in ShowEvaluationDialog. The
 			// unlicensed branch must keep using the same dwASLo7YBS(6072) value, or the notice
 			// will stop showing.
-			bool flag = XWqlOjstP();
+			bool flag = CheckLicense();
 			if (flag)
 			{
 				try
@@ -563,7 +563,7 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadFolderTree()
 		{
-			SZ7VOkUC6i(IDirwFAJDs, tG3hC4x36b);
+			BuildFolderTree(IDirwFAJDs, tG3hC4x36b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -619,7 +619,7 @@ namespace ExchangeMailBoxRecovery
 				bool flag2 = L6ThvXa9is.MessageHeaderList == null;
 				if (flag2)
 				{
-					zKoqGRYQHr(L6ThvXa9is);
+					RecurseTraverseFolder(L6ThvXa9is);
 				}
 				else
 				{
@@ -699,7 +699,7 @@ namespace ExchangeMailBoxRecovery
 		{
 			// Binary columns are turned into text by H96AA906fg instead of the shared format
 			// string.
-			return H96AA906fg(Api.RetrieveColumn(session, table, vQ5hLisLvM));
+			return BytesToHex(Api.RetrieveColumn(session, table, vQ5hLisLvM));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

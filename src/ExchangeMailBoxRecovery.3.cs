@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 using Welbelix;
-using EAS.LicenseManagement;
 using Microsoft.Win32;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -181,7 +180,7 @@ namespace ExchangeMailBoxRecovery
                         try
                         {
                             kihhOsyy9u = new BackgroundWorker();
-                            kihhOsyy9u.DoWork += new DoWorkEventHandler(ResumeRecovery_DoWork);
+                            kihhOsyy9u.DoWork += new DoWorkEventHandler(LoadWorker_DoWork);
                             kihhOsyy9u.RunWorkerAsync();
 
                             // The file is deleted only after the resume worker has started, so the
@@ -208,7 +207,7 @@ namespace ExchangeMailBoxRecovery
                             ev.Owner = this;
                             ev.pd = irGhu0naow;
                             ev.StartPosition = FormStartPosition.CenterParent;
-                            ev.FormClosed += new FormClosedEventHandler(Form2_FormClosed);
+                            ev.FormClosed += new FormClosedEventHandler(OnEvaluationDialogClosed);
                             // ShowDialog inside Invoke blocks this worker until the dialog closes.
                             ev.ShowDialog();
                         }
@@ -225,7 +224,7 @@ namespace ExchangeMailBoxRecovery
                     ev.Owner = this;
                     ev.pd = irGhu0naow;
                     ev.StartPosition = FormStartPosition.CenterParent;
-                    ev.FormClosed += new FormClosedEventHandler(Form2_FormClosed);
+                    ev.FormClosed += new FormClosedEventHandler(OnEvaluationDialogClosed);
                     ev.ShowDialog();
                 }
             }

@@ -21,10 +21,16 @@ namespace ExchangeMailBoxRecovery
 		{
 			string licenseXml = "";
 			string productXml = "";
-			ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT UniqueID FROM SoftwareLicensingService");
-			foreach (ManagementObject service in managementObjectSearcher.Get())
+			try
 			{
-				service["UniqueID"].ToString();
+				ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT UniqueID FROM SoftwareLicensingService");
+				foreach (ManagementObject service in managementObjectSearcher.Get())
+				{
+					service["UniqueID"].ToString();
+				}
+			}
+			catch (NotImplementedException)
+			{
 			}
 			string keyPath = ftEhIxjkA9;
 			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyPath);
@@ -83,7 +89,7 @@ namespace ExchangeMailBoxRecovery
 						XDocument productDocument = XDocument.Parse(productXml);
 						if (productDocument != null)
 						{
-							foreach (XElement productElement in productDocument.Elements("product"))
+							foreach (XElement productElement in productDocument.Root.Elements("product"))
 							{
 								irGhu0naow.pd_title = productElement.Element("title").Value.ToString();
 								irGhu0naow.pd_version = productElement.Element("version").Value.ToString();
@@ -119,7 +125,7 @@ namespace ExchangeMailBoxRecovery
 			try
 			{
 				licenseXml = r8rhtWh4rI;
-				licenseXml = Dq1bqSt07(OqsMvGwVS(licenseXml));
+				licenseXml = DecompressString(DecryptString(licenseXml));
 			}
 			catch (Exception)
 			{
@@ -177,7 +183,7 @@ namespace ExchangeMailBoxRecovery
 					XDocument productDocument = XDocument.Parse(productXml);
 					if (productDocument != null)
 					{
-						foreach (XElement productElement in productDocument.Elements("product"))
+						foreach (XElement productElement in productDocument.Root.Elements("product"))
 						{
 							irGhu0naow.pd_title = productElement.Element("title").Value.ToString();
 							irGhu0naow.pd_version = productElement.Element("version").Value.ToString();
@@ -281,7 +287,7 @@ namespace ExchangeMailBoxRecovery
 					OkurXd8Xh3 = session.JetSesid;
 					try
 					{
-						BI2fuqxC9(OkurXd8Xh3, Ymcre1So5F, false);
+						LoadTablesAndColumns(OkurXd8Xh3, Ymcre1So5F, false);
 					}
 					catch
 					{

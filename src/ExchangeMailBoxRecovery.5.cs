@@ -137,7 +137,7 @@ namespace ExchangeMailBoxRecovery
                                                 try
                                                 {
                                                     ExMailBoxTableList list4 = new ExMailBoxTableList();
-                                                    string tablename = z05jYQef9(enumerable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
+                                                    string tablename = JoinValues(enumerable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
 
                                                     if (!string.IsNullOrEmpty(tablename))
                                                     {
@@ -228,7 +228,7 @@ namespace ExchangeMailBoxRecovery
                 // is built, whichever path built it.
                 if ((this.MithU3KeXu == 2003) || (this.MithU3KeXu == 2007))
                 {
-                    this.RMT1fAWbP(session, database);
+                    this.ReadObjectTables(session, database);
                 }
             }
             catch
@@ -443,7 +443,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 else
                 {
-                    this.bIuV5X7Uc0(this.dgmhXHppbU);
+                    this.ProcessMailBoxes(this.dgmhXHppbU);
                 }
             }
             else if (ID0h1kd5Hx)
@@ -465,12 +465,12 @@ namespace ExchangeMailBoxRecovery
                 jI9r4JdNRm.Invoke((MethodInvoker)delegate
                 {
 
-                    SZ7VOkUC6i(this.IDirwFAJDs, this.tG3hC4x36b);
+                    BuildFolderTree(this.IDirwFAJDs, this.tG3hC4x36b);
                 });
             }
             else
             {
-                SZ7VOkUC6i(this.IDirwFAJDs, this.tG3hC4x36b);
+                BuildFolderTree(this.IDirwFAJDs, this.tG3hC4x36b);
             }
 
 

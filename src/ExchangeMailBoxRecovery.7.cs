@@ -109,12 +109,12 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Encoding DetectEncodingFromBom(byte[] bytes)
         {
-            string path = ETLV9UVoAE(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6);
+            string path = replacePath(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6);
             if (File.Exists(path))
             {
                 try
                 {
-                    File.Delete(ETLV9UVoAE(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6));
+                    File.Delete(replacePath(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6));
                 }
                 catch
                 {
@@ -544,7 +544,7 @@ namespace ExchangeMailBoxRecovery
                     recordKey = recordKey.Substring(0, 0x10);
                 }
                 byte[] bytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(recordKey);
-                string[] columnNames = juLq2brtKo(0x7d3, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
+                string[] columnNames = GetTableColumns(0x7d3, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
                 List<Func<JET_SESID, JET_TABLEID, string>> recordGetters = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 JET_SESID sesid = OkurXd8Xh3;
                 object tableid = null;
@@ -554,7 +554,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     if (recordGetters.Count > 0)
                     {
-                        string str = CywqSQx8t2(sesid, Ymcre1So5F, tableName, recordGetters, bytes);
+                        string str = ReadColumnValue(sesid, Ymcre1So5F, tableName, recordGetters, bytes);
                         string str2 = "";
                         string str3 = "";
                         string str4 = "";
@@ -628,9 +628,9 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 if (str5.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B5A)))
                                 {
-                                    str = n2CAl6tFVD(encryptedValue, GrkhSNaZbx, Gm8rzuAZcb);
+                                    str = DecompressRtf(encryptedValue, GrkhSNaZbx, Gm8rzuAZcb);
                                     str = ReplaceText(new StringBuilder(str, str.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32538), "");
-                                    str = Xu3A7lhCbX(str);
+                                    str = RtfToHtml(str);
                                     // Turns the re-derived text back into bytes, so both branches
                                     // return bytes.
                                     encryptedValue = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(str);
@@ -740,7 +740,7 @@ namespace ExchangeMailBoxRecovery
                 U9MAVdvOmN(sesid, Ymcre1So5F, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, flag);
                 try
                 {
-                    DQgAUAlm00(sesid, Ymcre1So5F, tableName, recordGetters, id, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B66), header);
+                    ReadMessageColumns(sesid, Ymcre1So5F, tableName, recordGetters, id, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B66), header);
                     // The loop has no break, so the last matching item wins.
                     foreach (HashGeyTable item in header.coulmnArrayList)
                     {
@@ -929,14 +929,14 @@ namespace ExchangeMailBoxRecovery
                 string str3 = (text.Length < 10) ? text : text.Substring(0, 10);
                 if (str3.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B5A)))
                 {
-                    text = n2CAl6tFVD(src, GrkhSNaZbx, Gm8rzuAZcb);
+                    text = DecompressRtf(src, GrkhSNaZbx, Gm8rzuAZcb);
                     text = ReplaceText(new StringBuilder(text, text.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32538), "");
-                    text = Xu3A7lhCbX(text);
+                    text = RtfToHtml(text);
                 }
             }
             else
             {
-                text = rLAAuJkDwR(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32BAC));
+                text = ConvertBodyText(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32BAC));
                 text = ReplaceText(new StringBuilder(text, text.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32538), "");
             }
             return text;

@@ -20,27 +20,27 @@ namespace ExchangeMailBoxRecovery
         /// method as its own stack frame.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private string ereAp2oEM6(string tableName, string recordKey, string folderName, string schemaName, string itemType, ref System.Collections.Hashtable items, string defaultStart, string defaultEnd, ExMailHeaderClass header)
+        private string ExtractItemTableData(string tableName, string recordKey, string folderName, string schemaName, string itemType, ref System.Collections.Hashtable items, string defaultStart, string defaultEnd, ExMailHeaderClass header)
         {
             // result starts empty, and stays empty if building the key or setting up the columns
             // throws.
             string result = "";
             try
             {
-                // keyBytes identifies the row handed to CywqSQx8t2. The same BSwydMVlSL converter
+                // keyBytes identifies the row handed to ReadColumnValue. The same BSwydMVlSL converter
                 // turns body text into bytes further down.
                 byte[] keyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(recordKey);
                 // The column set depends on itemType and schemaName and is used only to set up the
                 // readers.
-                string[] columnNames = juLq2brtKo(2010, itemType, schemaName);
+                string[] columnNames = GetTableColumns(2010, itemType, schemaName);
                 System.Collections.Generic.List<System.Func<Microsoft.Isam.Esent.Interop.JET_SESID, Microsoft.Isam.Esent.Interop.JET_TABLEID, string>> columnReaders = new System.Collections.Generic.List<System.Func<Microsoft.Isam.Esent.Interop.JET_SESID, Microsoft.Isam.Esent.Interop.JET_TABLEID, string>>();
                 Microsoft.Isam.Esent.Interop.JET_SESID session = OkurXd8Xh3;
                 object rowState = null;
                 System.Collections.Hashtable columnMap = new System.Collections.Hashtable();
-                // U9MAVdvOmN fills columnReaders, rowState and columnMap through ref. CywqSQx8t2
+                // RetriveColumnNames fills columnReaders, rowState and columnMap through ref. ReadColumnValue
                 // then uses those readers with the same session and Ymcre1So5F. The columnMap
                 // values are read as text and parsed as positions in the split list.
-                U9MAVdvOmN(session, Ymcre1So5F, tableName, columnNames, ref columnReaders, ref rowState, ref columnMap, false);
+                RetriveColumnNames(session, Ymcre1So5F, tableName, columnNames, ref columnReaders, ref rowState, ref columnMap, false);
                 // This catch and the outer one swallow every exception. A failure anywhere returns
                 // result as it stood at that moment and leaves items and header partly filled,
                 // with no sign to the caller that processing stopped early.
@@ -49,7 +49,7 @@ namespace ExchangeMailBoxRecovery
                     // result holds the raw row text from here on. It is returned unchanged for
                     // every item type except the note type. It is also what an exception before
                     // the note processing leaves behind.
-                    result = CywqSQx8t2(session, Ymcre1So5F, tableName, columnReaders, keyBytes);
+                    result = ReadColumnValue(session, Ymcre1So5F, tableName, columnReaders, keyBytes);
                     // Rows of the schema given by dwASLo7YBS(208024) are returned raw: no split,
                     // no field mapping, and no change to items or header.
                     if (schemaName != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208024))
@@ -68,7 +68,7 @@ namespace ExchangeMailBoxRecovery
                             // header gets no body.
                             if (values.Count >= 1)
                             {
-                                PoZVhIH5eo(columnMap, values);
+                                DecodeColumnValues(columnMap, values);
                                 // From here on, the return value is body text only. If no
                                 // candidate column yields a value, an empty string is returned
                                 // instead of the raw row.
@@ -122,14 +122,14 @@ namespace ExchangeMailBoxRecovery
                                     // empty. The decoding paths further down replace it.
                                     ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208158); header.MessageBody = body;
                                 }
-                                // eDHAbKP1T6 returns its output through the ref argument, and
+                                // DecodeText returns its output through the ref argument, and
                                 // result is replaced by it even if the output is empty. An empty
                                 // output falls through to the final else and returns "".
-                                if (!string.IsNullOrEmpty(result)) { string cleaned = string.Empty; eDHAbKP1T6(result, ref cleaned, true); result = cleaned; }
-                                // rEqAgnPAy0 decides whether the cleaned text is turned back into
+                                if (!string.IsNullOrEmpty(result)) { string cleaned = string.Empty; DecodeText(result, ref cleaned, true); result = cleaned; }
+                                // IsEncodedText decides whether the cleaned text is turned back into
                                 // bytes with BSwydMVlSL and decoded. When it returns false, the
                                 // text is used as it stands in the branch below.
-                                if (!string.IsNullOrEmpty(result) && rEqAgnPAy0(result))
+                                if (!string.IsNullOrEmpty(result) && IsEncodedText(result))
                                 {
                                     byte[] bodyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(result);
                                     // isUnicodeBody is set only by the last candidate column, and
@@ -143,7 +143,7 @@ namespace ExchangeMailBoxRecovery
                                         result = System.Text.Encoding.Unicode.GetString(bodyBytes);
                                         // The text is cleaned again after decoding, because the
                                         // earlier pass only saw the encoded form.
-                                        string cleaned = string.Empty; eDHAbKP1T6(result, ref cleaned, true); result = cleaned;
+                                        string cleaned = string.Empty; DecodeText(result, ref cleaned, true); result = cleaned;
                                         ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208158); header.MessageBody = body;
                                     }
                                     else if (bodyBytes != null)
@@ -154,7 +154,7 @@ namespace ExchangeMailBoxRecovery
                                         string utf8Text = System.Text.Encoding.UTF8.GetString(bodyBytes);
                                         // If the UTF-8 decode contains the marker text, that
                                         // decode is dropped and the same bytes are decoded again
-                                        // with the encoding cBdATRayh6 returns for A1khePTHnl.
+                                        // with the encoding GetEncodingByName returns for A1khePTHnl.
                                         // Both outcomes record the body with the same type.
                                         if (!utf8Text.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206280)))
                                         {
@@ -163,7 +163,7 @@ namespace ExchangeMailBoxRecovery
                                         }
                                         else
                                         {
-                                            result = cBdATRayh6(A1khePTHnl).GetString(bodyBytes);
+                                            result = GetEncodingByName(A1khePTHnl).GetString(bodyBytes);
                                             ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208168); header.MessageBody = body;
                                         }
                                     }
@@ -171,7 +171,7 @@ namespace ExchangeMailBoxRecovery
                                     // Strips every occurrence of the dwASLo7YBS(206136) text. The
                                     // builder capacity is twice the length, and an empty result
                                     // gives capacity 0, which StringBuilder accepts.
-                                    result = rXGAvJu9mA(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                                    result = ReplaceText(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                                     string prefix;
                                     // Only the first ten characters are inspected, after
                                     // lowercasing, so a marker further into the text does not
@@ -185,11 +185,11 @@ namespace ExchangeMailBoxRecovery
                                         // any text decoding. Whatever the Unicode or UTF-8 step
                                         // above produced is discarded here, and the body type
                                         // becomes the one from dwASLo7YBS(208168).
-                                        result = n2CAl6tFVD(bodyBytes, GrkhSNaZbx, Gm8rzuAZcb);
-                                        result = rXGAvJu9mA(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
-                                        // Xu3A7lhCbX runs only on this re-decoded path, after the
+                                        result = DecompressRtf(bodyBytes, GrkhSNaZbx, Gm8rzuAZcb);
+                                        result = ReplaceText(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                                        // RtfToHtml runs only on this re-decoded path, after the
                                         // strip.
-                                        result = Xu3A7lhCbX(result);
+                                        result = RtfToHtml(result);
                                         ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208168); header.MessageBody = body;
                                     }
                                     // header.MessageBody was captured before this pass, and on the
@@ -197,16 +197,16 @@ namespace ExchangeMailBoxRecovery
                                     // stored body and the returned string can differ. In the
                                     // branch below the order is reversed: this pass runs first and
                                     // the body is captured last, so there the two match.
-                                    result = rLAAuJkDwR(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207788));
+                                    result = ConvertBodyText(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207788));
                                 }
                                 else if (!string.IsNullOrEmpty(result))
                                 {
-                                    // Here rLAAuJkDwR runs before the strip, the reverse of the
+                                    // Here ConvertBodyText runs before the strip, the reverse of the
                                     // decoded path. Swapping the two can change the output
                                     // wherever one pass produces or removes text the other one
                                     // matches.
-                                    result = rLAAuJkDwR(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207788));
-                                    result = rXGAvJu9mA(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                                    result = ConvertBodyText(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207788));
+                                    result = ReplaceText(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                                     ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208158); header.MessageBody = body;
                                 }
                                 else { result = ""; }
@@ -383,11 +383,11 @@ namespace ExchangeMailBoxRecovery
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210680)] = displayValue;
                                 }
                             }
-                            // These four fields get oy3ARRXmsY after their eaRAIvqONR pass above.
-                            oy3ARRXmsY(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208806));
-                            oy3ARRXmsY(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208848));
-                            oy3ARRXmsY(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208472));
-                            oy3ARRXmsY(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208942));
+                            // These four fields get DecodeHashtableValue after their eaRAIvqONR pass above.
+                            DecodeHashtableValue(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208806));
+                            DecodeHashtableValue(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208848));
+                            DecodeHashtableValue(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208472));
+                            DecodeHashtableValue(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208942));
                             // Field 210732 is not filled by any call in this method, so this pass
                             // works on whatever the caller's table already held under that key.
                             eaRAIvqONR(ref items, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210732));
@@ -569,20 +569,20 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(211352)))
                                 {
-                                    // endCopy keeps the end value from before XAwA6rmS12 runs, so
+                                    // endCopy keeps the end value from before FileTimeToString runs, so
                                     // that a start can be derived from the raw end value further
                                     // down.
                                     endCopy = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(211352)].ToString();
                                     endText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(211352)].ToString();
-                                    // p32Ar0eu6P gates the XAwA6rmS12 conversion. Text it rejects
+                                    // IsAllDigits gates the FileTimeToString conversion. Text it rejects
                                     // is written back unchanged.
-                                    if (p32Ar0eu6P(endText)) { endText = XAwA6rmS12(endText, timeZone); }
+                                    if (IsAllDigits(endText)) { endText = FileTimeToString(endText, timeZone); }
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(211352)] = endText;
                                 }
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210912)))
                                 {
                                     startText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210912)].ToString();
-                                    if (p32Ar0eu6P(startText)) { startText = XAwA6rmS12(startText, timeZone); }
+                                    if (IsAllDigits(startText)) { startText = FileTimeToString(startText, timeZone); }
                                     // The start is converted with the same zone as the end, so the
                                     // two stay comparable after conversion.
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210912)] = startText;
@@ -593,9 +593,9 @@ namespace ExchangeMailBoxRecovery
                                     // The gate tests endText, which is already converted, while
                                     // startText begins from the unconverted copy. If either
                                     // conversion step changes, both sides have to keep agreeing.
-                                    if (!string.IsNullOrEmpty(startText) && p32Ar0eu6P(endText))
+                                    if (!string.IsNullOrEmpty(startText) && IsAllDigits(endText))
                                     {
-                                        startText = XAwA6rmS12(startText, timeZone);
+                                        startText = FileTimeToString(startText, timeZone);
                                         // Convert.ToDateTime and DateTime.ToString both use the
                                         // current culture. Text that does not parse leaves the
                                         // start field absent, with no error raised.
@@ -732,23 +732,23 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 // Task dates are converted with an empty time zone, unlike
                                 // appointments, which pass the stored zone. Each date is written
-                                // back even when p32Ar0eu6P rejects it.
+                                // back even when IsAllDigits rejects it.
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212434)))
                                 {
                                     string dateText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212434)].ToString();
-                                    if (p32Ar0eu6P(dateText)) { dateText = XAwA6rmS12(dateText, ""); }
+                                    if (IsAllDigits(dateText)) { dateText = FileTimeToString(dateText, ""); }
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212434)] = dateText;
                                 }
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212244)))
                                 {
                                     string dateText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212244)].ToString();
-                                    if (p32Ar0eu6P(dateText)) { dateText = XAwA6rmS12(dateText, ""); }
+                                    if (IsAllDigits(dateText)) { dateText = FileTimeToString(dateText, ""); }
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212244)] = dateText;
                                 }
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212714)))
                                 {
                                     string dateText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212714)].ToString();
-                                    if (p32Ar0eu6P(dateText)) { dateText = XAwA6rmS12(dateText, ""); }
+                                    if (IsAllDigits(dateText)) { dateText = FileTimeToString(dateText, ""); }
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212714)] = dateText;
                                 }
                                 // Field 213126 is not filled by any call in this method, so only a
@@ -756,7 +756,7 @@ namespace ExchangeMailBoxRecovery
                                 if (items.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213126)))
                                 {
                                     string dateText = items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213126)].ToString();
-                                    if (p32Ar0eu6P(dateText)) { dateText = XAwA6rmS12(dateText, ""); }
+                                    if (IsAllDigits(dateText)) { dateText = FileTimeToString(dateText, ""); }
                                     items[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213126)] = dateText;
                                 }
                             }

@@ -11,12 +11,9 @@ namespace ExchangeMailBoxRecovery
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using Utility;
     using MarkupConverter;
-    using XmlIgnoreDemo;
     using System.Management;
     using Aspose.Email;
-    using mailEncoding;
     using href.Utils;
 
     public partial class ExchangeMailBoxRecovery : System.Windows.Forms.Form
@@ -54,12 +51,12 @@ namespace ExchangeMailBoxRecovery
                     try
                     {
 
-                        output = JoinColumns(
+                        output = JoinValues(
                                     columns,
                                     constColumnSeperators);
 
                         var list = new List<string>();
-                        list = SplitColumns(output, constColumnSeperators, false);
+                        list = Ry7VfjDk6Z(output, constColumnSeperators, false);
                         var coulmnArrayList = new List<HashGeyTable>();
 
                         foreach (var c in GpPThP2Vmv)
@@ -165,7 +162,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     // Each UTF-8 byte becomes one char, so a non-ASCII character widens into
                     // several chars. For example, "é" becomes the two chars 0xC3 and 0xA9.
-                    byte[] data = TextConverter.ToUtf8Bytes(originalText);
+                    byte[] data = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(originalText);
                     // For a 50-char input the capacity is 50 + 5 + 1 = 56. Convert.ToInt32 rounds
                     // half to even, so a 5-char input gets 5 + 0 + 1 = 6.
                     int len = originalText.Length + Convert.ToInt32(originalText.Length * 0.10) + 1;
@@ -214,7 +211,7 @@ namespace ExchangeMailBoxRecovery
                 {
 
                 }
-                string[] _columns = GetColumnNames(2013, symber, "");
+                string[] _columns = GetTableColumns(2013, symber, "");
                 List<Func<JET_SESID, JET_TABLEID, string>> selectColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 var session6 = OkurXd8Xh3;
                 object pcid = null;
@@ -274,7 +271,7 @@ namespace ExchangeMailBoxRecovery
                                     }
                                     else
                                     {
-                                        bodyClassValue = GetEncodingForCodePage(categoryValue).GetString(bodyArray);
+                                        bodyClassValue = GetEncodingByName(categoryValue).GetString(bodyArray);
                                     }
                                 }
                                 else
@@ -542,7 +539,7 @@ namespace ExchangeMailBoxRecovery
                     var columns = selectColumns.Select(selectColumnFunc => selectColumnFunc(session, t));
                     try
                     {
-                        result = JoinColumns(columns,
+                        result = JoinValues(columns,
                                         constColumnSeperators);
                     }
                     catch
@@ -628,7 +625,7 @@ namespace ExchangeMailBoxRecovery
                         // PidMailAttNumber exists in the table. Otherwise "" is returned.
                         if (selectColumns.Count > 0)
                         {
-                            emailCategory = ReadCategory(
+                            emailCategory = ReadColumnValue(
                                             session2,
                                             Ymcre1So5F,
                                             TargetTableName,

@@ -42,7 +42,7 @@ namespace ExchangeMailBoxRecovery
                     // source and is decoded through oeMV8iPUHf.
                     if (!string.IsNullOrEmpty(row[row.Length - 1]))
                     {
-                        strAttachment = oeMV8iPUHf(row[row.Length - 1]);
+                        strAttachment = ParseHexEntryList(row[row.Length - 1]);
                     }
                     // Slot layout written here: 0 attachment, 1/2/4 row fields 12/8/7, 9 to 13 row
                     // fields 2/1/0/5/6. Slots 3, 5 and 7 are always cleared. Slot 6 (sender) and
@@ -66,13 +66,13 @@ namespace ExchangeMailBoxRecovery
                     }
                     if (!string.IsNullOrEmpty(strContent))
                     {
-                        UyrV627IlM(ref strFrom, ref strAddress, ref strTo, ref strSubject, strContent);
+                        ParseHeaders(ref strFrom, ref strAddress, ref strTo, ref strSubject, strContent);
                     }
                     // Field 11 is read only when no address came from field 9.
                     if (string.IsNullOrEmpty(strAddress) && !string.IsNullOrEmpty(row[11]))
                     {
                         strContent = row[11];
-                        Oq7VEcXiJm(ref strAddress, strContent);
+                        ExtractAddressList(ref strAddress, strContent);
                     }
                     // Field 10 fills the sender only when it is still empty. The value in slot 4
                     // decides which parser reads it.
@@ -85,7 +85,7 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            ConvertISPSubject(ref strFrom, strContent);
+                            ExtractNameAfterMarker(ref strFrom, strContent);
                         }
                     }
                     // Field 10 is read a second time for the subject with the same type test, so
@@ -99,7 +99,7 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            szSubjectText(ref strSubject, strContent);
+                            ExtractNameBeforeMarker(ref strSubject, strContent);
                         }
                     }
                     // Addresses containing this marker, or ending with the next one, are dropped
@@ -339,7 +339,7 @@ namespace ExchangeMailBoxRecovery
                             // is decoded. Otherwise the flag value itself is shown.
                             if (strArray[attachmentFlagIndex] != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(202784))
                             {
-                                strAttachment = oeMV8iPUHf(strArray[attachmentIndex]);
+                                strAttachment = ParseHexEntryList(strArray[attachmentIndex]);
                             }
                             else
                             {
@@ -388,10 +388,10 @@ namespace ExchangeMailBoxRecovery
                             {
                                 string str14 = strArray[subjectContentIndex];
                                 string str15 = "";
-                                ConvertISPSubject(ref str15, str14);
+                                ExtractNameAfterMarker(ref str15, str14);
                                 szISPMailHeader = str15;
                                 str15 = "";
-                                szSubjectText(ref str15, str14);
+                                ExtractNameBeforeMarker(ref str15, str14);
                                 szSubject = str15;
                             }
                             // For this type only, a regex over the content fills the sender when

@@ -33,7 +33,6 @@ using Welbelix;
 #endregion
 
 #region MIME Namespace
-using DotNet.Mime;
 using System.Net.Mail;
 
 #endregion
@@ -184,8 +183,8 @@ namespace ExchangeMailBoxRecovery
         private bool indextypeint;
         private long UniqueProperty;
         private static bool Recoverymode;
-        private ImageList ExImgLstSmallIcon;
-        private ImageList ExImgLstLargeIcon;
+        private ImageList ExImgLstSmallIcon = new ImageList();
+        private ImageList ExImgLstLargeIcon = new ImageList();
         private IconListManager iconListManager1;
         private bool CompressFile;
         private string RecoverdEDBName;

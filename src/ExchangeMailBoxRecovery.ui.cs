@@ -47,11 +47,11 @@ namespace ExchangeMailBoxRecovery {
                 int lineCounter = 0;
                 foreach (string line in lines) {
                     if (line.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210720))) {
-                        Qi8qP0To0X(line, ref markerLine);
+                        ExtractPhoneNumber(line, ref markerLine);
                     }
                     // Once both fields have been found, later lines never overwrite them.
                     if (string.IsNullOrEmpty(firstField) || string.IsNullOrEmpty(secondField)) {
-                        YocqIqYS4V(line, ref firstField, ref secondField);
+                        ExtractPhoneNumbers(line, ref firstField, ref secondField);
                     }
                     // The counter starts on the line where secondField is first set and stops
                     // climbing at 4. If secondField appears on line 2, the counter is 1 there, 2
@@ -239,7 +239,7 @@ namespace ExchangeMailBoxRecovery {
 
                 // The collected lines and the sender text go to fO6qgrk4d7, which fills the field
                 // table.
-                fO6qgrk4d7(signatureLines, ref fields, senderText);
+                getpstdatamy1(signatureLines, ref fields, senderText);
                 signatureLines.Clear();
                 lineList.Clear();
 

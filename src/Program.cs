@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Strings = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX;
 
 namespace ExchangeMailBoxRecovery
 {

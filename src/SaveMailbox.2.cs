@@ -32,7 +32,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     // The list is replaced on every call, so it ends empty when the table is not
                     // found.
-                    NnuYYnoflg = new List<ExSetColumnNameWithIndex>();
+                    lstSetColumnName = new List<ExSetColumnNameWithIndex>();
                     if (tableExists)
                     {
                         // Columns come back in the table's own order, which fixes the order of
@@ -275,7 +275,7 @@ namespace ExchangeMailBoxRecovery
                                 // Entries are created for every table column, but only matched
                                 // ones have ColumnName set, so unmatched columns are never
                                 // recorded.
-                                if (columnEntry != null && !(columnEntry.ColumnName == "") && columnEntry.ColumnName != null) NnuYYnoflg.Add(columnEntry);
+                                if (columnEntry != null && !(columnEntry.ColumnName == "") && columnEntry.ColumnName != null) lstSetColumnName.Add(columnEntry);
                             }
                         }
                     }

@@ -6,11 +6,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
 using ExchangeMailBoxRecovery.Properties;
-using ExchangeMailBoxRecovery.Repairing;
-using ExchangeMailBoxRecovery.dbControl;
-using ExchangeMailBoxRecovery.UI;
-using ExchangeMailBoxRecovery.ExchangeOnline;
-using ExchangeMailBoxRecovery.UC;
 
 namespace ExchangeMailBoxRecovery
 {
@@ -395,7 +390,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                return decodeMimeString2(str1);
+                return DecodeEncodedWords(str1);
             }
             catch
             {

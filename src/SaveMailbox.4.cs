@@ -9,7 +9,6 @@ namespace ExchangeMailBoxRecovery
     using Microsoft.Isam.Esent.Interop;
     using Aspose.Email.Mail;
     using System.Runtime.CompilerServices;
-    using MailEncoding2;
     using Tasks1 = System.Threading.Tasks;
 
 
@@ -36,7 +35,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     if (!bflag)
                     {
-                        if (UcUHmUwxZE(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
+                        if (isValidStr(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
                         {
                             strMatch = strInput;
                         }
@@ -103,7 +102,7 @@ namespace ExchangeMailBoxRecovery
                 // helper runs.
                 if (string.IsNullOrEmpty(strMatch))
                 {
-                    if (UcUHmUwxZE(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
+                    if (isValidStr(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
                     {
                         strMatch = strInput;
                     }
@@ -474,7 +473,7 @@ namespace ExchangeMailBoxRecovery
                 // dVjHPb1CpB.
                 if (!string.IsNullOrEmpty(longSubject[longSubject.Length - 1]))
                 {
-                    strFrom = dVjHPb1CpB(longSubject[longSubject.Length - 1]);
+                    strFrom = PassThrough(longSubject[longSubject.Length - 1]);
                 }
 
                 vSenderTo[0] = strFrom;
@@ -496,7 +495,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 if (!string.IsNullOrEmpty(strMailInner))
                 {
-                    nJ3H8yQlUQ(ref strCCSent, ref strTo, ref strCC, ref strBCC, strMailInner);
+                    getMessageIdWithoutAt(ref strCCSent, ref strTo, ref strCC, ref strBCC, strMailInner);
                 }
 
                 // Field 11 is used for To only when parsing field 9 gave no To address.
@@ -506,7 +505,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         strMailInner = longSubject[11];
 
-                        CG2HCwQLrh(ref strTo, strMailInner);
+                        getRecordDataSet(ref strTo, strMailInner);
 
                     }
                 }
@@ -519,7 +518,7 @@ namespace ExchangeMailBoxRecovery
                         strMailInner = longSubject[10];
                         if (vSenderTo[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            yJjHUdmG0P(ref strCCSent, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
+                            removeReduntData(ref strCCSent, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
                         }
                         else
                             ExtractCcAddress(ref strCCSent, strMailInner);
@@ -533,7 +532,7 @@ namespace ExchangeMailBoxRecovery
                         strMailInner = longSubject[10];
                         if (vSenderTo[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            yJjHUdmG0P(ref strBCC, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
+                            removeReduntData(ref strBCC, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
                         }
                         else
                             ExtractBccAddress(ref strBCC, strMailInner);
@@ -722,7 +721,7 @@ namespace ExchangeMailBoxRecovery
                         String value2 = string.Empty;
                         try
                         {
-                            value2 = ChsH6ktyTg(columnvalues, strterminator);
+                            value2 = JoinStrings(columnvalues, strterminator);
                         }
                         catch { }
 

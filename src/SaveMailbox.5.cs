@@ -20,11 +20,11 @@ public partial class SaveMailbox : Form
 			// If the second part is blank, the third part is decoded instead.
 			if (string.IsNullOrEmpty(parts[1].ToString().Trim()))
 			{
-				CGuHEP74Mj(parts[2], ref decodedText, false);
+				getHTMLPersian(ref decodedText, parts[2], false);
 			}
 			else
 			{
-				CGuHEP74Mj(parts[1], ref decodedText, false);
+				getHTMLPersian(ref decodedText, parts[1], false);
 			}
 			string cleanedFrom = currentFrom.ToString();
 			PjVHZZO7WK(ref cleanedFrom, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
@@ -388,7 +388,7 @@ public partial class SaveMailbox : Form
 			string recipients = "";
 			// Rows with fewer than 10 values, or whose type value V5NHJF2bWt accepts, are skipped
 			// and yield null.
-			if (((values.Length >= 10) && (values != null)) && !V5NHJF2bWt(values[typeIndex]))
+			if (((values.Length >= 10) && (values != null)) && !ContainsKeyword(values[typeIndex]))
 			{
 				string decodedDomain;
 				if ((version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203228)) || (version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203240)))
@@ -397,7 +397,7 @@ public partial class SaveMailbox : Form
 					{
 						decodedDomain = string.Empty;
 						// For these versions the domain value is decoded in place before use.
-						CGuHEP74Mj(values[domainIndex], ref decodedDomain, false);
+						getHTMLPersian(ref decodedDomain, values[domainIndex], false);
 						values[domainIndex] = decodedDomain;
 					}
 				}
@@ -453,10 +453,10 @@ public partial class SaveMailbox : Form
 						}
 						// Column readers must be loaded before the property text can be fetched by
 						// key. If none load, propertyText stays empty.
-						dwfHN3bh8u(session, database, tableName, columns, ref columnReaders, ref columnState, ref columnTable, false);
+						BuildColumnReaders(session, database, tableName, columns, ref columnReaders, ref columnState, ref columnTable, false);
 						if (columnReaders.Count != 0)
 						{
-							propertyText = ztrHl34HFI(session, database, tableName, columnReaders, keyBytes, version);
+							propertyText = ReadRowValues(session, database, tableName, columnReaders, keyBytes, version);
 						}
 					}
 					if (version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203432))
@@ -474,12 +474,12 @@ public partial class SaveMailbox : Form
 						{
 							columnTable.Clear();
 						}
-						dwfHN3bh8u(session, database, tableName, propertyColumns, ref columnReaders, ref columnState, ref columnTable, false);
+						BuildColumnReaders(session, database, tableName, propertyColumns, ref columnReaders, ref columnState, ref columnTable, false);
 						if (columnReaders.Count != 0)
 						{
 							// Here the seek key is converted to bytes rather than encoded as text.
 							byte[] hexKeyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(seekKey);
-							propertyText = ztrHl34HFI(session, database, tableName, columnReaders, hexKeyBytes, version);
+							propertyText = ReadRowValues(session, database, tableName, columnReaders, hexKeyBytes, version);
 						}
 					}
 					if ((version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203228)) || (version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203240)))
@@ -501,7 +501,7 @@ public partial class SaveMailbox : Form
 							{
 								// Values parsed from the fourth part override the sender,
 								// recipients and subject, but only where they are non-empty.
-								nJ3H8yQlUQ(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[3]);
+								getMessageIdWithoutAt(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[3]);
 								if (!string.IsNullOrEmpty(headerFrom))
 								{
 									fromName = headerFrom;
@@ -539,7 +539,7 @@ public partial class SaveMailbox : Form
 						ExtractRecipients(propertyParts[0], ref recipients);
 						if (propertyParts.Length >= 2)
 						{
-							nJ3H8yQlUQ(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[1]);
+							getMessageIdWithoutAt(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[1]);
 							// In this layout the sender is written to slot 9 regardless of the
 							// looked-up index.
 							fromIndex = 9;
@@ -606,7 +606,7 @@ public partial class SaveMailbox : Form
 						{
 							// Each decode replaces the value only when it returns something
 							// non-empty, so a failed decode keeps the raw text.
-							decodedFrom = ECUHiZf5S2(values[fromIndex], "");
+							decodedFrom = getFromMime4Net(values[fromIndex], "");
 							if (!string.IsNullOrEmpty(decodedFrom))
 							{
 								values[fromIndex] = decodedFrom;
@@ -615,7 +615,7 @@ public partial class SaveMailbox : Form
 						string decodedSubject;
 						if (!string.IsNullOrEmpty(values[subjectIndex]))
 						{
-							decodedSubject = ECUHiZf5S2(values[subjectIndex], "");
+							decodedSubject = getFromMime4Net(values[subjectIndex], "");
 							if (!string.IsNullOrEmpty(decodedSubject))
 							{
 								values[subjectIndex] = decodedSubject;
@@ -624,7 +624,7 @@ public partial class SaveMailbox : Form
 						string decodedRecipients;
 						if (!string.IsNullOrEmpty(recipients))
 						{
-							decodedRecipients = ECUHiZf5S2(recipients, "");
+							decodedRecipients = getFromMime4Net(recipients, "");
 							if (!string.IsNullOrEmpty(decodedRecipients))
 							{
 								recipients = decodedRecipients;
@@ -633,7 +633,7 @@ public partial class SaveMailbox : Form
 						string decodedFromIsp;
 						if (!string.IsNullOrEmpty(values[fromIspIndex]))
 						{
-							decodedFromIsp = ECUHiZf5S2(values[fromIspIndex], "");
+							decodedFromIsp = getFromMime4Net(values[fromIspIndex], "");
 							if (!string.IsNullOrEmpty(decodedFromIsp))
 							{
 								values[fromIspIndex] = decodedFromIsp;

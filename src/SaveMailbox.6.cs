@@ -60,7 +60,7 @@ namespace ExchangeMailBoxRecovery
                                 i5EYtvngUn.loaded_message_count = lng;
                                 this.tHxkmlumCo.RefreshObject(i5EYtvngUn);
                             }
-                            this.hhOkjbjDkq.Text = lng.ToString() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222500);
+                            this.LBLEDBRecCountData.Text = lng.ToString() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222500);
 
                         }
 
@@ -84,7 +84,7 @@ namespace ExchangeMailBoxRecovery
                             string messages_Array = String.Empty;
                             try
                             {
-                                messages_Array = ChsH6ktyTg(query, TitleStr);
+                                messages_Array = JoinStrings(query, TitleStr);
                             }
                             catch (Exception exp)
                             {
@@ -132,7 +132,7 @@ namespace ExchangeMailBoxRecovery
 
                             if (parse[szAttachment] != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(202784))
                             {
-                                _szAttachment = dVjHPb1CpB(parse[szAttachInfo]);
+                                _szAttachment = PassThrough(parse[szAttachInfo]);
                             }
                             else
                             {
@@ -176,8 +176,8 @@ namespace ExchangeMailBoxRecovery
                             {
                                 string item = parse[szSubject];
 
-                                yJjHUdmG0P(ref _szStrFrom, item, "From");
-                                yJjHUdmG0P(ref _sz2Subject, item, "Subject");
+                                removeReduntData(ref _szStrFrom, item, "From");
+                                removeReduntData(ref _sz2Subject, item, "Subject");
                             }
                             else
                             {
@@ -262,9 +262,9 @@ namespace ExchangeMailBoxRecovery
                                 op.szFrom = _szStrFrom;
                                 op.szFromIsp = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936);
                                 op.szSubject = _sz2Subject;
-                                op.szSentDate = EfIH170Nyy(parse[szSentDate], IsClusturedIndex);
-                                op.szUnKnownDate = EfIH170Nyy(parse[szUnkDate], IsClusturedIndex);
-                                op.szDate = EfIH170Nyy(parse[szdate], IsClusturedIndex);
+                                op.szSentDate = ConvertFileTimeToString(parse[szSentDate], IsClusturedIndex);
+                                op.szUnKnownDate = ConvertFileTimeToString(parse[szUnkDate], IsClusturedIndex);
+                                op.szDate = ConvertFileTimeToString(parse[szdate], IsClusturedIndex);
                                 op.szTO = _szStrTo;
                                 op.szCHARSET = r43YVifIaw;
                                 op.szMailBoxID = MAILBOX_DB_ID;
@@ -288,11 +288,11 @@ namespace ExchangeMailBoxRecovery
                                 // thread.
                                 if (this.v82knkweja.InvokeRequired)
                                 {
-                                    this.v82knkweja.Invoke((MethodInvoker)delegate { this.rqmk312iIs.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject; });
+                                    this.v82knkweja.Invoke((MethodInvoker)delegate { this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject; });
                                 }
                                 else
                                 {
-                                    this.rqmk312iIs.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject;
+                                    this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject;
                                 }
 
                                 if (op != null)
@@ -593,8 +593,8 @@ namespace ExchangeMailBoxRecovery
                 Hashtable htbl1 = new Hashtable();
                 if (folderType == "Message")
                 {
-                    string[] Column_Names = ba7kX8jnjq;
-                    dwfHN3bh8u(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    string[] Column_Names = EDBmailboxNames;
+                    BuildColumnReaders(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
                     if (headerstoquery.Count > 0)
                     {
                         // A new list is made instead of clearing the old one, so a list already
@@ -611,7 +611,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     string[] Column_Names = GetColumnNames(folderType);
 
-                    dwfHN3bh8u(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    BuildColumnReaders(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
 
                     if (headerstoquery.Count > 0)
                     {
@@ -628,7 +628,7 @@ namespace ExchangeMailBoxRecovery
                                 noCkQsFVb8 = new List<ExMailHeaderClass>();
                             }
 
-                        TFwHct6St4(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
+                        enterMailData(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
 
 
                         TreeFolderObj.MessageHeaderList = noCkQsFVb8;

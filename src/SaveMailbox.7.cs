@@ -60,21 +60,21 @@ namespace ExchangeMailBoxRecovery
                     if (outlookversion == 2013)
                     {
                         mailboxid = myTreeClass.MailBoxID.ToString().ToLower();
-                        string folderpath1 = Copysubfolders(mailboxid, outlookversion, folderpath);
+                        string folderpath1 = NewGetMessageTablesAttachment(mailboxid, outlookversion, folderpath);
                         fullfolderpath = folderpath1;
                         folderclass = folderpath1;
                         string folderpath2 = getid(outlookversion, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217548));
-                        folderid = Copysubfolders(mailboxid, outlookversion, folderpath2);
+                        folderid = NewGetMessageTablesAttachment(mailboxid, outlookversion, folderpath2);
                     }
                     else
                     {
-                        fullfolderpath = Copysubfolders(fid, outlookversion, folderpath);
+                        fullfolderpath = NewGetMessageTablesAttachment(fid, outlookversion, folderpath);
                     }
                     // tp and sl are always empty here, and DBCopyfolders receives 0L as its
                     // numeric argument.
                     string tp = "";
                     string sl = "";
-                    DBCopyfolders(fullfolderpath, cs, outlookversion.ToString(), 0L, folderclass, folderid, mailboxid, tp, sl, "", "", myTreeClass);
+                    LoadFolderHeaders(fullfolderpath, cs, outlookversion.ToString(), 0L, folderclass, folderid, mailboxid, tp, sl, "", "", myTreeClass);
                 }
             }
             catch
@@ -87,12 +87,12 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         private void SaveButton_Click(object sender, EventArgs e)
         {
-            if (DrTkKtqam7 == "")
+            if (saveDestination == "")
             {
                 MessageBox.Show(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222516), pd.pd_title);
                 return;
             }
-            if (sXZkMkK09R.Text == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(221694))
+            if (BtnStart.Text == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(221694))
             {
                 if (SoftwareAs != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203118))
                 {
@@ -101,7 +101,7 @@ namespace ExchangeMailBoxRecovery
                 // The save runs on a background thread so the dialog stays responsive. No
                 // completion or progress handler is attached here.
                 BackgroundWorker worker = new BackgroundWorker();
-                worker.DoWork += new DoWorkEventHandler(SaveWorker_DoWork);
+                worker.DoWork += new DoWorkEventHandler(worker_SaveMailBox);
                 worker.RunWorkerAsync();
             }
         }
@@ -567,7 +567,7 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         void SavePFstFile(string mf)
         {
-            if (M8ok4PrIHF != null)
+            if (mainFolder != null)
             {
                 Mime mailDocument = Mime.Parse(mf);
                 MimeEntity[] eml = mailDocument.MimeEntities;
@@ -646,7 +646,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 // The message is added even when MimeEntities was null, in which case it carries
                 // no fields.
-                M8ok4PrIHF.AddMessage(eItem);
+                mainFolder.AddMessage(eItem);
             }
         }
 

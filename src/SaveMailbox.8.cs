@@ -56,7 +56,7 @@ namespace ExchangeMailBoxRecovery
             MethodInvoker methodInvoker1;
             tempStorePath = string.Empty;
             fsMessageHeader = new List<ExMailBoxDetailsClass>();
-            savingLogProgressList = new List<savingLogProgress>();
+            lstSavingLogProgress = new List<savingLogProgress>();
             // The save runs on a background worker, so every control access is marshalled to the
             // UI thread. Each UI step below has the same two branches: it runs directly when
             // already on that thread, and through Invoke otherwise.
@@ -88,7 +88,7 @@ namespace ExchangeMailBoxRecovery
                                 fsMessageHeader.Add(fromRootNode);
                                 continue;
                             }
-                            else if (GetCheckedNodeCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
+                            else if (getItemCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
                             {
                                 fsMessageHeader.Add(fromRootNode);
                                 continue;
@@ -118,7 +118,7 @@ namespace ExchangeMailBoxRecovery
                             fsMessageHeader.Add(fromRootNode);
                             continue;
                         }
-                        else if (GetCheckedNodeCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
+                        else if (getItemCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
                         {
                             fsMessageHeader.Add(fromRootNode);
                             continue;
@@ -132,12 +132,12 @@ namespace ExchangeMailBoxRecovery
             int foldersaveCount = 0;
             foreach (ExMailBoxDetailsClass mb in fsMessageHeader)
             {
-                if (userStopped == true)
+                if (isClosing == true)
                     break;
                 tempFoldeerName = mb.MailBoxName;
                 // Characters that are not allowed in file paths are removed from the mailbox name.
                 // The cleaned name is also used for the log and to strip the tree path.
-                tempFoldeerName = RemoveInvalidFilePathCharacters(tempFoldeerName);
+                tempFoldeerName = removeUnnecessaryCharactersFromFilename(tempFoldeerName);
                 szSavePath = saveDestination + @"\" + tempFoldeerName + "_Mailbox";
                 // .c_temp creates one store per mailbox under a "_Mailbox" path. EDBFileSize is
                 // reset before each store. The other formats use a plain directory per mailbox
@@ -145,7 +145,7 @@ namespace ExchangeMailBoxRecovery
                 if (savingFormat == ".c_temp")
                 {
                     EDBFileSize = 0;
-                    CreateTempMAPI_Store(szSavePath, tempFoldeerName);
+                    OpenFile(szSavePath, tempFoldeerName);
                 }
                 else
                 {
@@ -179,7 +179,7 @@ namespace ExchangeMailBoxRecovery
                 folders = AllMailboxFolderTreeList.OrderBy(p => p.FOLDER_NAME).ToList();
                 foreach (var g in folders)
                 {
-                    if (userStopped == true)
+                    if (isClosing == true)
                         break;
 
                     foldersaveCount++;
@@ -197,7 +197,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             btnSaveAll.Enabled = false;
                             pbarMailFolderList.Value = foldersaveCount;
-                            lblMailFolderPercents.Text = percentage + "%";
+                            LBLEDBRecCountData.Text = percentage + "%";
                             pbarMailBoxMessageList.Value = 0;
                         };
                         pbarMailFolderList.Invoke(method);
@@ -206,7 +206,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         btnSaveAll.Enabled = false;
                         pbarMailFolderList.Value = foldersaveCount;
-                        lblMailFolderPercents.Text = percentage + "%";
+                        LBLEDBRecCountData.Text = percentage + "%";
                         pbarMailBoxMessageList.Value = 0;
                     }
                     // Only folders that belong to the current mailbox are processed. The others
@@ -247,7 +247,7 @@ namespace ExchangeMailBoxRecovery
                             mbfolder = g;
                             if (savingFormat == ".c_temp")
                             {
-                                SetMapiMessageFolder(tempFolderPath, tempCLSTYPE);
+                                CreateSystemFolderOnPST(tempFolderPath, tempCLSTYPE);
                             }
                             else if ((savingFormat == ".msg") || (savingFormat == ".mbox") || (savingFormat == ".pst") || (savingFormat == "Outlook (Win-32) Profile") || (savingFormat == ".emlx") || (savingFormat == "google ImportMail"))
                             {
@@ -257,8 +257,8 @@ namespace ExchangeMailBoxRecovery
                                     // mailbox directory. A failure is shown to the user, but the
                                     // folder is still processed with tempSzPath possibly left
                                     // empty.
-                                    tempSzPath = szSavePath + RemoveInvalidFilePathCharacters(tempFolderPath);
-                                    CreateDirectory(tempSzPath);
+                                    tempSzPath = szSavePath + removeUnnecessaryCharactersFromFilename(tempFolderPath);
+                                    CreateDeleteFolder(tempSzPath);
                                 }
                                 catch (Exception exuso)
                                 {
@@ -269,8 +269,8 @@ namespace ExchangeMailBoxRecovery
                             {
                                 try
                                 {
-                                    tempSzPath = szSavePath + RemoveInvalidFilePathCharacters(tempFolderPath);
-                                    CreateDirectory(tempSzPath);
+                                    tempSzPath = szSavePath + removeUnnecessaryCharactersFromFilename(tempFolderPath);
+                                    CreateDeleteFolder(tempSzPath);
                                 }
                                 catch (Exception exuso)
                                 {
@@ -288,7 +288,7 @@ namespace ExchangeMailBoxRecovery
                                     olvParsedMessages.AddObject(sprogress);
                                     olvParsedMessages.SelectObject(sprogress);
                                     olvParsedMessages.EnsureVisible(olvParsedMessages.GetItemCount() - 1);
-                                    lbStatusInfo.Text = "Parsing message(s) from cached folder";
+                                    LBLMailboxlist.Text = "Parsing message(s) from cached folder";
                                 };
                                 pbarMailBoxMessageList.Invoke(method);
                             }
@@ -298,7 +298,7 @@ namespace ExchangeMailBoxRecovery
                                 olvParsedMessages.AddObject(sprogress);
                                 olvParsedMessages.SelectObject(sprogress);
                                 olvParsedMessages.EnsureVisible(olvParsedMessages.GetItemCount() - 1);
-                                lbStatusInfo.Text = "Parsing message(s) from cached folder";
+                                LBLMailboxlist.Text = "Parsing message(s) from cached folder";
                             }
 
                             // Headers parsed earlier are cached on the folder object.
@@ -319,14 +319,14 @@ namespace ExchangeMailBoxRecovery
                                 MethodInvoker method = delegate
                                 {
                                     pbarMailBoxMessageList.Style = ProgressBarStyle.Blocks;
-                                    lbStatusInfo.Text = "Done Parsing message(s) from cached folder";
+                                    LBLMailboxlist.Text = "Done Parsing message(s) from cached folder";
                                 };
                                 pbarMailBoxMessageList.Invoke(method);
                             }
                             else
                             {
                                 pbarMailBoxMessageList.Style = ProgressBarStyle.Blocks;
-                                lbStatusInfo.Text = "Done Parsing message(s) from cached folder";
+                                LBLMailboxlist.Text = "Done Parsing message(s) from cached folder";
                             }
 
                             // A null or empty header list leaves the folder's log row with zero
@@ -336,7 +336,7 @@ namespace ExchangeMailBoxRecovery
                                 if (sMessagesHeaderList.Count > 0)
                                 {
                                     if (savingFormat == ".c_temp")
-                                        SetMapiMediaPath(tempFolderPath);
+                                        CreateFolderOnPST(tempFolderPath);
 
                                     if (pbarMailBoxMessageList.InvokeRequired)
                                     {
@@ -361,12 +361,12 @@ namespace ExchangeMailBoxRecovery
                                     szSeekKey = "";
                                     // Exchange 2003 and 2007 use the fixed seek key column name.
                                     // 2010 and 2013 look the key up in their own tables.
-                                    if (exchangeVersion == MailBoxRecovery.Exchange.Exchange2003 || exchangeVersion == MailBoxRecovery.Exchange.Exchange2007)
+                                    if (exchangeVersion == Exchange.Exchange2003 || exchangeVersion == Exchange.Exchange2007)
                                     {
                                         szSeekKey = "SeekKey";
                                         szAttachment = AttachmentTableName20032007;
                                     }
-                                    else if (exchangeVersion == MailBoxRecovery.Exchange.Exchange2010)
+                                    else if (exchangeVersion == Exchange.Exchange2010)
                                     {
                                         szTableName = GetTableName(exchangeVersion, "szMailBoxMessages");
                                         szfolderId = g.ID;
@@ -393,16 +393,16 @@ namespace ExchangeMailBoxRecovery
                                         {
                                             szMIMEData = szMIMEData.Substring(3);
                                         }
-                                        szSeekKey = GetSeekKey(szMIMEData, exchangeVersion, szTableName);
+                                        szSeekKey = NewGetMessageTablesAttachment(szMIMEData, exchangeVersion, szTableName);
                                     }
-                                    else if (exchangeVersion == MailBoxRecovery.Exchange.Exchange2013)
+                                    else if (exchangeVersion == Exchange.Exchange2013)
                                     {
                                         szTableName = GetTableName(exchangeVersion, "szMailBoxFolders");
                                         // For 2013 the lookup key is the mailbox ID of the folder,
                                         // lower-cased, and not the ID of the mailbox from the
                                         // outer loop.
                                         mID = mbfolder.MailBoxID.ToLower();
-                                        szSeekKey = GetSeekKey(mID, exchangeVersion, szTableName);
+                                        szSeekKey = NewGetMessageTablesAttachment(mID, exchangeVersion, szTableName);
                                     }
 
 
@@ -414,7 +414,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         try
                                         {
-                                            string[] tempSaveMessageString = new string[] { tempSzPath, "\\", RemoveInvalidFilePathCharacters(FromNode.Text), ".", savingFormat };
+                                            string[] tempSaveMessageString = new string[] { tempSzPath, "\\", removeUnnecessaryCharactersFromFilename(FromNode.Text), ".", savingFormat };
                                             saveMessageFileName = string.Concat(tempSaveMessageString);
                                             sw = new StreamWriter(saveMessageFileName);
                                         }
@@ -430,7 +430,7 @@ namespace ExchangeMailBoxRecovery
                                         // at most 30 items per folder are written (szNo 0 through
                                         // 29). The same check also ends the folder as soon as the
                                         // user stops.
-                                        if (userStopped == true || ((SoftwareAs != "") && sHeader.szNo > 29))
+                                        if (isClosing == true || ((SoftwareAs != "") && sHeader.szNo > 29))
                                         {
                                             break;
                                         }
@@ -765,7 +765,7 @@ namespace ExchangeMailBoxRecovery
                                                     // every other format the contact is built and then
                                                     // dropped.
                                                     if (savingFormat == ".c_temp")
-                                                        mcaption_mapiMessages.AddMapiMessageItem(c_item);
+                                                        mainFolder.AddMapiMessageItem(c_item);
                                                     else if (savingFormat == ".msg")
                                                         c_item.Save(fileDestinationPath, Aspose.Email.Outlook.ContactSaveFormat.Msg);
                                                     else if (savingFormat == "Outlook (Win-32) Profile")
@@ -863,7 +863,7 @@ namespace ExchangeMailBoxRecovery
                                                     // Appointments are saved only for .c_temp, .msg and
                                                     // .emlx, which writes ICS.
                                                     if (savingFormat == ".c_temp")
-                                                        mcaption_mapiMessages.AddMapiMessageItem(a_item);
+                                                        mainFolder.AddMapiMessageItem(a_item);
                                                     else if (savingFormat == ".msg")
                                                         a_item.Save(fileDestinationPath, Aspose.Email.Mail.AppointmentSaveFormat.Msg);
                                                     else if (savingFormat == ".emlx")
@@ -949,7 +949,7 @@ namespace ExchangeMailBoxRecovery
                                                     { }
                                                     // Tasks are saved only for .c_temp and .msg.
                                                     if (savingFormat == ".c_temp")
-                                                        mcaption_mapiMessages.AddMapiMessageItem(t_item);
+                                                        mainFolder.AddMapiMessageItem(t_item);
                                                     else if (savingFormat == ".msg")
                                                         t_item.Save(fileDestinationPath, Aspose.Email.Outlook.TaskSaveFormat.Msg);
                                                 }
@@ -971,7 +971,7 @@ namespace ExchangeMailBoxRecovery
                                             catch
                                             { }
                                             if (savingFormat == ".c_temp")
-                                                mcaption_mapiMessages.AddMapiMessageItem(n_item);
+                                                mainFolder.AddMapiMessageItem(n_item);
                                             else if (savingFormat == ".msg")
                                                 n_item.Save(fileDestinationPath, Aspose.Email.Outlook.NoteSaveFormat.Msg);
                                         }
@@ -1004,7 +1004,7 @@ namespace ExchangeMailBoxRecovery
                                                 }
                                                 catch
                                                 { }
-                                                SaveMessageXToMBoxFile(mapimessageFilePath, sHeader);
+                                                CreateEmlFile(mapimessageFilePath, sHeader);
                                                 // The converters run only if the mbox file was
                                                 // actually written, so a failed write skips the
                                                 // message without an error.
@@ -1012,21 +1012,21 @@ namespace ExchangeMailBoxRecovery
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.Mapitempmessage(mapimessageFilePath);
+                                                        this.SavePFstFile(mapimessageFilePath);
                                                     }
                                                 }
                                                 else if (savingFormat == ".msg")
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.MapiDataTransfer(mapimessageFilePath, fileDestinationPath, savingFormat);
+                                                        this.SaveConfigFile(mapimessageFilePath, fileDestinationPath, savingFormat);
                                                     }
                                                 }
                                                 else if (savingFormat == ".pst")
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.MapiDataTransfer(mapimessageFilePath, fileDestinationPath, savingFormat);
+                                                        this.SaveConfigFile(mapimessageFilePath, fileDestinationPath, savingFormat);
                                                     }
                                                 }
                                                 else if (savingFormat == ".eml")
@@ -1083,8 +1083,8 @@ namespace ExchangeMailBoxRecovery
                                                     sprogress.saved_message_count = sHeader.szNo + 1;
                                                     olvParsedMessages.RefreshObject(sprogress);
                                                 }
-                                                lblMailBoxWholeMessagesPercents.Text = percentage1 + "%";
-                                                lblCurrentSavedMessagesInfo.Text = "Current Message:" + sHeader.szSubject;
+                                                LBLEDBRecCount.Text = percentage1 + "%";
+                                                Genstatuslbl.Text = "Current Message:" + sHeader.szSubject;
                                             };
                                             pbarMailBoxMessageList.Invoke(fsmethodInvoker);
                                         }
@@ -1095,8 +1095,8 @@ namespace ExchangeMailBoxRecovery
                                                 sprogress.saved_message_count = sHeader.szNo + 1;
                                                 olvParsedMessages.RefreshObject(sprogress);
                                             }
-                                            lblMailBoxWholeMessagesPercents.Text = percentage1 + "%";
-                                            lblCurrentSavedMessagesInfo.Text = "Current Message:" + sHeader.szSubject;
+                                            LBLEDBRecCount.Text = percentage1 + "%";
+                                            Genstatuslbl.Text = "Current Message:" + sHeader.szSubject;
                                         }
                                     }
 
@@ -1122,7 +1122,7 @@ namespace ExchangeMailBoxRecovery
                 // once per mailbox, after its folder loop ends or stops.
                 if (savingFormat == ".c_temp")
                 {
-                    SaveTempMAPI_Store();
+                    ClosePST();
                 }
                 // The bars are reset and the button is re-enabled after each mailbox. Later
                 // mailboxes disable the button again during their folder loop.
@@ -1132,7 +1132,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         this.pbarMailBoxMessageList.Value = 0;
                         this.pbarMailFolderList.Value = 0;
-                        this.lblMailBoxMessagesInfo.Text = "No Message";
+                        this.Genstatuslbl.Text = "No Message";
                         this.btnSaveAll.Enabled = true;
                     };
                     pbarMailFolderList.Invoke(methodInvoker);
@@ -1141,13 +1141,13 @@ namespace ExchangeMailBoxRecovery
                 {
                     this.pbarMailBoxMessageList.Value = 0;
                     this.pbarMailFolderList.Value = 0;
-                    this.lblMailBoxMessagesInfo.Text = "No Message";
+                    this.Genstatuslbl.Text = "No Message";
                     this.btnSaveAll.Enabled = true;
                 }
             }
             // A user stop closes the form without the summary message. The Invoke branch returns
             // at once, because nothing else is left to do after Close.
-            if (userStopped == true)
+            if (isClosing == true)
             {
                 if (pbarMailFolderList.InvokeRequired)
                 {

@@ -100,9 +100,9 @@ namespace ExchangeMailBoxRecovery
         private void CollectSavingMailboxes()
         {
             // This button stays disabled until ResetProgress enables it again.
-            this.sXZkMkK09R.Enabled = false;
+            this.BtnStart.Enabled = false;
 
-            this.mLhkJBNTX1.Text = "...";
+            this.BtnStop.Text = "...";
 
             // The public folder store is exported as a single pseudo-mailbox with ID "0", and
             // returning here skips the checked-mailbox scan.
@@ -112,7 +112,7 @@ namespace ExchangeMailBoxRecovery
                 mailboxdetails.MailBoxID = "0";
                 mailboxdetails.MailBoxName = "Public Folder";
                 mailboxdetails.MailBoxShortName = "Public Folder";
-                fsHYk8jW9H.Add(mailboxdetails);
+                lstExMailBoxDetails.Add(mailboxdetails);
                 return;
             }
             
@@ -122,14 +122,14 @@ namespace ExchangeMailBoxRecovery
                 // running for it.
                 if (mailboxdetails.MailBoxTreeNode.Checked)
                 {
-                    fsHYk8jW9H.Add(mailboxdetails);
+                    lstExMailBoxDetails.Add(mailboxdetails);
                     continue;
                 }
                 else
                 {
                     // A mailbox with only some checked folders is still exported.
-                    if (GetAllCheckedNodesCount(mailboxdetails.MailBoxTreeNode.Nodes) > 0)
-                        fsHYk8jW9H.Add(mailboxdetails);
+                    if (getItemCount(mailboxdetails.MailBoxTreeNode.Nodes) > 0)
+                        lstExMailBoxDetails.Add(mailboxdetails);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace ExchangeMailBoxRecovery
         private void InitFolderProgress()
         {
             // The folder bar advances one step per folder.
-            this.PQpk9Q7bof.Maximum = AllMailboxFolderTreeList.Count;
+            this.ProgBarEDBLogCount.Maximum = AllMailboxFolderTreeList.Count;
         }
 
         private static string GetFolderName(ExMailBoxFolderTreeClass mailboxfoldertree)
@@ -154,13 +154,13 @@ namespace ExchangeMailBoxRecovery
             this.tHxkmlumCo.SelectObject(i5EYtvngUn);
             // Scrolls to the row just added at the end of the list.
             this.tHxkmlumCo.EnsureVisible(this.tHxkmlumCo.GetItemCount() - 1);
-            this.aMikcr0fuQ.Text = "Building message content";
+            this.LBLMailboxlist.Text = "Building message content";
         }
 
         private void ShowInsertingProgress()
         {
             this.v82knkweja.Style = ProgressBarStyle.Blocks;
-            this.aMikcr0fuQ.Text = "Inserting message content";
+            this.LBLMailboxlist.Text = "Inserting message content";
         }
 
         private void UpdateLoadedMessageCount()
@@ -175,9 +175,9 @@ namespace ExchangeMailBoxRecovery
         private void ResetProgress()
         {
             this.v82knkweja.Value = 0;
-            this.PQpk9Q7bof.Value = 0;
-            this.mLhkJBNTX1.Text = "Calcel";
-            this.sXZkMkK09R.Enabled = true;
+            this.ProgBarEDBLogCount.Value = 0;
+            this.BtnStop.Text = "Calcel";
+            this.BtnStart.Enabled = true;
         }
 
         void CloseForm()

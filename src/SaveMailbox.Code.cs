@@ -198,7 +198,7 @@ namespace ExchangeMailBoxRecovery
             this.BtnStop.Text = "&Stop";
             this.BtnStop.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnStop.UseVisualStyleBackColor = true;
-            this.BtnStop.Click += new System.EventHandler(this.BtnStop_Click);
+            this.BtnStop.Click += new System.EventHandler(this.btnOkay_Click);
             // 
             // BtnStart
             // 
@@ -211,7 +211,7 @@ namespace ExchangeMailBoxRecovery
             this.BtnStart.Text = "Write as &PST";
             this.BtnStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnStart.UseVisualStyleBackColor = true;
-            this.BtnStart.Click += new System.EventHandler(this.BtnStart_Click);
+            this.BtnStart.Click += new System.EventHandler(this.SaveButton_Click);
             // 
             // BtnOutputBrowse
             // 
@@ -224,7 +224,7 @@ namespace ExchangeMailBoxRecovery
             this.BtnOutputBrowse.Text = "&Browse";
             this.BtnOutputBrowse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnOutputBrowse.UseVisualStyleBackColor = true;
-            this.BtnOutputBrowse.Click += new System.EventHandler(this.BtnOutputBrowse_Click);
+            this.BtnOutputBrowse.Click += new System.EventHandler(this.Browse);
             // 
             // LBLMailboxlist
             // 

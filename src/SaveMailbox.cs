@@ -19,68 +19,68 @@ namespace ExchangeMailBoxRecovery
     {
         public string AttachmentTableName20032007
         {
-            get { return zUaYBBpW1K; }
-            set { zUaYBBpW1K = value; }
+            get { return logStoreId; }
+            set { logStoreId = value; }
         }
         public List<ExMailBoxDetailsClass> AllMailBoxDetails
         {
-            get { return aadY2sjfxd; }
-            set { aadY2sjfxd = value; }
+            get { return lstExMailboxesDetailsClass; }
+            set { lstExMailboxesDetailsClass = value; }
         }
         public List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList
         {
-            get { return FVFY5OklU6; }
-            set { FVFY5OklU6 = value; }
+            get { return lstExMailBoxFolderTreeClass; }
+            set { lstExMailBoxFolderTreeClass = value; }
         }
         public List<ExMailBoxTableList> AllTableList
         {
-            get { return rTZYF6KDW2; }
-            set { rTZYF6KDW2 = value; }
+            get { return lstExMailBoxTableList; }
+            set { lstExMailBoxTableList = value; }
         }
         public object EsentdbSession
         {
-            get { return j7hYvDf9D0; }
-            set { j7hYvDf9D0 = value; }
+            get { return dbConn; }
+            set { dbConn = value; }
         }
         public JET_SESID EsentdbSesssionID
         {
-            get { return r8UYOTiDAg; }
-            set { r8UYOTiDAg = value; }
+            get { return sesId; }
+            set { sesId = value; }
         }
         public object EsentdbInstance
         {
-            get { return cikYN0Zvb5; }
-            set { cikYN0Zvb5 = value; }
+            get { return edbExBoxConn; }
+            set { edbExBoxConn = value; }
         }
         public JET_DBID EsentdbID
         {
-            get { return fgsY6ibB4Z; }
-            set { fgsY6ibB4Z = value; }
+            get { return dbId; }
+            set { dbId = value; }
         }
         public string szAppData
         {
-            get { return hHKYggCQUi; }
-            set { hHKYggCQUi = value; }
+            get { return mailPropEtxTbl; }
+            set { mailPropEtxTbl = value; }
         }
         public JET_SESID session
         {
-            get { return NRjYP5MG8i; }
-            set { NRjYP5MG8i = value; }
+            get { return exBoxSession; }
+            set { exBoxSession = value; }
         }
         public Hashtable szTableList
         {
-            get { return CmJYIh9v9I; }
-            set { CmJYIh9v9I = value; }
+            get { return htColmnIdName; }
+            set { htColmnIdName = value; }
         }
         public ExchangeMailBoxRecovery MailBoxRecovery
         {
-            get { return a32Yo3Uipc; }
-            set { a32Yo3Uipc = value; }
+            get { return incExSessReference; }
+            set { incExSessReference = value; }
         }
         public bool ispubdb
         {
-            get { return RFvYukL4BL; }
-            set { RFvYukL4BL = value; }
+            get { return isOutlookRunning; }
+            set { isOutlookRunning = value; }
         }
 
         #region "Constructor"
@@ -89,20 +89,20 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         public SaveMailbox()
         {
-            DrTkKtqam7 = "";
+            saveDestination = "";
             noCkQsFVb8 = new List<ExMailHeaderClass>();
-            ba7kX8jnjq = new string[]{"Subject", "From Email Address",
+            EDBmailboxNames = new string[]{"Subject", "From Email Address",
 								"To Email Address", "Cc", "Bcc", "Message date (UTC)",
 								"Message class", "Importance", "Body (Text)", "Body (HTML)",
 								"Attachment 1", "Attachment 2", "Attachment 3", "Attachment 4"};
             P3UkeZ6U8E = "-- No date --\r\nThere are no items with a date in this folder.";
 
-            N7PYADhkeF = string.Empty;
+            logFilePath = string.Empty;
             r43YVifIaw = string.Empty;
-            KLQYqgSrpV = string.Empty;
-            e9BYroHjek = string.Empty;
-            TN2Yhj10T8 = string.Empty;
-            RmLYTm3DXp = string.Empty;
+            strClientLngCode = string.Empty;
+            strClientLngCodeCNT = string.Empty;
+            replayExceptionMsg = string.Empty;
+            emailFolderName = string.Empty;
 
             InitializeComponent();
         }
@@ -115,7 +115,7 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         public TreeView treeView
         {
-            set { RtLkdHdbos = value; }
+            set { TVFolder = value; }
         }
         private void radSelected_Click(object sender, EventArgs e)
         {
@@ -130,7 +130,7 @@ namespace ExchangeMailBoxRecovery
         {
             // The same button either advances the wizard or closes the form, depending on its
             // caption.
-            if (mLhkJBNTX1.Text == "Next >")
+            if (BtnStop.Text == "Next >")
             {
                 wYMYHfvSrG = true;
             }
@@ -260,7 +260,7 @@ namespace ExchangeMailBoxRecovery
                         }
                     }
                 }
-                M8ok4PrIHF = fInfo;
+                mainFolder = fInfo;
 
             }
             catch
@@ -268,7 +268,7 @@ namespace ExchangeMailBoxRecovery
             }
             // If the walk throws before the assignment above, this returns the path of the folder
             // left over from the previous call. It throws if there has never been one.
-            return M8ok4PrIHF.RetrieveFullPath();
+            return mainFolder.RetrieveFullPath();
         }
         private string CreateSystemFolderOnPST(string s, string t)
         {
@@ -379,10 +379,10 @@ namespace ExchangeMailBoxRecovery
             res = saveFileDialog1.ShowDialog();
             if (res == DialogResult.OK)
             {
-                DrTkKtqam7 = saveFileDialog1.SelectedPath.ToString();
-                if (DrTkKtqam7 != "")
+                saveDestination = saveFileDialog1.SelectedPath.ToString();
+                if (saveDestination != "")
                 {
-                    pP3kZ7Q3cF.Text = DrTkKtqam7;
+                    TxtEdbOutputFilePath.Text = saveDestination;
                 }
             }
         }

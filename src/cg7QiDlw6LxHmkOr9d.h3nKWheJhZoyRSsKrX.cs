@@ -58,7 +58,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else if (MithU3KeXu == 2010)
                     {
-                        bodyTable = NbDVzYrkS1(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217706));
+                        bodyTable = getVerFolderFilter(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217706));
                         // This starts from the selected mailbox's id. It is replaced by the
                         // message's own current folder id when FGBhqpyZAw is set.
                         folderId = this.L6ThvXa9is.MailBoxID;
@@ -77,7 +77,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else if (MithU3KeXu == 2013)
                     {
-                        bodyTable = NbDVzYrkS1(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217486));
+                        bodyTable = getVerFolderFilter(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217486));
                         // For 2013 the lookup key is the lower-cased mailbox id, and it is held in
                         // unknownDate. The date fallback below also reads unknownDate.
                         unknownDate = messageHeader.szMailBoxID.ToLower();

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace ExchangeMailBoxRecovery
+{
+    // Joins for the 2010-layout reader (.8), the header/file helpers (.12) and the address parser (.19):
+    // one-line members that forward a name some caller uses to the method holding its body.
+    public partial class ExchangeMailBoxRecovery
+    {
+        // The message's code page number (text) and the second one read from the header index; their
+        // header names are ysThTqcm5I and yC5hHHQaQJ.
+        private static string A1khePTHnl;
+        private static string oQBhz8xRQ9;
+
+        private string Rk1AWQ0f6b(ref List<string> values, ref Hashtable columnIndexes, string columnName, ref Hashtable target, string targetKey, bool append) => CopyColumnValue(ref values, ref columnIndexes, columnName, ref target, targetKey, append);
+        private void eaRAIvqONR(ref Hashtable table, string key) => HtmlToTextHashtableValue(ref table, key);
+        private string ereAp2oEM6(string tableName, string recordKey, string folderName, string schemaName, string itemType, ref Hashtable items, string defaultStart, string defaultEnd, ExMailHeaderClass header) => ExtractItemTableData(tableName, recordKey, folderName, schemaName, itemType, ref items, defaultStart, defaultEnd, header);
+        private static int GetTableKeyIndex(string key, ref Hashtable columnIndexes) => getSignatureCount(key, ref columnIndexes);
+        private string ConvertTime(string dataSrc, bool is2007) => GetTime(dataSrc, is2007);
+        private string OXFVr7XkTD(string dataSrc, bool is2007, ref long year) => GetYearTime(dataSrc, is2007, ref year);
+        private void s3lVReuFSH(string filePath) => IO_FileDelete(filePath);
+        private bool aLlVH1IeFs(string source, ref string text) => ConvetStrToWrite(source, ref text);
+        private static bool KillAllApplicationProc(string oldFile, string newFile) => IO_FileRename(oldFile, newFile);
+        private void uTVVYCBnTy(string filePath, string content) => WriteFileText(filePath, content);
+        private string nx7VGgoJvv(string data, string type) => ReadMailAddress(data, type);
+        private static string PjiVARx3AJ(string encodedWord) => AnalyzingTNEFBody(encodedWord);
+
+        /// <summary>
+        /// Plain (not encoded) body text for display: every line ending becomes lineBreak.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string ConvertBodyText(string text, string lineBreak)
+        {
+            return text.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", lineBreak);
+        }
+
+        /// <summary>
+        /// The folder part of a file path (without the last separator); empty when there is none.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string PickupFilePath(string filePath)
+        {
+            int index = filePath.LastIndexOfAny(new char[] { '\\', '/' });
+            return index < 0 ? "" : filePath.Substring(0, index);
+        }
+
+        /// <summary>
+        /// True when the fragment is a single plain word: letters only.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool ParseNameLight(string text)
+        {
+            return !string.IsNullOrEmpty(text) && text.All(char.IsLetter);
+        }
+
+        /// <summary>
+        /// Gives the fragment as a name when it is one (letters, with single spaces or dots between
+        /// words); otherwise name is empty.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ResolveChildName(string text, ref string name)
+        {
+            string[] words = text.Split(new char[] { ' ', '.' });
+            name = words.All(ParseNameLight) ? text : "";
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Microsoft.Isam.Esent.Interop;
+
+namespace ExchangeMailBoxRecovery
+{
+    // Joins for the preview job (folder -> message list -> message preview): one-line members that
+    // forward a name some caller uses to the method holding its body, and the few members that
+    // exist under no name.
+    public partial class ExchangeMailBoxRecovery
+    {
+        // Columns of the 2013 attachment table: the file name, and the content.
+        private static string[] YKIhBGwV9Y = new string[] { "Name" };
+        private static string[] GOGh2FrA0x = new string[] { "Content" };
+
+        private void MsgToPST(string messageNumber) => ShowMessagePreview(messageNumber);
+        private void LogMessageInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject, ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result) => GetSelectedNodeMailInfo(table, NodeID, getColumnValueResource, currentFolderID, parentFolderID, BodyTableid, AttachmentTableID, strMailBoxID, subject, ref hashOfsubFolder, Type, IPMnodeName, distinguishedname, result);
+        private void LogTypedMessageInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject, ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result) => GetSelectedNodeMailInfo(table, NodeID, getColumnValueResource, currentFolderID, parentFolderID, BodyTableid, AttachmentTableID, strMailBoxID, subject, ref hashOfsubFolder, Type, IPMnodeName, distinguishedname, result);
+        private string ExtractMessagePropertyData(byte[] bookmark, ref string secondaryValue, string objectType, ref Hashtable records, string tableName, bool resolvedReceivedUser, string submitTime, string receivedTime, ExMailHeaderClass header) => ReadObjectProperties(bookmark, ref secondaryValue, objectType, ref records, tableName, resolvedReceivedUser, submitTime, receivedTime, header);
+        private string ReadProperty(ref List<string> values, ref Hashtable columnIndexes, string columnName, ref Hashtable target, string targetKey, bool append) => CopyColumnValue(ref values, ref columnIndexes, columnName, ref target, targetKey, append);
+        private void CleanRecordField(ref Hashtable table, string key) => HtmlToTextHashtableValue(ref table, key);
+        private void FinalizeRecordField(ref Hashtable table, string key) => DecodeHashtableValue(ref table, key);
+        private void CleanValue(string originalText, ref string text, bool trimNull) => DecodeText(originalText, ref text, trimNull);
+        private void eDHAbKP1T6(string originalText, ref string text, bool trimNull) => DecodeText(originalText, ref text, trimNull);
+        private static bool IsRawDateValue(string value) => IsAllDigits(value);
+        private static string ConvertDateValue(string fileTime, string format) => FileTimeToString(fileTime, format);
+        private string qjjqT0e9hZ(string data, string match, string replacement) => ReplaceString(data, match, replacement);
+        private static string rXGAvJu9mA(StringBuilder builder, string oldValue, string newValue) => ReplaceText(builder, oldValue, newValue);
+        private static bool rEqAgnPAy0(string text) => IsEncodedText(text);
+        private Encoding cBdATRayh6(string encodingName) => GetEncodingByName(encodingName);
+        private string z05jYQef9(IEnumerable<string> values, string separator) => JoinValues(values, separator);
+        private void PrepareSelectColumns(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx) => RetriveColumnNames(sid, dbid, tableName, columnName, ref retrieveColumnFunctions, ref columnId, ref columnhashTable, isidx);
+        private void ConvertContentIsp(ref string result, string source, string kind) => ExtractNameFromBlocks(ref result, source, kind);
+
+        /// <summary>
+        /// True when the text is Base64: a length that is a multiple of 4, made of the Base64
+        /// alphabet with at most two '=' at the end.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool IsBase64String(string value)
+        {
+            value = value.Trim();
+            return value.Length % 4 == 0 && Regex.IsMatch(value, @"^[a-zA-Z0-9\+/]*={0,2}$", RegexOptions.None);
+        }
+
+        /// <summary>
+        /// The body text without the null characters left by decoding.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string CleanBody(string body, string bodyType)
+        {
+            return body.Replace("\0", "").Trim();
+        }
+
+        /// <summary>
+        /// Writes an attachment's content to the given path. The content is written as read; the
+        /// message's code page travels with the attachment but bytes need no conversion.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void SaveAttachment(string path, byte[] content, string codePage)
+        {
+            File.WriteAllBytes(path, content);
+        }
+
+        /// <summary>
+        /// A 2003/2007 body stored in the streaming file (streamFile, the database's .stm twin):
+        /// the record holds the runs of 4 KB pages that hold it, each as a page number and a page
+        /// count (two little-endian 32-bit numbers). Returns the content of those pages, and lists
+        /// the attachment file names the content names (filename="..."), each followed by the
+        /// 205786 separator.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static byte[] UplAioGxXD(byte[] reference, string streamFile, ref string attachmentNames)
+        {
+            const int pageSize = 4096;
+            using (MemoryStream content = new MemoryStream())
+            using (FileStream stream = new FileStream(streamFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                for (int i = 0; i + 8 <= reference.Length; i += 8)
+                {
+                    long page = BitConverter.ToUInt32(reference, i);
+                    int count = (int)BitConverter.ToUInt32(reference, i + 4);
+                    byte[] buffer = new byte[count * pageSize];
+                    stream.Seek(page * pageSize, SeekOrigin.Begin);
+                    int read = stream.Read(buffer, 0, buffer.Length);
+                    content.Write(buffer, 0, read);
+                }
+                byte[] bytes = content.ToArray();
+                foreach (Match match in Regex.Matches(Encoding.ASCII.GetString(bytes), "filename=\"?([^\"\\r\\n;]+)", RegexOptions.IgnoreCase))
+                {
+                    attachmentNames += match.Groups[1].Value.Trim() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786);
+                }
+                return bytes;
+            }
+        }
+    }
+}

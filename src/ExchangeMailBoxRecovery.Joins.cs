@@ -1,0 +1,243 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Isam.Esent.Interop;
+
+namespace ExchangeMailBoxRecovery
+{
+    /// <summary>
+    /// Members the form's other files call that had no body, and one-line joins of names that
+    /// stand for an existing method.
+    /// </summary>
+    public partial class ExchangeMailBoxRecovery : Form
+    {
+        private void U9MAVdvOmN(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx) => RetriveColumnNames(sid, dbid, tableName, columnName, ref retrieveColumnFunctions, ref columnId, ref columnhashTable, isidx);
+        private string eLrVb3SKNV(string id, int version, string filter) => GetTopParentString(id, version, filter);
+
+        private void D6hA4g5q6s(ref string text, List<string> replaceList, string replacement, string excludedValue) => CleanSpecialCharacters(ref text, replaceList, replacement, excludedValue);
+
+        // The column the Read*Column readers read.
+        private JET_COLUMNID vQ5hLisLvM;
+        // Names of the attachments already listed for the message, when set.
+        private string NCHhYwvk6B;
+        // Header keys c3gVQMRhyn writes into a database file of a known layout.
+        private string lrdhE1Ruse;
+        private string A6ChiuV4u4;
+        private string uoQh8qjLlG;
+        private string L6WhZFeuHd;
+        // The 2013 folder table is read with the same folder columns.
+        private static string[] w1DhbGrtYE => XrWhMBW3OI;
+
+        /// <summary>The folder Outlook is installed in, or null when it is not installed.</summary>
+        private static string getOutlookInstallPath()
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\OUTLOOK.EXE"))
+            {
+                return key == null ? null : Convert.ToString(key.GetValue("Path"));
+            }
+        }
+
+        /// <summary>Runs when the header bytes could not be written: nothing was changed, so nothing is undone.</summary>
+        private void i09V7uxuAH(string filePath)
+        {
+        }
+
+        /// <summary>
+        /// The record of an attachment: its row in the table, found by the attachment key, with its
+        /// column values joined by the record separator (data first, then name).
+        /// </summary>
+        private string PemAL24BLj(string tableName, string key)
+        {
+            List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
+            object columnId = null;
+            Hashtable columns = new Hashtable();
+            string[] names = Api.GetTableColumns(OkurXd8Xh3, Ymcre1So5F, tableName).Select(column => column.Name).ToArray();
+            RetriveColumnNames(OkurXd8Xh3, Ymcre1So5F, tableName, names, ref readers, ref columnId, ref columns, false);
+            string record = ReadColumnValue(OkurXd8Xh3, Ymcre1So5F, tableName, readers, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(key.TrimEnd('\\')));
+            return record == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644) ? "" : record;
+        }
+
+        /// <summary>The content of an attachment found by its key, and its name; null when there is none.</summary>
+        private byte[] FD1Aw8Ntko(string tableName, string key, ref string attachmentName)
+        {
+            List<string> parts = Ry7VfjDk6Z(PemAL24BLj(tableName, key), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644), false);
+            if (parts.Count < 2)
+            {
+                return null;
+            }
+            attachmentName = parts[1];
+            return ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(parts[0]);
+        }
+
+        /// <summary>An attachment name with the characters a file name cannot hold removed.</summary>
+        private static string LZMABSVnPg(string name)
+        {
+            return new string(name.Where(c => Array.IndexOf(Path.GetInvalidFileNameChars(), c) < 0).ToArray());
+        }
+
+        /// <summary>Writes an attachment's content to its file.</summary>
+        private static void P2TqwHyQMy(string filePath, byte[] data, string codePage)
+        {
+            File.WriteAllBytes(filePath, data);
+        }
+
+        // Column names of the mailbox table, for 2003 to 2010 and for 2013: an id and a name.
+        private readonly string[] YQMhsgF90Q = { "MailBoxID", "MailBoxName" };
+        private readonly string[] iJvhWpb4il = { "MailBoxID", "MailBoxName" };
+        // The 2013 message columns are the ones every layout reads.
+        private string[] vrHhw9OLYp => TypeBasedColumn(MagicNumbers.RootFolderId);
+
+        /// <summary>The registry key and product id are set before anything reads them.</summary>
+        private void InitializeFormSettings()
+        {
+            irGhu0naow = new Product();
+            b7lhokqAEd = new Lisense();
+            qQlTVDpYoM = new Hashtable();
+            ApplyActivationState();
+            StartInitialization();
+        }
+
+        /// <summary>Double buffering for a control that does not expose the property.</summary>
+        private static void SetDoubleBuffered(Control control)
+        {
+            typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, true, null);
+        }
+
+        /// <summary>Binds the message list's text columns to the header fields they show.</summary>
+        private void OLVList()
+        {
+            this.mailboxColumn.AspectName = nameof(ExMailHeaderClass.szFrom);
+            this.displayNameColumn.AspectName = nameof(ExMailHeaderClass.szSubject);
+            this.folderNameColumn.AspectName = nameof(ExMailHeaderClass.szDate);
+            this.XC5rBAn1Ct.SmallImageList = this.listImageList;
+        }
+
+        /// <summary>True when the product's site answers.</summary>
+        private bool CheckForInternetConnection()
+        {
+            try
+            {
+                WebRequest request = WebRequest.Create(irGhu0naow.pd_demo_url);
+                request.Timeout = 5000;
+                using (request.GetResponse())
+                {
+                    return true;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The folder under the user's temp folder kept for the program folder given.</summary>
+        private static string GetTempDir(string programFolder)
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetFileName(programFolder.TrimEnd('\\', '/')));
+        }
+
+        /// <summary>A folder path with a closing backslash.</summary>
+        private static string replacePath(string path)
+        {
+            return path.EndsWith("\\") ? path : path + "\\";
+        }
+
+
+        /// <summary>
+        /// The table that holds the messages of a folder (or the folders of a mailbox): the
+        /// version's table name followed by the id.
+        /// </summary>
+        private string GetTopParentString(string id, int version, string filter)
+        {
+            return filter + id;
+        }
+
+        /// <summary>The header columns the message list reads, by their names in the table.</summary>
+        private string[] TypeBasedColumn(string version)
+        {
+            return new string[]
+            {
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998),
+                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010)
+            };
+        }
+
+        /// <summary>Fills the mailbox list from the rows of the mailbox table: id, then name.</summary>
+        private void kYRVJcMoP7(JET_SESID session, JET_DBID database, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> columns)
+        {
+            if (columns.Count == 0)
+            {
+                return;
+            }
+            using (Table table = new Table(session, database, tableName, OpenTableGrbit.ReadOnly))
+            {
+                Api.MoveBeforeFirst(session, table);
+                while (Api.TryMoveNext(session, table))
+                {
+                    List<string> values = columns.Select(column => column(session, table)).ToList();
+                    ExMailBoxDetailsClass mailbox = new ExMailBoxDetailsClass();
+                    mailbox.MailBoxID = values[0];
+                    mailbox.MailBoxName = values.Count > 1 ? values[1] : values[0];
+                    Ux1h3XhJ1c.Add(mailbox);
+                }
+            }
+        }
+
+        /// <summary>Reads the folders of each mailbox of a 2013 database from the mailbox's own table.</summary>
+        private void bRVVlePnvC(bool option)
+        {
+            int num = 1;
+            foreach (ExMailBoxDetailsClass mailbox in this.Ux1h3XhJ1c)
+            {
+                string tableName = GetTopParentString(mailbox.MailBoxID.ToLower(), 2013, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490));
+                this.B8IVjnVn2S(tableName, num.ToString(), "");
+                num++;
+            }
+        }
+    }
+
+    /// <summary>Version markers the folder reader compares with.</summary>
+    internal static class MagicNumbers
+    {
+        // The folder id column before a folder is chosen.
+        public const string MainFolderId = "0";
+        // The version, as text, whose headers are read with the root column set.
+        public const string RootFolderId = "2013";
+    }
+}
+
+namespace ExchangeMailBoxRecovery
+{
+    /// <summary>Text reduced to what a plain ASCII file name can hold.</summary>
+    internal static class TextConverter
+    {
+        /// <summary>Keeps printable ASCII; other characters become '_' when replace is set and are dropped otherwise.</summary>
+        public static string toASCII(string text, bool replace)
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            foreach (char c in text ?? "")
+            {
+                if (c >= ' ' && c < 127)
+                {
+                    builder.Append(c);
+                }
+                else if (replace)
+                {
+                    builder.Append('_');
+                }
+            }
+            return builder.ToString();
+        }
+    }
+}
