@@ -27,9 +27,13 @@ namespace ExchangeMailBoxRecovery.Tests
         private static Timer watcher;
 
         /// <summary>Starts the main window the way Main does, with no licence stored.</summary>
-        public static Form Start()
+        public static Form Start(string productData = null)
         {
             Registry.CurrentUser.DeleteSubKeyTree(ProductKey, false);
+            if (productData != null)
+            {
+                Registry.CurrentUser.CreateSubKey(ProductKey).SetValue("pd_data", productData);
+            }
             Dialogs.Clear();
             OnDialog = dialog => dialog.Close();
             Form form = new ExchangeMailBoxRecovery();
