@@ -34,12 +34,12 @@ namespace ExchangeMailBoxRecovery
         // The 2013 folder table is read with the same folder columns.
         private static string[] w1DhbGrtYE => XrWhMBW3OI;
 
-        /// <summary>The folder Outlook is installed in, or null when it is not installed.</summary>
+        /// <summary>The folder Outlook is installed in, or "" when it is not installed.</summary>
         private static string getOutlookInstallPath()
         {
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\OUTLOOK.EXE"))
             {
-                return key == null ? null : Convert.ToString(key.GetValue("Path"));
+                return key == null ? "" : Convert.ToString(key.GetValue("Path"));
             }
         }
 
@@ -150,12 +150,32 @@ namespace ExchangeMailBoxRecovery
 
 
         /// <summary>
-        /// The table that holds the messages of a folder (or the folders of a mailbox): the
-        /// version's table name followed by the id.
+        /// The table that holds the messages of a folder (or the folders of a mailbox), named as
+        /// the save dialog names it: for 2013 the version's table name followed by the id; for the
+        /// others the name, the id's first half read as hex without its trailing zeros, "_" and the
+        /// id's second half without its leading zeros. "" when the id is shorter than 8 or not hex.
         /// </summary>
         private string GetTopParentString(string id, int version, string filter)
         {
-            return filter + id;
+            if (version == 2013)
+            {
+                return filter + id;
+            }
+            if (version == 2010 && id.Length > 16)
+            {
+                id = id.Substring(3);
+            }
+            if (id.Length < 8)
+            {
+                return "";
+            }
+            string lookupId = id.Length >= 16 ? id.Substring(8, 8).TrimStart('0') : "";
+            int number;
+            if (!int.TryParse(id.Substring(0, 8).TrimEnd('0'), System.Globalization.NumberStyles.HexNumber, null, out number))
+            {
+                return "";
+            }
+            return filter + number + "_" + lookupId;
         }
 
         /// <summary>The header columns the message list reads, by their names in the table.</summary>
