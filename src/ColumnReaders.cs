@@ -24,7 +24,7 @@ namespace ExchangeMailBoxRecovery
         public string RetrieveColumnAsDateTime(JET_SESID s, JET_TABLEID t) => Text(Api.RetrieveColumnAsDateTime(s, t, columnid));
         // 2013 dates are read as the stored number.
         public string RetrieveColumnAsDecimal_New(JET_SESID s, JET_TABLEID t) => Text(Api.RetrieveColumnAsDouble(s, t, columnid));
-        public string RetriveColumnAsByteArray(JET_SESID s, JET_TABLEID t) => ExchangeMailBoxRecovery.BytesToHex(Api.RetrieveColumn(s, t, columnid)) ?? "";
+        public string RetriveColumnAsByteArray(JET_SESID s, JET_TABLEID t) => SaveMailbox.ByteArrayToString(Api.RetrieveColumn(s, t, columnid)) ?? "";
         public string RetrieveColumnAsStringNoPro(JET_SESID s, JET_TABLEID t) => RetriveColumnAsByteArray(s, t);
         public string RetrieveColumnAsStringModd(JET_SESID s, JET_TABLEID t) => RetriveColumnAsByteArray(s, t);
         public string RetrieveColumnAsString(JET_SESID s, JET_TABLEID t) => RetriveColumnAsByteArray(s, t);

@@ -79,6 +79,7 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
 
+                        L6ThvXa9is = objLocTree;
                         XC5rBAn1Ct.ClearObjects();
                         // A null MessageHeaderList means the folder has not been read yet; once
                         // read, its list is cached on the folder and shown again without touching
@@ -122,6 +123,7 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
 
+                        L6ThvXa9is = objLocTree;
                         XC5rBAn1Ct.ClearObjects();
                         if (objLocTree.MessageHeaderList == null)
                         {

@@ -99,6 +99,9 @@ namespace ExchangeMailBoxRecovery
             irGhu0naow = new Product();
             b7lhokqAEd = new Lisense();
             qQlTVDpYoM = new Hashtable();
+            // The workers marshal their updates through the progress bar, which starts hidden: its
+            // window is made now, on this thread, so that it belongs to the form's thread.
+            IntPtr progressWindow = this.jI9r4JdNRm.Handle;
             ApplyActivationState();
             StartInitialization();
         }

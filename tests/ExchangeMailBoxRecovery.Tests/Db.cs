@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -88,6 +89,28 @@ namespace ExchangeMailBoxRecovery.Tests
                 .Row("1", "213036", "000000000000002", "0000000000000000", "0", "", "")
                 .Row("1", "1", "000000000000021", "000000000000002", "0", "Sent Items", "IPF.Note")
                 .Row("1", "2", "000000000000022", "000000000000021", "0", "Archive", "IPF.Note");
+        }
+
+        /// <summary>A FILETIME as the 8 little-endian bytes the message table stores, in hex.</summary>
+        public static string FileTime(DateTime utc) => BitConverter.ToString(BitConverter.GetBytes(utc.ToFileTimeUtc())).Replace("-", "");
+
+        /// <summary>
+        /// Adds a 2003-layout message table for a folder: its messages are found by the folder id
+        /// column (5740) through index 216718, and sender, recipient and subject are header lines
+        /// (207458, 207502, 216372, separated by 207450) of the content column behind marker 216880.
+        /// </summary>
+        public Db Messages(string table, string folderId, params (string from, string to, string subject, DateTime received, string size)[] messages)
+        {
+            Table(table, "5740:LongBinary", "5760", "5666:LongBinary", "5694:LongBinary", "5720:LongBinary", "5792", "5816", "5832", "5860", "5898", "5940", "5998", "6010")
+                .Index("216718", "5740");
+            int n = 0;
+            foreach (var m in messages)
+            {
+                string content = "216880207450207458 " + m.from + "207450207502 " + m.to + "207450216372 " + m.subject;
+                string date = FileTime(m.received);
+                Row(folderId, "202784", date, date, date, "1", "0", "IPM.Note", "seek" + n++, content, "", m.size, "");
+            }
+            return this;
         }
     }
 }

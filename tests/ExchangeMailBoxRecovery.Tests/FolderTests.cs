@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ExchangeMailBoxRecovery.Tests
+{
+    [Collection("ui")]
+    public class FolderTests
+    {
+        internal static readonly DateTime Received = new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc);
+
+        internal static Db WithMessages()
+        {
+            return Db.Layout2003()
+                .Messages("3_11", "3000000000000011",
+                    ("Ann", "Bob", "Hello", Received, "12"),
+                    ("Cy", "Dee", "Minutes", Received.AddDays(1), "34"))
+                .Messages("3_13", "3000000000000013", ("Eve", "Fay", "Lunch", Received, "5"));
+        }
+
+        /// <summary>Selects a folder in the tree as a click does and waits for its list.</summary>
+        internal static List<ExMailHeaderClass> Select(Form form, params string[] path)
+        {
+            TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
+            TreeNode node = tree.Nodes[0];
+            foreach (string name in path)
+            {
+                node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            }
+            tree.SelectedNode = node;
+            Ui.Pump(() => Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is")?.FolderTreeNode == node && tree.Enabled);
+            ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
+            return Enumerable.Range(0, list.VirtualListSize).Select(i => (ExMailHeaderClass)list.Items[i].Tag).ToList();
+        }
+
+        [Fact]
+        public void SelectingAFolderListsItsMessagesAndKeepsThemForTheNextSelection()
+        {
+            string path = WithMessages().Save(Db.TempPath("messages.edb"));
+            Form form = OpenDatabaseTests.Open(path);
+            try
+            {
+                List<ExMailHeaderClass> inbox = Select(form, "Alice", "Inbox");
+                Assert.Equal(new[] { "Ann|Bob|Hello|12", "Cy|Dee|Minutes|34" }, inbox.Select(h => h.szFrom + "|" + h.szTO + "|" + h.szSubject + "|" + h.szItemSize));
+                Assert.Equal(new[] { Received.ToString(), Received.AddDays(1).ToString() }, inbox.Select(h => h.szDate));
+                Assert.Equal(new long[] { 0, 1 }, inbox.Select(h => h.szNo));
+                Assert.All(inbox, h => Assert.Equal("3000000000000011", h.szCurrentFolderID));
+                ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
+                Assert.Equal(new[] { "Ann", "Hello", Received.ToString() }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(3).Select(s => s.Text));
+
+                Assert.Equal(new[] { "Lunch" }, Select(form, "Alice", "Calendar").Select(h => h.szSubject));
+                Assert.Equal("Calendar", Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is").FOLDER_NAME);
+
+                // The first folder's headers are the same objects: they were kept, not read again.
+                List<ExMailHeaderClass> again = Select(form, "Alice", "Inbox");
+                Assert.Equal(inbox.Count, again.Count);
+                Assert.True(inbox.Zip(again, (a, b) => ReferenceEquals(a, b)).All(same => same));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AnEmptyFolderShowsAnEmptyList()
+        {
+            string path = WithMessages().Save(Db.TempPath("messages.edb"));
+            Form form = OpenDatabaseTests.Open(path);
+            try
+            {
+                Assert.NotEmpty(Select(form, "Alice", "Inbox"));
+                Assert.Empty(Select(form, "Alice", "Inbox", "Projects"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void CheckingAMailboxChecksOrClearsItsWholeSubtree()
+        {
+            string path = Db.Layout2003().Save(Db.TempPath("layout2003.edb"));
+            Form form = OpenDatabaseTests.Open(path);
+            try
+            {
+                TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
+                TreeNode alice = tree.Nodes[0].Nodes[0];
+                Func<TreeNode, IEnumerable<bool>> all = null;
+                all = node => node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Checked }.Concat(all(n)));
+                alice.Checked = false;
+                Assert.Equal(new[] { false, false, false }, all(alice));
+                Assert.True(tree.Nodes[0].Nodes[1].Checked);
+                alice.Checked = true;
+                Assert.Equal(new[] { true, true, true }, all(alice));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
