@@ -112,5 +112,15 @@ namespace ExchangeMailBoxRecovery.Tests
             }
             return this;
         }
+
+        /// <summary>Sets the message class column (5832) of the current message table's rows, in order.</summary>
+        public Db Classes(params string[] classes)
+        {
+            foreach (var (row, type) in table.Elements("row").Zip(classes, (r, c) => (r, c)))
+            {
+                row.Elements("v").Single(v => (string)v.Attribute("c") == "5832").Value = type;
+            }
+            return this;
+        }
     }
 }
