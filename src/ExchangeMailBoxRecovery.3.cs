@@ -36,6 +36,9 @@ namespace ExchangeMailBoxRecovery
             InitializeValues();
 
             v6jhQAVvmO = System.IO.Path.GetTempPath() + (Is64Bit ? "\\x64\\" : "\\x86\\");
+            // The save dialog writes each message to a scratch file in this folder; nothing else
+            // creates it first, and without it every message was skipped without a word.
+            System.IO.Directory.CreateDirectory(v6jhQAVvmO);
         }
 
         void InitializeValues()

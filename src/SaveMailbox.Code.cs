@@ -208,7 +208,7 @@ namespace ExchangeMailBoxRecovery
             this.BtnStart.Name = "BtnStart";
             this.BtnStart.Size = new System.Drawing.Size(122, 37);
             this.BtnStart.TabIndex = 10;
-            this.BtnStart.Text = "Write as &PST";
+            this.BtnStart.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(221694);
             this.BtnStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnStart.UseVisualStyleBackColor = true;
             this.BtnStart.Click += new System.EventHandler(this.SaveButton_Click);

@@ -128,9 +128,11 @@ namespace ExchangeMailBoxRecovery
 
         private void btnOkay_Click(object sender, EventArgs e)
         {
-            // The same button either advances the wizard or closes the form, depending on its
-            // caption.
-            if (BtnStop.Text == "Next >")
+            // The same button either stops a running save or closes the form. While a save runs
+            // the worker keeps the start button disabled; it checks this flag and closes the form
+            // itself once it stops. (The test was on a "Next >" caption nothing ever sets, so Stop
+            // only closed the form and the save ran on.)
+            if (!btnSaveAll.Enabled)
             {
                 wYMYHfvSrG = true;
             }
