@@ -48,10 +48,11 @@ namespace ExchangeMailBoxRecovery
 
                         // From a worker thread, only the progress bar moves. On the UI thread the
                         // bar is left alone, and the tree object's count and the label are updated
-                        // instead.
+                        // instead. The bar keeps the Maximum of the folder saved before, so the
+                        // value stops there (going past it threw and ended the load).
                         if (this.v82knkweja.InvokeRequired)
                         {
-                            this.v82knkweja.Invoke((MethodInvoker)delegate { this.v82knkweja.Value += 1; });
+                            this.v82knkweja.Invoke((MethodInvoker)delegate { this.v82knkweja.Value = Math.Min(this.v82knkweja.Value + 1, this.v82knkweja.Maximum); });
                         }
                         else
                         {

@@ -71,10 +71,12 @@ namespace ExchangeMailBoxRecovery
                         fullfolderpath = NewGetMessageTablesAttachment(fid, outlookversion, folderpath);
                     }
                     // tp and sl are always empty here, and DBCopyfolders receives 0L as its
-                    // numeric argument.
+                    // numeric argument. The folder type is "Message", the one type
+                    // LoadFolderHeaders reads message headers for (the version text was passed
+                    // here, which matched none and read nothing).
                     string tp = "";
                     string sl = "";
-                    LoadFolderHeaders(fullfolderpath, cs, outlookversion.ToString(), 0L, folderclass, folderid, mailboxid, tp, sl, "", "", myTreeClass);
+                    LoadFolderHeaders(fullfolderpath, cs, "Message", 0L, folderclass, folderid, mailboxid, tp, sl, "", "", myTreeClass);
                 }
             }
             catch

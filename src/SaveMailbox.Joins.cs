@@ -259,7 +259,9 @@ namespace ExchangeMailBoxRecovery
         public string ReadMessageBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsBigInt(s, t);
         public string ReadMessageBinary2007(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsBigInt(s, t);
         public string ReadMessageBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsInt32_New(s, t);
-        public string ReadIdBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsDataCount(s, t);
+        // As hex: LoadMessageHeaders compares the folder-id column read this way with the
+        // folder's hex id and reads its received date from hex.
+        public string ReadIdBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
         public string ReadDefaultBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
         public string ReadFolderIdBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
         public string ReadFolderBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);

@@ -181,5 +181,14 @@ namespace ExchangeMailBoxRecovery.Tests
             Assert.Equal(Enumerable.Range(0, 4).Select(i => "Subject: Note " + i), run.Saved().Where(l => l.StartsWith("Subject: Note")));
             Assert.Contains("Alice|/Inbox|40|4", run.Rows());
         }
+
+        [Fact]
+        public void FoldersNeverOpenedAreSavedAsIfTheyHadBeenOpened()
+        {
+            Run opened = Save(WithMessages(), true, null, new[] { "Alice", "Inbox" }, new[] { "Alice", "Calendar" }, new[] { "Alice", "Inbox", "Projects" });
+            Run unopened = Save(WithMessages(), true);
+            Assert.Equal(3, unopened.Saved().Count(l => l.StartsWith("Subject: ")));
+            Assert.Equal(opened.Pst, unopened.Pst);
+        }
     }
 }
