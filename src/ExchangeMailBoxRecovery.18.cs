@@ -179,7 +179,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string getVerFolderFilter(int version, string fvalue)
+        internal string getVerFolderFilter(int version, string fvalue)
         {
             string filter = "";
             if (fvalue.ToLower() == "ipf.note")

@@ -112,26 +112,8 @@ namespace ExchangeMailBoxRecovery
             Createfolders(version, getid(version, "ipf.note"), folder);
         }
 
-        /// <summary>
-        /// Folder-class filter for a version, as the main window's getVerFolderFilter gives it:
-        /// "ipf.note" and "ipf.appointment" have a 2013 and a 2010 list, "ipm.contact" only a 2013
-        /// one; anything else gives "".
-        /// </summary>
-        private string getid(int version, string fvalue)
-        {
-            string filter2013 = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipc.note.smime or ipc.note.voicemail or ipf.task or ipc.webx.21.activity or ipc.webx.21.record or ipm.rule.message";
-            string filter2010 = "ipf.note or ipf.note.voicemail or ipf.task or ipf.stickynote or ipf.appointment or ipf.contact or ipf.journal or ipm.document or ipm.winmail.dat or ipc.note.smime or ipf.conversationindex";
-            string kind = fvalue.ToLower();
-            if (kind == "ipf.note" || kind == "ipf.appointment")
-            {
-                return version == 2013 ? filter2013 : version == 2010 ? filter2010 : "";
-            }
-            if (kind == "ipm.contact")
-            {
-                return version == 2013 ? filter2013 : "";
-            }
-            return "";
-        }
+        /// <summary>Folder-class filter for a version: the main window's getVerFolderFilter.</summary>
+        private string getid(int version, string fvalue) => MailBoxRecovery.getVerFolderFilter(version, fvalue);
 
         /// <summary>
         /// Table name for one of the worker's table keys ("szMailBoxFolders", "szMailBoxMessages").
