@@ -61,15 +61,8 @@ namespace ExchangeMailBoxRecovery
     }
 
     /// <summary>Reads a long text column as its text, in the column's encoding.</summary>
-    public class LongTextRecovery
+    public class LongTextRecovery : ByteArrayRecovery
     {
-        public ColumnNumberObjClass GetItemNumberObj;
-        public Encoding encodinglngtext;
-
-        public string RetrieveColumnAsByteArraySecondApproach(JET_SESID s, JET_TABLEID t)
-        {
-            byte[] data = Api.RetrieveColumn(s, t, GetItemNumberObj.columnid);
-            return data == null ? "" : encodinglngtext.GetString(data);
-        }
+        public Encoding encodinglngtext { get => encoding; set => encoding = value; }
     }
 }
