@@ -182,19 +182,9 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>The header columns the message list reads, by their names in the table.</summary>
-        private string[] TypeBasedColumn(string version)
-        {
-            return new string[]
-            {
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998),
-                cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010)
-            };
-        }
+        internal static readonly string[] HeaderColumns = new[] { 5740, 5760, 5666, 5694, 5720, 5792, 5816, 5832, 5860, 5898, 5940, 5998, 6010 }.Select(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS).ToArray();
+
+        private string[] TypeBasedColumn(string version) => HeaderColumns;
 
         /// <summary>Fills the mailbox list from the rows of the mailbox table: id, then name.</summary>
         private void kYRVJcMoP7(JET_SESID session, JET_DBID database, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> columns)

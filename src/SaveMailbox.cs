@@ -5,6 +5,7 @@ using System.Security;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -94,16 +95,10 @@ namespace ExchangeMailBoxRecovery
             EDBmailboxNames = new string[]{"Subject", "From Email Address",
 								"To Email Address", "Cc", "Bcc", "Message date (UTC)",
 								"Message class", "Importance", "Body (Text)", "Body (HTML)",
-								"Attachment 1", "Attachment 2", "Attachment 3", "Attachment 4",
-								// The header columns of a message table, as the main window reads them
-								// (TypeBasedColumn); LoadMessageHeaders finds its values by these names.
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998),
-								cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010)};
+								"Attachment 1", "Attachment 2", "Attachment 3", "Attachment 4"}
+								// The header columns of a message table, as the main window reads them;
+								// LoadMessageHeaders finds its values by these names.
+								.Concat(ExchangeMailBoxRecovery.HeaderColumns).ToArray();
             P3UkeZ6U8E = "-- No date --\r\nThere are no items with a date in this folder.";
 
             logFilePath = string.Empty;
