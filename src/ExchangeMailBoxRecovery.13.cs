@@ -42,8 +42,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// Does nothing when fields is null. Any exception is swallowed, so a failed save leaves no
-        /// error and possibly no file.
+        /// Does nothing when fields is null. A failed save is shown in a message box.
         /// </summary>
         private void SaveContact(string filePath, ref Hashtable fields)
         {
@@ -100,8 +99,9 @@ namespace ExchangeMailBoxRecovery
                     this.uTVVYCBnTy(filePath, builder.ToString());
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, irGhu0naow.pd_title);
             }
         }
 
@@ -123,12 +123,14 @@ namespace ExchangeMailBoxRecovery
                     {
                         encoding = this.cBdATRayh6(A1khePTHnl);
                     }
-                    StreamReader streamReader = new StreamReader(filePath, encoding);
-                    if (streamReader != null)
+                    using (StreamReader streamReader = new StreamReader(filePath, encoding))
                     {
-                        text = streamReader.ReadToEnd();
-                        streamReader.Close();
-                        streamReader.Dispose();
+                        if (streamReader != null)
+                        {
+                            text = streamReader.ReadToEnd();
+                            streamReader.Close();
+                            streamReader.Dispose();
+                        }
                     }
                 }
                 // A missing file or an exception before ReadToEnd completes yields an empty
@@ -152,17 +154,21 @@ namespace ExchangeMailBoxRecovery
                 this.aLlVH1IeFs(content, ref text);
                 // Writing always uses A1khePTHnl, even when reading would use Td9hkPjWJx.
                 Encoding encoding = this.cBdATRayh6(A1khePTHnl);
-                // Passing false replaces any existing file content. Exceptions are swallowed.
-                StreamWriter streamWriter = new StreamWriter(filePath, false, encoding);
-                if (streamWriter != null)
+                // Passing false replaces any existing file content. A failure is shown in a
+                // message box.
+                using (StreamWriter streamWriter = new StreamWriter(filePath, false, encoding))
                 {
-                    streamWriter.Write(text);
-                    streamWriter.Close();
-                    streamWriter.Dispose();
+                    if (streamWriter != null)
+                    {
+                        streamWriter.Write(text);
+                        streamWriter.Close();
+                        streamWriter.Dispose();
+                    }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, irGhu0naow.pd_title);
             }
         }
     }

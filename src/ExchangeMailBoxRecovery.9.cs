@@ -141,7 +141,7 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         private static bool HasCyrillic(string value)
         {
-            Regex regex = new Regex(@"(\x20-\x7E)+");
+            Regex regex = new Regex(@"\p{IsCyrillic}");
             return regex.IsMatch(value);
         }
 
@@ -479,7 +479,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         // If the per-message folder cannot be created, the file is written
                         // directly under EDBTempPath.
-                        storagePath = EDBTempPath;
+                        storagePath = EDBTempPath + "\\";
                     }
                     storagePath += tempFileName;
                     try
@@ -574,24 +574,21 @@ namespace ExchangeMailBoxRecovery
                     try
                     {
                         // pcid must hold a JET_COLUMNID set by PrepareSelectColumns. A null or
-                        // other type throws and falls into the 32-byte result.
+                        // other type throws and falls into the null result.
                         JET_COLUMNID jetClumnId = (JET_COLUMNID)pcid;
                         byte[] valuebytes = Api.RetrieveColumn(session, t, jetClumnId);
                         return valuebytes;
                     }
                     catch
                     {
-                        // On failure a 32-byte zero buffer is returned instead of null, so callers
-                        // always receive an array.
-                        var buf = new byte[32];
-                        return buf;
+                        // On failure null is returned, so no content is saved for the attachment.
+                        return null;
                     }
                 }
             }
             catch
             {
-                var buf = new byte[32];
-                return buf;
+                return null;
             }
         }
 

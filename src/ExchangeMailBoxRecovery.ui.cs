@@ -101,12 +101,12 @@ namespace ExchangeMailBoxRecovery {
                             }
                         }
                         candidate = "";
-                        // Each non-empty token replaces candidate rather than adding to it. So
-                        // only the last surviving token, with its trailing commas removed and the
-                        // separator appended, reaches AppendAddressLine.
+                        // Each non-empty token, with its trailing commas removed and the
+                        // separator appended, is added to candidate, which reaches
+                        // AppendAddressLine.
                         foreach (string token in lineTokens) {
                             if (!string.IsNullOrEmpty(token)) {
-                                candidate = token.Trim(new char[] { ',' }) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786);
+                                candidate += token.Trim(new char[] { ',' }) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786);
                             }
                         }
                         AppendAddressLine(candidate, ref addressText, markerLine);

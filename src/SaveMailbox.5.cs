@@ -17,8 +17,8 @@ public partial class SaveMailbox : Form
 		try
 		{
 			string decodedText = "";
-			// If the second part is blank, the third part is decoded instead.
-			if (string.IsNullOrEmpty(parts[1].ToString().Trim()))
+			// If the second part is blank and a third exists, the third part is decoded instead.
+			if (string.IsNullOrEmpty(parts[1].ToString().Trim()) && parts.Length > 2)
 			{
 				getHTMLPersian(ref decodedText, parts[2], false);
 			}
@@ -491,7 +491,7 @@ public partial class SaveMailbox : Form
 						if (propertyParts.Length >= 2)
 						{
 							string fromName = "";
-							string fromIsp = "";
+							string fromIsp = values[fromIspIndex];
 							ExtractSenderFromParts(propertyParts, values[fromIndex], values[fromIspIndex], ref fromName, ref fromIsp);
 							string headerFrom = "";
 							string headerTo = "";
@@ -522,6 +522,7 @@ public partial class SaveMailbox : Form
 								ExtractRecipients(propertyParts[0], ref recipients);
 							}
 							values[fromIndex] = fromName;
+							values[fromIspIndex] = fromIsp;
 						}
 					}
 					else if (version == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203432))
@@ -664,12 +665,12 @@ public partial class SaveMailbox : Form
 						string fromText = values[fromIndex];
 						if (fromText.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214590)))
 						{
-							string[] fromParts = Regex.Split(subject, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214590), RegexOptions.Singleline);
+							string[] fromParts = Regex.Split(fromText, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214590), RegexOptions.Singleline);
 							fromText = fromParts[0];
 						}
 						if (fromText.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214612)))
 						{
-							string[] fromParts = Regex.Split(subject, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214612), RegexOptions.Singleline);
+							string[] fromParts = Regex.Split(fromText, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214612), RegexOptions.Singleline);
 							fromText = fromParts[0];
 						}
 						header = new ExMailHeaderClass();
@@ -681,7 +682,7 @@ public partial class SaveMailbox : Form
 						header.szDomainMail = values[domainIndex];
 						header.szType = values[typeIndex];
 						header.szReply = values[replyIndex];
-						header.szFrom = values[fromIndex];
+						header.szFrom = fromText;
 						header.szFromIsp = values[fromIspIndex];
 						header.szSubject = subject;
 						// All three dates use the same binary or decimal interpretation, chosen by
