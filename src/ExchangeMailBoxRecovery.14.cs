@@ -136,8 +136,8 @@ namespace ExchangeMailBoxRecovery
                                 byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
                                 // The decode step runs only when the column named by value8001047
                                 // has text. That index comes from the map lookup near the top of
-                                // this branch.
-                                if (plain_text != null && !string.IsNullOrEmpty(values[Convert.ToInt32(value8001047)]))
+                                // this branch; with no such property in the map it is skipped.
+                                if (plain_text != null && value8001047 != "" && !string.IsNullOrEmpty(values[Convert.ToInt32(value8001047)]))
                                 {
                                     // NCHhYwvk6B is passed by ref and is reset first, so
                                     // output from a previous record does not remain in it.
@@ -855,7 +855,7 @@ namespace ExchangeMailBoxRecovery
                         // as parsed at the two blocks above. The parsed numbers come from the
                         // stored text before any caller time was substituted.
                         htAllMailsRecords[EncodedStrings.Get(210912)] = receivedTime.ToString();
-                        htAllMailsRecords[EncodedStrings.Get(210912)] = submitTime.ToString();
+                        htAllMailsRecords[EncodedStrings.Get(211352)] = submitTime.ToString();
                     }
                     // Only values that IsRawDateValue accepts are converted. Anything else is
                     // stored back unchanged.
@@ -886,7 +886,7 @@ namespace ExchangeMailBoxRecovery
                         // still holds the stored text of the received field. That text is
                         // converted here, not the converted copy.
                         value80001016 = value80001006;
-                        if (!string.IsNullOrEmpty(value80001016) && IsRawDateValue(value8001047))
+                        if (!string.IsNullOrEmpty(value80001016) && IsRawDateValue(value80001016))
                         {
                             value80001016 = ConvertDateValue(value80001016, value7001A);
                             try
@@ -1167,7 +1167,7 @@ namespace ExchangeMailBoxRecovery
                     if (htAllMailsRecords != null && htAllMailsRecords.ContainsKey(EncodedStrings.Get(215356)))
                     {
                         value8007C = htAllMailsRecords[EncodedStrings.Get(215356)].ToString();
-                        double percentComplete = Convert.ToDouble(value8007C);
+                        double.TryParse(value8007C, out double percentComplete);
                         if (percentComplete == 0.0)
                         {
                             // Hashtable.Add throws ArgumentException when the key already exists,

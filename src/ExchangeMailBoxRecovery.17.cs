@@ -58,8 +58,7 @@ namespace ExchangeMailBoxRecovery
                     if (extension.ToUpper().Trim() == right2.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
                         // For 0x1000, two files are patched: tG3hC4x36b and OguhpEKqwp. Both
-                        // writes share status, so a failure in the first is hidden if the second
-                        // succeeds.
+                        // writes share status, so a failure in either leaves it false.
                         if (ekkhngYsdH == 0x1000)
                         {
                             status = true;
@@ -876,8 +875,6 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                status = true;
-                
                 byte[] first = jWiVDpQZEr(hexKey, keyValue);
                 byte[] second = new byte[keyValue];
                 // This throws if hexKey decodes to fewer than keyValue bytes. The catch then

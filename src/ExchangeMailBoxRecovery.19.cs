@@ -189,7 +189,7 @@ namespace ExchangeMailBoxRecovery
                         displayname = header["from"].ToString();
                     }
                     if (!key.Contains("@") && !key.Contains("HOLI") && !key.Contains(".CN=Recipients") 
-                        && !key.Contains( ".OU=Administrative") && !key.Contains( ".OU=Exchange") && key.Contains( "HOLI") && !header.ContainsKey( "pdisplayname") && key.Contains(displayname))
+                        && !key.Contains( ".OU=Administrative") && !key.Contains( ".OU=Exchange") && !header.ContainsKey( "pdisplayname") && key.Contains(displayname))
                     {
 
                         header.Add("pdisplayname", key);
@@ -355,7 +355,7 @@ namespace ExchangeMailBoxRecovery
                                             }
                                             else if (!header.ContainsKey("body3") && !ParseNameLight(useme))
                                             {
-                                                header.Add("sender", useme);
+                                                header.Add("body3", useme);
                                             }
                                             else if (!header.ContainsKey("display_Name") && ParseNameLight(useme) && useme.Length < 8)
                                             {
@@ -414,11 +414,11 @@ namespace ExchangeMailBoxRecovery
                                 string ssd = ss;
                                 CleanSpecialCharacters(ref ssd, hvBh53WPuh, "", "Recipients");
                                 
-                               ssd = ss.Trim();
+                               ssd = ssd.Trim().Trim(new char[] { 'M', 'Q' });
                                 // attachData must be non-null. Otherwise the Contains call in the
                                 // else branch throws, the catch swallows it, and attachData stays
                                 // null.
-                                if(!string.IsNullOrEmpty(attachData) && !attachData.Contains(ssd) && ssd.Contains( "@") && ssd.Length > 5)
+                                if(!string.IsNullOrEmpty(attachData) && !(";" + attachData + ";").Contains(";" + ssd + ";") && ssd.Contains( "@") && ssd.Length > 5)
                                 attachData = attachData + ";" + ssd.Trim().Trim(new char[] { 'M', 'Q' });
                                     
                                 else if ( !attachData.Contains(ssd) && ssd.Contains( "@") && ssd.Length > 5)

@@ -156,7 +156,7 @@ namespace ExchangeMailBoxRecovery
             }
             if (((buffer2[0] == 0) && (buffer2[1] == 0)) && ((buffer2[2] == 0xfe) && (buffer2[3] == 0xff)))
             {
-                return Encoding.UTF32;
+                return new UTF32Encoding(true, true);
             }
             return Encoding.ASCII;
         }
@@ -689,7 +689,7 @@ namespace ExchangeMailBoxRecovery
         private static string TrimChar(StringBuilder builder, char ch)
         {
             int start = 0;
-            int end = builder.Length - 1;
+            int end = -1;
             for (int i = 0; i < builder.Length; i++)
             {
                 if (builder[i] != ch)
