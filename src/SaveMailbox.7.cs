@@ -123,7 +123,7 @@ namespace ExchangeMailBoxRecovery
                 me.To = new AddressList();
                 if (exHeaderClass.szTO != null)
                 {
-                    exHeaderClass.szTO.Trim();
+                    exHeaderClass.szTO = exHeaderClass.szTO.Trim();
                     if (exHeaderClass.szTO != "")
                     {
                         try
@@ -183,7 +183,7 @@ namespace ExchangeMailBoxRecovery
                         // The From list is only created when the header is non-empty. A message
                         // without a sender has no From list at all.
                         me.From = new AddressList();
-                        exHeaderClass.szFrom.Trim();
+                        exHeaderClass.szFrom = exHeaderClass.szFrom.Trim();
                         string[] fromaddress;
                         fromaddress = System.Text.RegularExpressions.Regex.Split(exHeaderClass.szFrom, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
 
@@ -225,7 +225,7 @@ namespace ExchangeMailBoxRecovery
                     try
                     {
                         me.Cc = new AddressList();
-                        exHeaderClass.szCC.Trim();
+                        exHeaderClass.szCC = exHeaderClass.szCC.Trim();
                         string[] ccaddress;
                         ccaddress = System.Text.RegularExpressions.Regex.Split(exHeaderClass.szCC, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
 
@@ -267,7 +267,7 @@ namespace ExchangeMailBoxRecovery
                     try
                     {
                         me.Bcc = new AddressList();
-                        exHeaderClass.szBCC.Trim();
+                        exHeaderClass.szBCC = exHeaderClass.szBCC.Trim();
                         string[] bccaddress;
                         bccaddress = System.Text.RegularExpressions.Regex.Split(exHeaderClass.szBCC, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
                         foreach (string codeLine in bccaddress)
@@ -348,7 +348,7 @@ namespace ExchangeMailBoxRecovery
                     // A null MessageBody falls back to the temporary body as plain text.
                     if (exHeaderClass.MessageBody == null)
                     {
-                        if (exHeaderClass.szTempBody != null || exHeaderClass.szTempBody != "")
+                        if (exHeaderClass.szTempBody != null && exHeaderClass.szTempBody != "")
                         {
                             body.ContentType = MediaType_enum.Text_plain;
                             body.ContentTransferEncoding = ContentTransferEncoding_enum.QuotedPrintable;

@@ -408,8 +408,8 @@ namespace ExchangeMailBoxRecovery
 
                                     // The .eml format writes one combined file per folder, named
                                     // after the folder's tree node text. If the writer cannot be
-                                    // created, sw stays null and every message of this folder is
-                                    // skipped silently further down.
+                                    // created, the error is shown, sw stays null and the messages
+                                    // of this folder are not written further down.
                                     if (savingFormat == ".eml")
                                     {
                                         try
@@ -418,8 +418,9 @@ namespace ExchangeMailBoxRecovery
                                             saveMessageFileName = string.Concat(tempSaveMessageString);
                                             sw = new StreamWriter(saveMessageFileName);
                                         }
-                                        catch
+                                        catch (Exception exuso)
                                         {
+                                            MessageBox.Show(exuso.Message);
                                         }
                                     }
 
@@ -522,12 +523,10 @@ namespace ExchangeMailBoxRecovery
                                                         strVal = dictionaryColl["LastName"].ToString();
                                                         c_item.NameInfo.Surname = strVal;
                                                     }
-                                                    // A "Surname" entry overwrites the GivenName set
-                                                    // from "FirstName", because it is applied later.
                                                     if (dictionaryColl["Surname"] != null)
                                                     {
                                                         strVal = dictionaryColl["Surname"].ToString();
-                                                        c_item.NameInfo.GivenName = strVal;
+                                                        c_item.NameInfo.Surname = strVal;
                                                     }
                                                     if (dictionaryColl["Nickname"] != null)
                                                     {
@@ -666,12 +665,10 @@ namespace ExchangeMailBoxRecovery
                                                         strVal = dictionaryColl["BusinessAddressCountry"].ToString();
                                                         c_item.PhysicalAddresses.WorkAddress.CountryCode = strVal;
                                                     }
-                                                    // The "BusinessAddress" value is written to both the
-                                                    // work address and the home address.
                                                     if (dictionaryColl["BusinessAddress"] != null)
                                                     {
                                                         strVal = dictionaryColl["BusinessAddress"].ToString();
-                                                        c_item.PhysicalAddresses.HomeAddress.Address = strVal;
+                                                        c_item.PhysicalAddresses.WorkAddress.Address = strVal;
                                                     }
                                                     if (dictionaryColl["HomeAddressStreet"] != null)
                                                     {
@@ -701,7 +698,7 @@ namespace ExchangeMailBoxRecovery
                                                     if (dictionaryColl["HomeAddress"] != null)
                                                     {
                                                         strVal = dictionaryColl["HomeAddress"].ToString();
-                                                        c_item.ProfessionalInfo.Profession = strVal;
+                                                        c_item.PhysicalAddresses.HomeAddress.Address = strVal;
                                                     }
                                                     if (dictionaryColl["FirstNameAndLastNameLocal"] != null)
                                                     {

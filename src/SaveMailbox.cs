@@ -147,8 +147,8 @@ namespace ExchangeMailBoxRecovery
         }
         private void OpenFile(string fpath, string mname)
         {
-            // An existing file that can't be opened is deleted and recreated, so its previous
-            // contents are lost.
+            // An existing file that can't be opened is kept: the error is shown and the save run
+            // stops, as a stop request does.
             if (!File.Exists(fpath))
             {
                 QEKkDEIvYb = PersonalStorage.Create(fpath, FileFormatVersion.Unicode);
@@ -159,10 +159,11 @@ namespace ExchangeMailBoxRecovery
                 {
                     QEKkDEIvYb = PersonalStorage.FromFile(fpath,true);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    File.Delete(fpath);
-                    QEKkDEIvYb = PersonalStorage.Create(fpath, FileFormatVersion.Unicode);
+                    MessageBox.Show(ex.Message);
+                    isClosing = true;
+                    return;
                 }
             }
 
@@ -282,34 +283,32 @@ namespace ExchangeMailBoxRecovery
             string[] temArr = s.Split(Path.DirectorySeparatorChar);
 
             // Container classes from the source database are mapped onto the folder types an
-            // Outlook data file supports. Note that the lower-cased text is tested against
-            // mixed-case literals in these conditions, so those Contains checks only match on
-            // exact equality.
+            // Outlook data file supports.
             if (t == "IPF.Configuration" || t.ToLower().Contains("syncissues") || t.ToLower().Contains("folder"))
             {
                 t = "IPF.Note";
             }
-            else if (t == "IPF.Imap" || t == "IPF.Appointment" || t.ToLower().Contains("IPF.Appointment") || t.ToLower().Contains("IPF.Imap"))
+            else if (t == "IPF.Imap" || t == "IPF.Appointment" || t.ToLower().Contains("ipf.appointment") || t.ToLower().Contains("ipf.imap"))
             {
                 t = "IPF.Appointment";
             }
-            else if (t == "IPF.Contact" || t == "Microsoft.Contact.DistList" || t.ToLower().Contains("Microsoft.Contact.DistList"))
+            else if (t == "IPF.Contact" || t == "Microsoft.Contact.DistList" || t.ToLower().Contains("microsoft.contact.distlist"))
             {
                 t = "IPF.Contact";
             }
-            else if (t == "IPF.Journal" || t == "ConversationAction" || t.ToLower().Contains("IPF.Journal"))
-            {
-                // Journal and ConversationAction map to IPF.Task, and Task and Mdn map to
-                // IPF.Journal; these two branches swap the types.
-                t = "IPF.Task";
-            }
-            else if (t == "IPF.Task" || t == "Microsoft.Winmail.Mdn" || t.ToLower().Contains("Microsoft.Winmail.Mdn"))
+            else if (t == "IPF.Journal" || t == "ConversationAction" || t.ToLower().Contains("ipf.journal"))
             {
                 t = "IPF.Journal";
             }
+            else if (t == "IPF.Task" || t == "Microsoft.Winmail.Mdn" || t.ToLower().Contains("microsoft.winmail.mdn"))
+            {
+                t = "IPF.Task";
+            }
             FolderInfo fInfo = QEKkDEIvYb.RootFolder;
+            string tGiven = t;
             foreach (string t1 in temArr)
             {
+                t = tGiven;
                 if (QEKkDEIvYb != null)
                 {
                     try
@@ -325,12 +324,12 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
                         // Only newly created path segments get a type; existing folders keep
-                        // whatever type they already have. Because t is reassigned inside the
-                        // loop, a type chosen for one segment carries over to the deeper segments.
+                        // whatever type they already have. Each segment starts from the given
+                        // type, so a type chosen for one segment does not carry over.
                         if (!bPresent)
                         {
-                            // Deleted Items is always created as a mail folder, and that overrides
-                            // the incoming type for it and for every segment below it.
+                            // Deleted Items is always created as a mail folder, whatever the
+                            // incoming type.
                             if (t1 == "Deleted Items")
                             {
                                 t = "IPF.Note";

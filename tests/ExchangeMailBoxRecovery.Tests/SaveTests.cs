@@ -143,6 +143,41 @@ namespace ExchangeMailBoxRecovery.Tests
         }
 
         [Fact]
+        public void FoldersAreCreatedWithTheTypeOfTheirContainerClass()
+        {
+            // Bob is saved instead of Alice; his new folders: a journal, a task list, and an
+            // untyped Calendar below an untyped folder (both made when the Calendar, first by
+            // name, is saved).
+            Db db = Db.Layout2003()
+                .Row("1", "1", "000000000000023", "000000000000002", "0", "Log", "IPF.Journal")
+                .Row("1", "1", "000000000000024", "000000000000002", "0", "To do", "IPF.Task")
+                .Row("1", "1", "000000000000025", "000000000000002", "0", "Old", "")
+                .Row("1", "2", "000000000000026", "000000000000025", "0", "Calendar", "");
+            Run run = Save(db, true, save =>
+            {
+                TreeView tree = (TreeView)Ui.Find(save.MailBoxRecovery, "IDirwFAJDs");
+                tree.Nodes[0].Nodes[0].Checked = false;
+                tree.Nodes[0].Nodes[1].Checked = true;
+            });
+            // Each folder below the standard ones, with its class.
+            Assert.Equal(new[]
+            {
+                "Folder:", "Class: IPF.Note", "Folder: Sent Items", "Class: IPF.Note", "Folder: Archive", "Class: IPF.Note",
+                "Folder: Old", "Class: IPF.Note", "Folder: Calendar", "Class: IPF.Appointment",
+                "Folder: Log", "Class: IPF.Journal", "Folder: To do", "Class: IPF.Task",
+            }, run.Pst.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Folder:") || l.StartsWith("Class: ")).Skip(14));
+        }
+
+        [Fact]
+        public void AnOutputFileThatCannotBeOpenedIsKeptAndTheSaveStops()
+        {
+            Run run = Save(WithMessages(), true, save => File.WriteAllText(Path.Combine(Db.TempPath("saved"), "Alice_Mailbox"), "earlier export"));
+            Assert.Equal("Alice_Mailbox\nearlier export", run.Pst);
+            Assert.Equal("222642", run.Messages[0]);
+            Assert.StartsWith("Not a personal storage file: ", run.Messages[1]);
+        }
+
+        [Fact]
         public void WithNoOutputPathNothingIsWritten()
         {
             Run run = Save(WithMessages(), false, null, new[] { "Alice", "Inbox" });
