@@ -712,7 +712,7 @@ namespace ExchangeMailBoxRecovery
                                                     if (dictionaryColl["Notes"] != null)
                                                     {
                                                         strVal = dictionaryColl["Notes"].ToString();
-                                                        c_item.PersonalInfo.PersonalHomePage = strVal;
+                                                        c_item.PersonalInfo.Notes = strVal;
                                                     }
                                                     if (dictionaryColl["BusinessHomePage"] != null)
                                                     {

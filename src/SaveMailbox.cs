@@ -178,8 +178,7 @@ namespace ExchangeMailBoxRecovery
                     QEKkDEIvYb.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
                     QEKkDEIvYb.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
                     QEKkDEIvYb.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
-                    // The folder named Notes is registered as the standard Outbox folder.
-                    QEKkDEIvYb.CreatePredefinedFolder("Notes", StandardIpmFolder.Outbox);
+                    QEKkDEIvYb.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
                     QEKkDEIvYb.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
                     QEKkDEIvYb.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
                 }

@@ -163,5 +163,7 @@ namespace Aspose.Email.Mapi
         public string BusinessHomePage { get; set; }
 
         public string Location { get; set; }
+
+        public string Notes { get; set; }
     }
 }

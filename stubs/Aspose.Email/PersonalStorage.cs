@@ -41,7 +41,8 @@ namespace Aspose.Email.Outlook.Pst
         Appointments,
         Contacts,
         Journal,
-        Tasks
+        Tasks,
+        Notes
     }
 
     public class PersonalStorage : IDisposable
@@ -108,6 +109,9 @@ namespace Aspose.Email.Outlook.Pst
                     break;
                 case StandardIpmFolder.Tasks:
                     containerClass = "IPF.Task";
+                    break;
+                case StandardIpmFolder.Notes:
+                    containerClass = "IPF.StickyNote";
                     break;
                 default:
                     containerClass = "IPF.Note";

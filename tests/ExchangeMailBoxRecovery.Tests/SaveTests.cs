@@ -159,13 +159,16 @@ namespace ExchangeMailBoxRecovery.Tests
                 tree.Nodes[0].Nodes[0].Checked = false;
                 tree.Nodes[0].Nodes[1].Checked = true;
             });
+            List<string> lines = run.Pst.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Folder:") || l.StartsWith("Class: ")).ToList();
+            // The standard Notes folder holds notes.
+            Assert.Equal(new[] { "Folder: Notes", "Class: IPF.StickyNote" }, lines.Skip(8).Take(2));
             // Each folder below the standard ones, with its class.
             Assert.Equal(new[]
             {
                 "Folder:", "Class: IPF.Note", "Folder: Sent Items", "Class: IPF.Note", "Folder: Archive", "Class: IPF.Note",
                 "Folder: Old", "Class: IPF.Note", "Folder: Calendar", "Class: IPF.Appointment",
                 "Folder: Log", "Class: IPF.Journal", "Folder: To do", "Class: IPF.Task",
-            }, run.Pst.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith("Folder:") || l.StartsWith("Class: ")).Skip(14));
+            }, lines.Skip(14));
         }
 
         [Fact]
