@@ -684,7 +684,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     if (replaceList.Count > 0)
                     {
-                        for (int index = 0; index < replaceList.Count - 1; index++)
+                        for (int index = 0; index < replaceList.Count; index++)
                         {
                             // A failing entry is skipped; string.Replace throws on an empty or
                             // null old value.

@@ -322,16 +322,14 @@ namespace ExchangeMailBoxRecovery
                             string strMailTO = MailData[strFrom_Index];
                             if (strMailTO.Contains("=?"))
                             {
-                                // Regex.Split treats "=?" as a pattern: an optional '=', which
-                                // matches between every pair of characters. The split also runs
-                                // over strSubject, not strMailTO.
-                                string[] strMailTOList = System.Text.RegularExpressions.Regex.Split(strSubject, "=?", System.Text.RegularExpressions.RegexOptions.Singleline);
+                                // Only the text before the first encoded-word marker is kept.
+                                string[] strMailTOList = System.Text.RegularExpressions.Regex.Split(strMailTO, @"=\?", System.Text.RegularExpressions.RegexOptions.Singleline);
                                 strMailTO = strMailTOList[0];
                             }
 
                             if (strMailTO.Contains("=??"))
                             {
-                                string[] strMailTOList = System.Text.RegularExpressions.Regex.Split(strSubject, "=??", System.Text.RegularExpressions.RegexOptions.Singleline);
+                                string[] strMailTOList = System.Text.RegularExpressions.Regex.Split(strMailTO, @"=\?\?", System.Text.RegularExpressions.RegexOptions.Singleline);
                                 strMailTO = strMailTOList[0];
                             }
 
@@ -460,10 +458,9 @@ namespace ExchangeMailBoxRecovery
                         string strKey = Encoding.UTF8.GetString(bSeekkey);
                         Api.MakeKey(dwSid, table, strKey, Encoding.Unicode, MakeKeyGrbit.NewKey);
                     }
-                    // SeekGE places the cursor on the first record whose key is equal to or
-                    // greater than this one. If no exact match exists, the columns come from the
-                    // next record in index order.
-                    Api.JetSeek(dwSid, table, SeekGrbit.SeekGE);
+                    // SeekEQ places the cursor on the record with exactly this key. With no such
+                    // record it throws, and the catch below returns an empty body.
+                    Api.JetSeek(dwSid, table, SeekGrbit.SeekEQ);
                     // Select is lazy, so each column reader runs only when JoinValues
                     // enumerates the sequence. That happens while the table is still open inside
                     // this using block.

@@ -622,7 +622,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("else:from:"))
 									{
-										string text6 = text3.Substring(0, (12));
+										string text6 = text3.Substring(0, (10));
 										if (text6.ToLower() == "else:from:" && string.IsNullOrEmpty(from))
 										{
 											// Held separately and used for From only if no
@@ -633,7 +633,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("subject:"))
 									{
-										string text7 = text3.Substring(0, (3));
+										string text7 = text3.Substring(0, (8));
 										if (text7.ToLower() == "subject:" && string.IsNullOrEmpty(subject))
 										{
 											subject = text3.Replace("Subject:", "").Trim();
@@ -668,7 +668,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("date:"))
 									{
-										string text9 = text3.Substring(0, (3));
+										string text9 = text3.Substring(0, (5));
 										if (text9.ToLower() == "date:" && string.IsNullOrEmpty(date))
 										{
 											date = text3.Replace("Date:", "").Trim();
@@ -677,18 +677,17 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("boundary="))
 									{
-										string text10 = text3.Substring(0, (8));
+										string text10 = text3.Substring(0, (9));
 										if (text10.ToLower() == "boundary=" && string.IsNullOrEmpty(boundary))
 										{
 											boundary = text3.Replace("boundary=", "").Trim();
 											if (array.Length > num3 + 1)
 											{
 												string text11 = array[num3 + 1];
-												// This searches only the first three characters. A
-												// line shorter than three characters throws here and
-												// ends parsing through the outer catch. At most one
-												// continuation line is appended to the boundary.
-												int num8 = text11.IndexOfAny(new char[] { '\r', '\n', '\t', ' ' }, 0, 3);
+												// This searches only the first three characters (all
+												// of a shorter line). At most one continuation line is
+												// appended to the boundary.
+												int num8 = text11.IndexOfAny(new char[] { '\r', '\n', '\t', ' ' }, 0, Math.Min(3, text11.Length));
 												if (num8 >= 0 && num8 <= 3)
 												{
 													text11 = text11.Trim(new char[] { '\r', '\n', '\t', ' ' });

@@ -496,14 +496,14 @@ namespace ExchangeMailBoxRecovery
                                                         }
                                                         // When a result is already set, the new piece is
                                                         // appended after the 213884 code. A rejected join
-                                                        // clears the whole result, including the earlier
-                                                        // addresses.
+                                                        // restores the earlier addresses.
+                                                        string sPrev = result;
                                                         result = result + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) + strTmpP.TrimEnd(new char[] { 'Q' });
                                                         if (!result.StartsWith(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)) && !result.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213878)) && !result.EndsWith(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                                                         {
                                                             break;
                                                         }
-                                                        result = "";
+                                                        result = sPrev;
                                                     }
                                                 }
                                             }
@@ -576,7 +576,7 @@ namespace ExchangeMailBoxRecovery
                                 // A delimiter found at index 0 counts as not found. When the code
                                 // is immediately followed by sFb, the end moves past that pair as
                                 // well.
-                                if (idx > 0)
+                                if (idx > 0 && idx + 4 <= data.Length)
                                 {
                                     if (data.Substring(idx + 2, 2) == sFb)
                                     {
@@ -584,7 +584,7 @@ namespace ExchangeMailBoxRecovery
                                     }
                                 }
                                 int idx2 = data.IndexOf(sFb, i);
-                                if (idx2 > 0)
+                                if (idx2 > 0 && idx2 + 4 <= data.Length)
                                 {
                                     if (data.Substring(idx2 + 2, 2) == sFb)
                                     {
@@ -595,7 +595,7 @@ namespace ExchangeMailBoxRecovery
                                 // The nearer of the two delimiter positions wins. When neither is
                                 // found, the entry falls back to the current length (4 on the
                                 // first pass), clamped to the end of the data.
-                                if (idx > 0 && (idx < idx2))
+                                if (idx > 0 && (idx < idx2 || idx2 <= 0))
                                 {
                                     iTPS = idx;
                                 }
@@ -628,9 +628,10 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     strTmp = data.Substring(i, iLen);
                                     // Only the last 4 characters of a longer span are kept as the
-                                    // value.
+                                    // value; the cursor skips the characters dropped before them.
                                     if (strTmp.Length > 4)
                                     {
+                                        i = i + strTmp.Length - 4;
                                         strTmp = strTmp.Substring(strTmp.Length - 4);
                                     }
                                     if (!string.IsNullOrEmpty(strTmp))
@@ -646,9 +647,8 @@ namespace ExchangeMailBoxRecovery
                                                 strTmp = strTmp.Substring(2, 2);
                                             }
                                         }
-                                        // i moves by the emitted length, not by iLen. When a span
-                                        // was cut to its last 4 characters, the next search starts
-                                        // inside that span.
+                                        // i moves by the emitted length; the dropped front of a cut
+                                        // span was already skipped above.
                                         i = i + strTmp.Length;
                                         sb.Append(strTmp);
                                         sb.Append(sL);

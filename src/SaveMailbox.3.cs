@@ -528,9 +528,8 @@ namespace ExchangeMailBoxRecovery
                                     }
                                     else if (value.ToLower().Contains(StringResources.ZMessageId))
                                     {
-                                        // Fields shorter than 12 characters throw here too. This
-                                        // id is used only if no MessID field supplies one.
-                                        string tmpval = value.Substring(0, 12);
+                                        // This id is used only if no MessID field supplies one.
+                                        string tmpval = value.Substring(0, StringResources.ZMessageId.Length);
                                         if (tmpval.ToLower() == StringResources.ZMessageId)
                                         {
                                             if (string.IsNullOrEmpty(targetMsgId))
@@ -542,7 +541,7 @@ namespace ExchangeMailBoxRecovery
                                     }
                                     else if (value.ToLower().Contains(StringResources.OFICE))
                                     {
-                                        string str1 = value.Substring(0, 3);
+                                        string str1 = value.Substring(0, StringResources.OFICE.Length);
                                         if (str1.ToLower() == StringResources.OFICE)
                                         {
                                             if (string.IsNullOrEmpty(FromName))
@@ -589,7 +588,7 @@ namespace ExchangeMailBoxRecovery
                                     }
                                     else if (value.ToLower().Contains(StringResources.Mail))
                                     {
-                                        string str1 = value.Substring(0, 3);
+                                        string str1 = value.Substring(0, StringResources.Mail.Length);
                                         if (str1.ToLower() == StringResources.Mail)
                                         {
                                             if (string.IsNullOrEmpty(ToName))
@@ -601,9 +600,9 @@ namespace ExchangeMailBoxRecovery
                                     }
                                     else if (value.ToLower().Contains(StringResources.Avery))
                                     {
-                                        // Fields shorter than 8 characters throw here. For the
-                                        // copy name, only one following field is considered.
-                                        string str2 = value.Substring(0, 8);
+                                        // For the copy name, only one following field is
+                                        // considered.
+                                        string str2 = value.Substring(0, StringResources.Avery.Length);
                                         if (str2.ToLower() == StringResources.Avery)
                                         {
                                             if (string.IsNullOrEmpty(CCName))
@@ -613,9 +612,9 @@ namespace ExchangeMailBoxRecovery
                                                 if (MsgID.Length > positionId + 1)
                                                 {
                                                     string afterString = MsgID[positionId + 1];
-                                                    // IndexOfAny with a count of 3 throws if that field
-                                                    // is shorter than 3 characters.
-                                                    int val = afterString.IndexOfAny(new char[] { '\r', '\n', '\t', ' ' }, 0, 3);
+                                                    // Only the first 3 characters (all of a shorter
+                                                    // field) are searched.
+                                                    int val = afterString.IndexOfAny(new char[] { '\r', '\n', '\t', ' ' }, 0, Math.Min(3, afterString.Length));
                                                     if (val >= 0 && val <= 3)
                                                     {
                                                         afterString = afterString.Trim(new char[] { '\r', '\n', '\t', ' ' });
@@ -696,8 +695,7 @@ namespace ExchangeMailBoxRecovery
 
                     if (lstSpecialCharaters.Count > 0)
                     {
-                        // The loop stops at Count - 1, so the last list entry is never applied.
-                        for (int i = 0; i < lstSpecialCharaters.Count - 1; i++)
+                        for (int i = 0; i < lstSpecialCharaters.Count; i++)
                         {
                             try
                             {
@@ -794,6 +792,7 @@ namespace ExchangeMailBoxRecovery
                                                             tmp2 = tmp2.Substring(0, tmplen);
                                                         }
 
+                                                        string prevSpecialChar = removeSpecialChar;
                                                         removeSpecialChar = removeSpecialChar + StringResources.ecnSeparatorSecond + tmp2.TrimEnd(new char[] { 'Q' });
                                                         if (
                                                                 removeSpecialChar.StartsWith(StringResources.StartString) ||
@@ -801,7 +800,7 @@ namespace ExchangeMailBoxRecovery
                                                                 removeSpecialChar.EndsWith(StringResources.StartString)
                                                             )
                                                         {
-                                                            removeSpecialChar = "";
+                                                            removeSpecialChar = prevSpecialChar;
                                                             continue;
                                                         }
                                                         else

@@ -65,6 +65,31 @@ namespace ExchangeMailBoxRecovery.Tests
         }
 
         [Fact]
+        public void AnAttachmentEntryEndsAtTheFirstDelimiterCodeEvenAtTheEndOfTheData()
+        {
+            // Delimiter codes "AA" and "BB", one entry; "BB" never follows, and in the second
+            // row "AA" is the last two characters.
+            string content = "216880207450207458 Ann207450207502 Bob207450216372 Hello";
+            string date = Db.FileTime(Received);
+            string[] data = { "AABB0100000012AA0000", "AABB0100000012AA" };
+            string path = Db.Layout2003()
+                .Table("3_11", "5740:LongBinary", "5760", "5666:LongBinary", "5694:LongBinary", "5720:LongBinary", "5792", "5816", "5832", "5860", "5898", "5940", "5998", "6010")
+                .Index("216718", "5740")
+                .Row("3000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek0", content, "", "12", data[0])
+                .Row("3000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek1", content, "", "12", data[1])
+                .Save(Db.TempPath("attachments.edb"));
+            Form form = OpenDatabaseTests.Open(path);
+            try
+            {
+                Assert.Equal(data.Select(d => "1213154" + "12213154" + "216672" + d + "213154"), Select(form, "Alice", "Inbox").Select(h => h.szAttachment));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AnEmptyFolderShowsAnEmptyList()
         {
             string path = WithMessages().Save(Db.TempPath("messages.edb"));
