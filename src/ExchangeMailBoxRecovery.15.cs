@@ -99,7 +99,7 @@ namespace ExchangeMailBoxRecovery
 					{
 						ExMailBoxDetailsClass exMailBoxDetailsClass = enumerator.Current;
 						string mailBoxID = exMailBoxDetailsClass.MailBoxID;
-						string text = num.ToString("3");
+						string text = num.ToString();
 						num++;
 						string text2 = mailBoxID;
 						// An ID longer than 16 characters loses its first 3 characters. Characters

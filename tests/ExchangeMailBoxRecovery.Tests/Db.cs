@@ -69,23 +69,23 @@ namespace ExchangeMailBoxRecovery.Tests
         /// <summary>
         /// A database as the program reads it when the page-size probe finds nothing (layout 2003,
         /// each mailbox's folders in a table of its own): two mailboxes, each with a root folder
-        /// (empty name) and folders nested two deep. Folder ids get the prefix "3" when read, so a
-        /// mailbox id is its root folder's id with that prefix. The folder tables' columns are the
-        /// names the code filters them by.
+        /// (empty name) and folders nested two deep. Folder ids get the mailbox's number (1, 2) as a
+        /// prefix when read, so a mailbox id is its root folder's id with that prefix. The folder
+        /// tables' columns are the names the code filters them by.
         /// </summary>
         public static Db Layout2003()
         {
             string[] folderColumns = { "Inbox", "Calendar", "Drafts", "Personal_Folders", "Public_Folders", "Sent_Items", "Deleted_Items" };
             return new Db(4096)
                 .Table("206454", "MailBoxID", "MailBoxName")
-                .Row("3000000000000001", "Alice")
-                .Row("3000000000000002", "Bob")
-                .Table("MBXPR06A0013_1", folderColumns)
+                .Row("1000000000000001", "Alice")
+                .Row("2000000000000002", "Bob")
+                .Table("MBXPR06A0011_1", folderColumns)
                 .Row("1", "213036", "000000000000001", "0000000000000000", "0", "", "")
                 .Row("1", "1", "000000000000011", "000000000000001", "0", "Inbox", "IPF.Note")
                 .Row("1", "2", "000000000000012", "000000000000011", "0", "Projects", "IPF.Note")
                 .Row("1", "1", "000000000000013", "000000000000001", "0", "Calendar", "IPF.Appointment")
-                .Table("MBXPR06A0013_2", folderColumns)
+                .Table("MBXPR06A0012_2", folderColumns)
                 .Row("1", "213036", "000000000000002", "0000000000000000", "0", "", "")
                 .Row("1", "1", "000000000000021", "000000000000002", "0", "Sent Items", "IPF.Note")
                 .Row("1", "2", "000000000000022", "000000000000021", "0", "Archive", "IPF.Note");

@@ -14,10 +14,10 @@ namespace ExchangeMailBoxRecovery.Tests
         internal static Db WithMessages()
         {
             return Db.Layout2003()
-                .Messages("3_11", "3000000000000011",
+                .Messages("1_11", "1000000000000011",
                     ("Ann", "Bob", "Hello", Received, "12"),
                     ("Cy", "Dee", "Minutes", Received.AddDays(1), "34"))
-                .Messages("3_13", "3000000000000013", ("Eve", "Fay", "Lunch", Received, "5"));
+                .Messages("1_13", "1000000000000013", ("Eve", "Fay", "Lunch", Received, "5"));
         }
 
         /// <summary>Selects a folder in the tree as a click does and waits for its list.</summary>
@@ -46,7 +46,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 Assert.Equal(new[] { "Ann|Bob|Hello|12", "Cy|Dee|Minutes|34" }, inbox.Select(h => h.szFrom + "|" + h.szTO + "|" + h.szSubject + "|" + h.szItemSize));
                 Assert.Equal(new[] { Received.ToString(), Received.AddDays(1).ToString() }, inbox.Select(h => h.szDate));
                 Assert.Equal(new long[] { 0, 1 }, inbox.Select(h => h.szNo));
-                Assert.All(inbox, h => Assert.Equal("3000000000000011", h.szCurrentFolderID));
+                Assert.All(inbox, h => Assert.Equal("1000000000000011", h.szCurrentFolderID));
                 ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
                 Assert.Equal(new[] { "Ann", "Hello", Received.ToString() }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(3).Select(s => s.Text));
 
@@ -73,10 +73,10 @@ namespace ExchangeMailBoxRecovery.Tests
             string date = Db.FileTime(Received);
             string[] data = { "AABB0100000012AA0000", "AABB0100000012AA" };
             string path = Db.Layout2003()
-                .Table("3_11", "5740:LongBinary", "5760", "5666:LongBinary", "5694:LongBinary", "5720:LongBinary", "5792", "5816", "5832", "5860", "5898", "5940", "5998", "6010")
+                .Table("1_11", "5740:LongBinary", "5760", "5666:LongBinary", "5694:LongBinary", "5720:LongBinary", "5792", "5816", "5832", "5860", "5898", "5940", "5998", "6010")
                 .Index("216718", "5740")
-                .Row("3000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek0", content, "", "12", data[0])
-                .Row("3000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek1", content, "", "12", data[1])
+                .Row("1000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek0", content, "", "12", data[0])
+                .Row("1000000000000011", "1", date, date, date, "1", "0", "IPM.Note", "seek1", content, "", "12", data[1])
                 .Save(Db.TempPath("attachments.edb"));
             Form form = OpenDatabaseTests.Open(path);
             try

@@ -74,7 +74,7 @@ namespace ExchangeMailBoxRecovery.Tests
         {
             DateTime received = FolderTests.Received;
             string path = Db.Layout2003()
-                .Messages("3_11", "3000000000000011",
+                .Messages("1_11", "1000000000000011",
                     ("Ann", "Bob", "Card", received, "1"), ("Cy", "Dee", "Team", received, "2"), ("Eve", "Fay", "Lunch", received, "3"),
                     ("Gil", "Hal", "Todo", received, "4"), ("Ida", "Jo", "Note", received, "5"))
                 .Classes("IPM.214562", "IPM.213592", "IPM.216270", "IPM.4928", "IPM.Note")

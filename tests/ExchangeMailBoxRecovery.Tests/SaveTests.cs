@@ -21,8 +21,8 @@ namespace ExchangeMailBoxRecovery.Tests
                 ? new[] { ("Ann", "bob@commail.net", "Hello", FolderTests.Received, "12"), ("Cy", "dee@commail.net", "Minutes", FolderTests.Received.AddDays(1), "34") }
                 : Enumerable.Range(0, inboxCount).Select(i => ("Ann", "bob@commail.net", "Note " + i, FolderTests.Received, "1")).ToArray();
             return Db.Layout2003()
-                .Messages("3_11", "3000000000000011", inbox).Index("Parent", "5740")
-                .Messages("3_13", "3000000000000013", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740");
+                .Messages("1_11", "1000000000000011", inbox).Index("Parent", "5740")
+                .Messages("1_13", "1000000000000013", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740");
         }
 
         private class Run
