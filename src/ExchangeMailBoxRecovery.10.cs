@@ -63,7 +63,7 @@ namespace ExchangeMailBoxRecovery
                             // carry no name.
                             if (string.IsNullOrEmpty(mailBoxID))
                             {
-                                if (!string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
+                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
                                 {
                                     return;
                                 }
@@ -72,7 +72,7 @@ namespace ExchangeMailBoxRecovery
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
+                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
                                 {
                                     return;
                                 }
@@ -350,7 +350,7 @@ namespace ExchangeMailBoxRecovery
                                 if (MithU3KeXu == 2013)
                                 {
                                     string[] mcuFol1_extract = columnsData.Split((char)0x08);
-                                    if (mcuFol1_extract.Length >= 3)
+                                    if (mcuFol1_extract.Length >= 4)
                                     {
                                         // For 2013 the split row is rearranged into the seven-slot
                                         // layout FetchMappingTableData reads: field 2 goes to slot
@@ -608,6 +608,7 @@ namespace ExchangeMailBoxRecovery
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554))
                         {
                             ExtractItemTableData(sBodyTableName, sSeekKey, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203432), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207002), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213702), ref itemTable, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            messageHeader.JournalItems = itemTable;
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212216))
                         {

@@ -184,6 +184,19 @@ namespace ExchangeMailBoxRecovery
                         {
                             kihhOsyy9u = new BackgroundWorker();
                             kihhOsyy9u.DoWork += new DoWorkEventHandler(LoadWorker_DoWork);
+                            // As after Open Database, a load that throws is shown and the
+                            // progress bar hidden.
+                            kihhOsyy9u.RunWorkerCompleted += (done, result) =>
+                            {
+                                if (result.Error != null)
+                                {
+                                    this.Invoke((MethodInvoker)delegate ()
+                                    {
+                                        this.jI9r4JdNRm.Visible = false;
+                                        MessageBox.Show(result.Error.Message, irGhu0naow.pd_title);
+                                    });
+                                }
+                            };
                             kihhOsyy9u.RunWorkerAsync();
 
                             // The file is deleted only after the resume worker has started, so the
@@ -305,7 +318,7 @@ namespace ExchangeMailBoxRecovery
                 if (k == "MB" || k == "MBXD")
                 {
                     // Each entry has the form "code|display name", and entry 0 is the prompt row.
-                    string[] mails = { "'0'|Выберите источник из", "'1'|Импорт", "'2'|Контакты", "'3'|Календарь", "'4'|Сообщения", "D|Основной почтовый ящик", "'6'|Удаленные элементы", "'7'|Черновики", "'9'|Исходящие", "'9'|Личная библиотека", "L|Задачи", "$|Заметки", "F|Журнал", "~|Корень", "*|Sent Items" };
+                    string[] mails = { "'0'|Выберите источник из", "'1'|Импорт", "'2'|Контакты", "'3'|Календарь", "'4'|Сообщения", "D|Основной почтовый ящик", "'6'|Удаленные элементы", "'7'|Черновики", "'8'|Исходящие", "'9'|Личная библиотека", "L|Задачи", "$|Заметки", "F|Журнал", "~|Корень", "*|Sent Items" };
                     return mails;
                 }
 

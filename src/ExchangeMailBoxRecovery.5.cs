@@ -284,12 +284,23 @@ namespace ExchangeMailBoxRecovery
                     this.jI9r4JdNRm.MarqueeAnimationSpeed = 30;
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(this.LoadWorker_DoWork);
-                    // The worker passes itself as the argument, and no completion handler is
-                    // attached. The progress bar is hidden from inside DoWork instead.
+                    // The worker passes itself as the argument. DoWork hides the progress bar when
+                    // the load ends; a load that throws is shown here and the bar hidden.
+                    worker.RunWorkerCompleted += (done, result) =>
+                    {
+                        if (result.Error != null)
+                        {
+                            this.jI9r4JdNRm.Visible = false;
+                            MessageBox.Show(result.Error.Message, this.irGhu0naow.pd_title);
+                        }
+                    };
                     worker.RunWorkerAsync(worker);
                 }
             };
-            frm.ShowDialog();
+            using (frm)
+            {
+                frm.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -311,8 +322,8 @@ namespace ExchangeMailBoxRecovery
                 this.jI9r4JdNRm.Visible = true;
             }
 
-            // An exception escaping LoadDatabase ends DoWork before the bar is hidden, and
-            // BackgroundWorker then keeps it only in the unobserved result.
+            // An exception escaping LoadDatabase ends DoWork before the bar is hidden; the
+            // completion handler set in BrowseDatabase_Click shows it and hides the bar.
             this.LoadDatabase();
 
             if (this.jI9r4JdNRm.InvokeRequired)

@@ -22,7 +22,7 @@ namespace ExchangeMailBoxRecovery
         /// <summary>
         /// Builds one reader per wanted column, in the order the columns come back from the table,
         /// and appends them to retrieveColumnFunctions; callers index that list the same way
-        /// tableColumn is indexed. Any exception is swallowed, so on failure the list holds only
+        /// tableColumn is indexed. Any exception goes on to the caller, which then does not use
         /// the readers added before the fault.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -168,9 +168,7 @@ namespace ExchangeMailBoxRecovery
                                             var getBinaryColObj = new ByteArrayRecovery();
                                             getBinaryColObj.GetItemNumberObj = getItemNumberObj;
                                             getColumnObj.type = "Byte[]";
-                                            // Both branches pick Unicode, so code page has no
-                                            // effect on the chosen encoding.
-                                            getBinaryColObj.encoding = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.Unicode;   //unicode
+                                            getBinaryColObj.encoding = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding((int)item.Cp);
                                             // SubobjectsBin is read as raw bytes instead of
                                             // through the text recovery reader.
                                             if (item.Name == "SubobjectsBin")
@@ -188,7 +186,7 @@ namespace ExchangeMailBoxRecovery
                                             var getLngTextObj = new LongTextRecovery();
                                             getLngTextObj.GetItemNumberObj = getItemNumberObj;
                                             getColumnObj.type = "Byte[]";
-                                            getLngTextObj.encodinglngtext = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.Unicode;   //unicode
+                                            getLngTextObj.encodinglngtext = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding((int)item.Cp);
                                             if (item.Name == "SubobjectsBin")
                                             {
                                                 retrieveColumnFunctions.Add(getItemNumberObj.RetriveColumnAsByteArray);
@@ -326,6 +324,14 @@ namespace ExchangeMailBoxRecovery
                                         {
                                             retrieveColumnFunctions.Add(getItemNumberObj.RetrieveColumnAsStringNoPro);
                                         }
+                                        else
+                                        {
+                                            retrieveColumnFunctions.Add(getItemNumberObj.RetrieveColumnAsStringNoPro);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        retrieveColumnFunctions.Add(getItemNumberObj.RetrieveColumnAsStringNoPro);
                                     }
                                 }
                                 #endregion
@@ -349,6 +355,7 @@ namespace ExchangeMailBoxRecovery
             }
             catch (Exception e)
             {
+                throw;
             }
         }
     }

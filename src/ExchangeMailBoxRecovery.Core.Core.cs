@@ -15,18 +15,17 @@ namespace ExchangeMailBoxRecovery
     public partial class ExchangeMailBoxRecovery : Form
     {
         /// <summary>
-        /// Any exception while reading the row, including an index past the end of a short row,
-        /// makes the method return an empty address and leaves whatever was already written into
-        /// values.
+        /// Any exception while reading the row makes the method return an empty address and leaves
+        /// whatever was already written into values.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetMailRowValues(string[] row, ref string[] values, string separator)
         {
             try
             {
-                // Rows with fewer than 7 fields are skipped with an empty result and values is
-                // left untouched.
-                if (row.Length < 7)
+                // Rows with fewer than 13 fields (field 12 is read below) are skipped with an
+                // empty result and values is left untouched.
+                if (row.Length < 13)
                 {
                     return "";
                 }
@@ -282,8 +281,16 @@ namespace ExchangeMailBoxRecovery
                     Api.JetSetCurrentIndex(sesid, TableObj, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216718));
                     Api.MakeKey(sesid, TableObj, seekKey, MakeKeyGrbit.NewKey);
                     // The seek lands on the first key >= NodeID. Rows are then read in index order
-                    // until the folder column differs from NodeID, which ends the folder.
-                    Api.JetSeek(sesid, TableObj, SeekGrbit.SeekGE);
+                    // until the folder column differs from NodeID, which ends the folder. With no
+                    // such key the folder has no messages.
+                    try
+                    {
+                        Api.JetSeek(sesid, TableObj, SeekGrbit.SeekGE);
+                    }
+                    catch (EsentErrorException ex) when (ex.Error == JET_err.RecordNotFound)
+                    {
+                        return;
+                    }
                     do
                     {
                         // parentFolderID is a by-value parameter, so this per-row increment is not

@@ -25,8 +25,8 @@ namespace ExchangeMailBoxRecovery
             // The lookup ignores case and has no break, so every table in AllTableList is
             // compared.
             foreach (var table in AllTableList) if (table.TableName.ToLower() == tableName.ToLower()) tableExists = true;
-            // Any exception from the column enumeration or a reader choice ends the method
-            // quietly, leaving the readers and entries built up to that point.
+            // Any exception from the column enumeration or a reader choice goes on to the caller,
+            // which then does not use the readers and entries built up to that point.
             try
             {
                 {
@@ -146,7 +146,7 @@ namespace ExchangeMailBoxRecovery
                                                                             {
                                                                                 textReader.Parent = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206676);
-                                                                                textReader.encoding = (int)column.Cp == 1200 ? Encoding.Unicode : Encoding.Unicode;
+                                                                                textReader.encoding = (int)column.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)column.Cp);
                                                                                 // The name comparison here is exact and
                                                                                 // case-sensitive, while the request match above
                                                                                 // ignores case and surrounding spaces.
@@ -165,7 +165,7 @@ namespace ExchangeMailBoxRecovery
                                                                             {
                                                                                 longTextReader.Parent = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206688);
-                                                                                longTextReader.encodinglngtext = (int)column.Cp == 1200 ? System.Text.Encoding.Unicode : System.Text.Encoding.Unicode;
+                                                                                longTextReader.encodinglngtext = (int)column.Cp == 1200 ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding((int)column.Cp);
                                                                                 if (column.Name == StringDecoder.Decode(203418))
                                                                                 {
                                                                                     columnReaders.Add(reader.ReadNamedLongText);
@@ -262,7 +262,9 @@ namespace ExchangeMailBoxRecovery
                                                                             columnReaders.Add(reader.ReadSpecialBinary2010);
                                                                         else if (column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(207194) || column.Name == StringDecoder.Decode(203458) || column.Name == StringDecoder.Decode(207208) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142))
                                                                             columnReaders.Add(reader.ReadIdBinary2010);
+                                                                        else columnReaders.Add(reader.ReadDefaultBinary);
                                                                     }
+                                                                    else columnReaders.Add(reader.ReadDefaultBinary);
                                                                 }
                                                             }
                                                         }
@@ -283,6 +285,7 @@ namespace ExchangeMailBoxRecovery
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -67,12 +67,16 @@ namespace ExchangeMailBoxRecovery.Tests
         [Fact]
         public void AnEmptyFolderShowsAnEmptyList()
         {
-            string path = WithMessages().Save(Db.TempPath("messages.edb"));
+            // Bob's Sent Items has a message table with no messages in it.
+            string path = WithMessages().Messages("3_21", "3000000000000021").Save(Db.TempPath("messages.edb"));
             Form form = OpenDatabaseTests.Open(path);
             try
             {
                 Assert.NotEmpty(Select(form, "Alice", "Inbox"));
                 Assert.Empty(Select(form, "Alice", "Inbox", "Projects"));
+                Assert.Empty(Select(form, "Bob", "Sent Items"));
+                // Its empty list is kept like any other folder's.
+                Assert.NotNull(Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is").MessageHeaderList);
             }
             finally
             {

@@ -86,5 +86,38 @@ namespace ExchangeMailBoxRecovery.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void AFileGoneBeforeTheLoadReadsItIsReportedAndTheProgressBarHidden()
+        {
+            string path = Db.Layout2003().Save(Db.TempPath("gone.edb"));
+            Form form = Ui.Start();
+            Ui.OnDialog = dialog =>
+            {
+                if (dialog is BrowseLoadDialog)
+                {
+                    Ui.Get<TextBox>(dialog, "pathTextBox").Text = path;
+                    // The dialog has opened the file; it goes before the load reads its size.
+                    dialog.FormClosing += (sender, e) => File.Delete(path);
+                    Ui.Get<Button>(dialog, "okButton").PerformClick();
+                }
+                else
+                {
+                    dialog.Close();
+                }
+            };
+            try
+            {
+                ToolStripMenuItem file = form.Controls.OfType<MenuStrip>().Single().Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "File");
+                file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Open Database").PerformClick();
+                Assert.True(Ui.Pump(() => Ui.Dialogs.SkipWhile(d => !(d is BrowseLoadDialog)).Count() == 2, 20000));
+                Assert.Contains("gone.edb", Ui.Get<string>(Ui.Dialogs.Last(), "msgbox_text"));
+                Assert.False(Ui.Find(form, "jI9r4JdNRm").Visible);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }

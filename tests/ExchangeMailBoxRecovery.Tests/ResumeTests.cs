@@ -41,6 +41,25 @@ namespace ExchangeMailBoxRecovery.Tests
         }
 
         [Fact]
+        public void APendingLoadWhoseFileIsGoneIsReportedAndTheProgressBarHidden()
+        {
+            string path = Db.TempPath("gone-resume.edb");
+            File.Delete(path);
+            File.WriteAllText(PendingJobFile(), "job|" + path + "|" + Db.TempPath("resume.tmp") + "|" + Path.GetTempPath());
+            Form form = Ui.Start();
+            try
+            {
+                Assert.True(Ui.Pump(() => Ui.Dialogs.Any(), 20000));
+                Assert.Contains("gone-resume.edb", Ui.Get<string>(Ui.Dialogs.Single(), "msgbox_text"));
+                Assert.False(Ui.Find(form, "jI9r4JdNRm").Visible);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AMalformedPendingJobFileIsLeftAloneAndTheProgramStartsNormally()
         {
             string job = PendingJobFile();

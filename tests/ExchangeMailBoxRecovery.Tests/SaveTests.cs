@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace ExchangeMailBoxRecovery.Tests
@@ -180,6 +181,25 @@ namespace ExchangeMailBoxRecovery.Tests
             Assert.Equal(new[] { "222642" }, run.Messages);
             Assert.Equal(Enumerable.Range(0, 4).Select(i => "Subject: Note " + i), run.Saved().Where(l => l.StartsWith("Subject: Note")));
             Assert.Contains("Alice|/Inbox|40|4", run.Rows());
+        }
+
+        /// <summary>The current table's content column (5898) as text of the given type in code page 1252.</summary>
+        private static Db Ansi(Db db, string type)
+        {
+            XElement column = Ui.Get<XElement>(db, "table").Elements("column").Single(c => (string)c.Attribute("name") == "5898");
+            column.SetAttributeValue("type", type);
+            column.SetAttributeValue("cp", 1252);
+            return db;
+        }
+
+        [Fact]
+        public void ContentStoredInAnAnsiCodePageIsReadInIt()
+        {
+            Db db = Ansi(Db.Layout2003().Messages("3_11", "3000000000000011", ("Ann", "bob@commail.net", "Café", FolderTests.Received, "12")).Index("Parent", "5740"), "Text");
+            Ansi(db.Messages("3_13", "3000000000000013", ("Eve", "fay@commail.net", "Crème brûlée", FolderTests.Received, "5")).Index("Parent", "5740"), "LongText");
+            // Read by the save dialog, then by the main window when the folders were opened.
+            Assert.Equal(new[] { "Subject: Crème brûlée", "Subject: Café" }, Save(db, true).Saved().Where(l => l.StartsWith("Subject: ")));
+            Assert.Equal(new[] { "Subject: Crème brûlée", "Subject: Café" }, Save(db, true, null, new[] { "Alice", "Inbox" }, new[] { "Alice", "Calendar" }).Saved().Where(l => l.StartsWith("Subject: ")));
         }
 
         [Fact]
