@@ -249,7 +249,7 @@ namespace ExchangeMailBoxRecovery
                                             // When no Message_ID column is mapped,
                                             // Internet_Headers stands in. If both are missing the
                                             // index stays -1 and the lookup below throws, which
-                                            // ends the scan through the outer catch.
+                                            // skips the row through the catch below.
                                             ColMessageID = GetColumnIndex("Internet_Headers", ref tblcolumnIDIndex);
                                         }
                                     }
@@ -334,10 +334,9 @@ namespace ExchangeMailBoxRecovery
                             }
                             catch (Exception)
                             {
-                                // Any failure while handling one row ends the whole method, so
-                                // JetResetTableSequential below is skipped and the rows after it
-                                // are not read.
-                                return;
+                                // A failure while handling one row skips only that row; the scan
+                                // goes on with the next one.
+                                continue;
                             }
                         } while (Api.TryMoveNext(session, table));
                         // Sequential mode set before the scan is switched off again once the
@@ -348,6 +347,9 @@ namespace ExchangeMailBoxRecovery
             }
             catch (Exception)
             {
+                // A failure to open the table reaches LoadFolderHeaders, which then
+                // leaves the folder unloaded instead of loaded with no mails.
+                throw;
             }
         }
 

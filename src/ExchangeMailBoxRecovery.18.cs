@@ -25,9 +25,8 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadFolderTreeThread(object sender, DoWorkEventArgs e)
         {
-            // Every failure in this method is swallowed, so an error while loading leaves no
-            // message and can leave the tree and list disabled with the busy indicator still
-            // showing, because the re-enable step at the end is skipped.
+            // A failure while loading is shown in a message, and the tree and list are enabled
+            // again with the busy indicator hidden.
             try
             {
                 // The indicator is shown and both the folder tree and message list are disabled
@@ -137,8 +136,9 @@ namespace ExchangeMailBoxRecovery
                         sPsTrRcHWh = new List<ExMailHeaderClass>();
                         sPsTrRcHWh = objLocTree.MessageHeaderList;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message, irGhu0naow.pd_title);
                     }
                 }
 
@@ -156,7 +156,8 @@ namespace ExchangeMailBoxRecovery
                     RdSr0eBTdu.Text = "";
                 }
 
-                // The controls are re-enabled only when no exception escaped the steps above.
+                // The controls are re-enabled here when no exception escaped the steps above, and
+                // in the catch below when one did.
                 if (jI9r4JdNRm.InvokeRequired)
                 {
                     jI9r4JdNRm.Invoke((MethodInvoker)delegate
@@ -173,8 +174,10 @@ namespace ExchangeMailBoxRecovery
                     XC5rBAn1Ct.Enabled = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                IDirwFAJDs.Invoke((MethodInvoker)EnableControls);
+                MessageBox.Show(ex.Message, irGhu0naow.pd_title);
             }
         }
 
@@ -501,13 +504,10 @@ namespace ExchangeMailBoxRecovery
                     RetriveColumnNames(sesid, Ymcre1So5F, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
-                        // The list is replaced only if it already holds items. Otherwise the
-                        // existing empty list is kept and filled by the logging call.
-                        if (Wd7h9mDBrB.Count > 0)
-                        {
-                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
-                            XC5rBAn1Ct.ClearObjects();
-                        }
+                        // A new list is made for every folder, so a list already cached on
+                        // another folder (even an empty one) is never filled with these headers.
+                        Wd7h9mDBrB = new List<ExMailHeaderClass>();
+                        XC5rBAn1Ct.ClearObjects();
                         this.GetSelectedNodeMailInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
                         folderinfo.MessageHeaderList = Wd7h9mDBrB;
                     }

@@ -86,6 +86,7 @@ namespace ExchangeMailBoxRecovery
 						{
 							source = source.Substring(num);
 						}
+						D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 						num = source.IndexOfAny(new char[]
 						{
 							'(',
@@ -100,7 +101,6 @@ namespace ExchangeMailBoxRecovery
 							'8',
 							'9'
 						});
-						D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 						// As with phone, a non-empty mobile passed in is kept.
 						if (num >= 0 && string.IsNullOrEmpty(mobile))
 						{
@@ -331,7 +331,9 @@ namespace ExchangeMailBoxRecovery
 					i++;
 				}
 			}
-			// Plain text still waiting after the last word is added here.
+			// A word that was never closed, and plain text still waiting after the last word, are
+			// added here.
+			stringBuilder.Append(stringBuilder3.ToString());
 			stringBuilder.Append(stringBuilder2.ToString());
 			return stringBuilder.ToString();
 		}
@@ -575,7 +577,7 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool IsCjkExtendedCharacter(char value)
 		{
-			return value >= 131072 && value <= 64045;
+			return value >= 63744 && value <= 64045;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

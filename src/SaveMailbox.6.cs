@@ -242,12 +242,11 @@ namespace ExchangeMailBoxRecovery
                             // records are dropped silently but are still counted in lng.
                             if (!string.IsNullOrEmpty(_szStrFrom) || !string.IsNullOrEmpty(_sz2Subject))
                             {
-                                // Everything from the first '=' on is dropped, not decoded. "Hello
-                                // =?utf-8?B?SGk=?=" becomes "Hello ", and "a=b =?x" becomes "a".
+                                // Encoded words are decoded in place: "Hello =?utf-8?B?SGk=?="
+                                // becomes "Hello Hi".
                                 if (_sz2Subject.Contains("=?"))
                                 {
-                                    string[] _check = _sz2Subject.Split('=');
-                                    _sz2Subject = _check[0];
+                                    _sz2Subject = getFromMime4Net(_sz2Subject, "");
 
                                 }
 
@@ -354,11 +353,11 @@ namespace ExchangeMailBoxRecovery
                          */
                         if (!inUtf8 && nextChar == '?')
                         {
-                            if (!inB64 || (inB64 && tempBuilder.ToString().Trim().Length > 0))
+                            if (!inB64 || (inB64 && inputBuilder.ToString().Trim().Length > 0))
                             {
-                                returnValue.Append(tempBuilder.ToString());
+                                returnValue.Append(inputBuilder.ToString());
                             }
-                            tempBuilder = new StringBuilder();
+                            inputBuilder = new StringBuilder();
                             inB64 = true;
                             inUtf8 = true;
                             qMarkCount = 0;
@@ -416,7 +415,8 @@ namespace ExchangeMailBoxRecovery
                 }
             }
 
-            // append the remainder
+            // append the remainder, and a word that was never closed as it was read
+            returnValue.Append(tempBuilder.ToString());
             returnValue.Append(inputBuilder.ToString());
             return returnValue.ToString();
         }
@@ -598,9 +598,10 @@ namespace ExchangeMailBoxRecovery
                     BuildColumnReaders(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
                     if (headerstoquery.Count > 0)
                     {
-                        // A new list is made instead of clearing the old one, so a list already
-                        // given to another folder object keeps its headers.
-                        if (noCkQsFVb8.Count > 0) { noCkQsFVb8 = new List<ExMailHeaderClass>(); this.tHxkmlumCo.ClearObjects(); }
+                        // A new list is made for every folder instead of clearing the old one, so
+                        // a list already given to another folder object keeps its headers.
+                        if (noCkQsFVb8.Count > 0) { this.tHxkmlumCo.ClearObjects(); }
+                        noCkQsFVb8 = new List<ExMailHeaderClass>();
 
                         LoadMessageHeaders(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
 

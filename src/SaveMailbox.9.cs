@@ -94,7 +94,7 @@ namespace ExchangeMailBoxRecovery
         
         private static bool IsIdeographChar(char o)
         {
-            return o >= 0x20000 && o <= 0xFA2D;
+            return o >= 0xF900 && o <= 0xFA2D;
         }
 
         private void CollectSavingMailboxes()

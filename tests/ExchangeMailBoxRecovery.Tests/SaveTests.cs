@@ -143,6 +143,27 @@ namespace ExchangeMailBoxRecovery.Tests
         }
 
         [Fact]
+        public void AnEncodedSubjectIsSavedDecodedInItsPlace()
+        {
+            Run run = Save(Db.Layout2003()
+                .Messages("3_11", "3000000000000011", ("Ann", "bob@commail.net", "Re: =?utf-8?B?SGk=?= there", FolderTests.Received, "1")).Index("Parent", "5740")
+                .Messages("3_13", "3000000000000013", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740"), true);
+            Assert.Contains("Subject: Re: Hi there", run.Saved());
+        }
+
+        [Fact]
+        public void AnEmptyFolderReadBeforeAnotherKeepsAnEmptyList()
+        {
+            // Calendar's table holds only another folder's message, so Calendar is read as empty,
+            // before Inbox.
+            Run run = Save(Db.Layout2003()
+                .Messages("3_11", "3000000000000011", ("Ann", "bob@commail.net", "Hello", FolderTests.Received, "12")).Index("Parent", "5740")
+                .Messages("3_13", "3000000000000099", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740"), true);
+            Assert.Contains("Alice|/Calendar|0|0", run.Rows());
+            Assert.Empty(run.Dialog.AllMailboxFolderTreeList.Single(f => f.FOLDER_NAME == "Calendar").MessageHeaderList);
+        }
+
+        [Fact]
         public void WithNoOutputPathNothingIsWritten()
         {
             Run run = Save(WithMessages(), false, null, new[] { "Alice", "Inbox" });
