@@ -93,7 +93,7 @@ namespace ExchangeMailBoxRecovery.Tests
         public void AnEmptyFolderShowsAnEmptyList()
         {
             // Bob's Sent Items has a message table with no messages in it.
-            string path = WithMessages().Messages("3_21", "3000000000000021").Save(Db.TempPath("messages.edb"));
+            string path = WithMessages().Messages("2_21", "2000000000000021").Save(Db.TempPath("messages.edb"));
             Form form = OpenDatabaseTests.Open(path);
             try
             {

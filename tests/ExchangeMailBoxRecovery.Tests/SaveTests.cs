@@ -182,6 +182,27 @@ namespace ExchangeMailBoxRecovery.Tests
         }
 
         [Fact]
+        public void AnEncodedSubjectIsSavedDecodedInItsPlace()
+        {
+            Run run = Save(Db.Layout2003()
+                .Messages("1_11", "1000000000000011", ("Ann", "bob@commail.net", "Re: =?utf-8?B?SGk=?= there", FolderTests.Received, "1")).Index("Parent", "5740")
+                .Messages("1_13", "1000000000000013", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740"), true);
+            Assert.Contains("Subject: Re: Hi there", run.Saved());
+        }
+
+        [Fact]
+        public void AnEmptyFolderReadBeforeAnotherKeepsAnEmptyList()
+        {
+            // Calendar's table holds only another folder's message, so Calendar is read as empty,
+            // before Inbox.
+            Run run = Save(Db.Layout2003()
+                .Messages("1_11", "1000000000000011", ("Ann", "bob@commail.net", "Hello", FolderTests.Received, "12")).Index("Parent", "5740")
+                .Messages("1_13", "1000000000000099", ("Eve", "fay@commail.net", "Lunch", FolderTests.Received, "5")).Index("Parent", "5740"), true);
+            Assert.Contains("Alice|/Calendar|0|0", run.Rows());
+            Assert.Empty(run.Dialog.AllMailboxFolderTreeList.Single(f => f.FOLDER_NAME == "Calendar").MessageHeaderList);
+        }
+
+        [Fact]
         public void WithNoOutputPathNothingIsWritten()
         {
             Run run = Save(WithMessages(), false, null, new[] { "Alice", "Inbox" });
@@ -233,8 +254,8 @@ namespace ExchangeMailBoxRecovery.Tests
         [Fact]
         public void ContentStoredInAnAnsiCodePageIsReadInIt()
         {
-            Db db = Ansi(Db.Layout2003().Messages("3_11", "3000000000000011", ("Ann", "bob@commail.net", "Café", FolderTests.Received, "12")).Index("Parent", "5740"), "Text");
-            Ansi(db.Messages("3_13", "3000000000000013", ("Eve", "fay@commail.net", "Crème brûlée", FolderTests.Received, "5")).Index("Parent", "5740"), "LongText");
+            Db db = Ansi(Db.Layout2003().Messages("1_11", "1000000000000011", ("Ann", "bob@commail.net", "Café", FolderTests.Received, "12")).Index("Parent", "5740"), "Text");
+            Ansi(db.Messages("1_13", "1000000000000013", ("Eve", "fay@commail.net", "Crème brûlée", FolderTests.Received, "5")).Index("Parent", "5740"), "LongText");
             // Read by the save dialog, then by the main window when the folders were opened.
             Assert.Equal(new[] { "Subject: Crème brûlée", "Subject: Café" }, Save(db, true).Saved().Where(l => l.StartsWith("Subject: ")));
             Assert.Equal(new[] { "Subject: Crème brûlée", "Subject: Café" }, Save(db, true, null, new[] { "Alice", "Inbox" }, new[] { "Alice", "Calendar" }).Saved().Where(l => l.StartsWith("Subject: ")));
