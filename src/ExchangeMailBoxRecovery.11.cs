@@ -169,9 +169,8 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                // fields must hold at least three entries when fields[1] is blank, or the
-                // exception is swallowed and both outputs stay unchanged.
-                string path = ""; if (string.IsNullOrEmpty(fields[1].ToString().Trim()))
+                // If fields[1] is blank and a third entry exists, the third is decoded instead.
+                string path = ""; if (string.IsNullOrEmpty(fields[1].ToString().Trim()) && fields.Length > 2)
                 { eDHAbKP1T6(fields[2], ref path, false); }
                 else
                 { eDHAbKP1T6(fields[1], ref path, false); } string cleanName = displayName.ToString(); D6hA4g5q6s(ref cleanName, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
