@@ -184,19 +184,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             kihhOsyy9u = new BackgroundWorker();
                             kihhOsyy9u.DoWork += new DoWorkEventHandler(LoadWorker_DoWork);
-                            // As after Open Database, a load that throws is shown and the
-                            // progress bar hidden.
-                            kihhOsyy9u.RunWorkerCompleted += (done, result) =>
-                            {
-                                if (result.Error != null)
-                                {
-                                    this.Invoke((MethodInvoker)delegate ()
-                                    {
-                                        this.jI9r4JdNRm.Visible = false;
-                                        MessageBox.Show(result.Error.Message, irGhu0naow.pd_title);
-                                    });
-                                }
-                            };
+                            kihhOsyy9u.RunWorkerCompleted += new RunWorkerCompletedEventHandler(LoadWorker_RunWorkerCompleted);
                             kihhOsyy9u.RunWorkerAsync();
 
                             // The file is deleted only after the resume worker has started, so the

@@ -285,15 +285,8 @@ namespace ExchangeMailBoxRecovery
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(this.LoadWorker_DoWork);
                     // The worker passes itself as the argument. DoWork hides the progress bar when
-                    // the load ends; a load that throws is shown here and the bar hidden.
-                    worker.RunWorkerCompleted += (done, result) =>
-                    {
-                        if (result.Error != null)
-                        {
-                            this.jI9r4JdNRm.Visible = false;
-                            MessageBox.Show(result.Error.Message, this.irGhu0naow.pd_title);
-                        }
-                    };
+                    // the load ends; a load that throws is shown by LoadWorker_RunWorkerCompleted.
+                    worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.LoadWorker_RunWorkerCompleted);
                     worker.RunWorkerAsync(worker);
                 }
             };
@@ -322,8 +315,8 @@ namespace ExchangeMailBoxRecovery
                 this.jI9r4JdNRm.Visible = true;
             }
 
-            // An exception escaping LoadDatabase ends DoWork before the bar is hidden; the
-            // completion handler set in BrowseDatabase_Click shows it and hides the bar.
+            // An exception escaping LoadDatabase ends DoWork before the bar is hidden;
+            // LoadWorker_RunWorkerCompleted shows it and hides the bar.
             this.LoadDatabase();
 
             if (this.jI9r4JdNRm.InvokeRequired)
@@ -336,6 +329,23 @@ namespace ExchangeMailBoxRecovery
             else
             {
                 this.jI9r4JdNRm.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// A load that threw is shown and the progress bar hidden. The resume worker starts off
+        /// the UI thread, so this also runs off it: the work goes through Invoke.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.jI9r4JdNRm.Visible = false;
+                    MessageBox.Show(e.Error.Message, this.irGhu0naow.pd_title);
+                });
             }
         }
 
