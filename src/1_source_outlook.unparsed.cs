@@ -7,7 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using Welbelix;
+using BrightIdeasSoftware;
 using Microsoft.Isam.Esent.Interop;
 
 
@@ -41,7 +41,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        byte[] b_filetime = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(sVal.ToString());
+                        byte[] b_filetime = TextParsing.HexToBytes(sVal.ToString());
 
                         if (b_filetime.Length == 8)
                         {
@@ -96,7 +96,7 @@ namespace ExchangeMailBoxRecovery
                             // runs from wherever the cursor stands.
                             if (SearchFilter == "MailScanDownload")
                             {
-                                byte[] ByteArrayFilter1 = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(StrHex16Uid);
+                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(StrHex16Uid);
                                 Api.JetSetCurrentIndex(session, table, "Index_PR_SEARCH_KEY");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
@@ -104,7 +104,7 @@ namespace ExchangeMailBoxRecovery
                             else if (SearchFilter == "MailBoxView_L")
                             {
                                 isTrue = true;
-                                byte[] ByteArrayFilter1 = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(StrHex16Uid);
+                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(StrHex16Uid);
                                 Api.JetSetCurrentIndex(session, table, "IMAP_Sequence_number_index");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
@@ -237,7 +237,7 @@ namespace ExchangeMailBoxRecovery
 
                                         if (ColInternetAccountStamped != -1)
                                         {
-                                            byte[] StampedBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(arrColumnValue[ColInternetAccountStamped]);
+                                            byte[] StampedBytes = TextParsing.HexToBytes(arrColumnValue[ColInternetAccountStamped]);
                                             messagebodytext = Encoding.UTF8.GetString(StampedBytes);
                                             // The stamped address bytes are decoded as UTF-8 and
                                             // the NUL characters are stripped; the builder gets

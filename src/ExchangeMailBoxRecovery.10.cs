@@ -12,7 +12,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Microsoft.Isam.Esent.Interop;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 using MarkupConverter;
 using Aspose.Email.Mapi;
 

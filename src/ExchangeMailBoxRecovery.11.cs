@@ -31,7 +31,7 @@ namespace ExchangeMailBoxRecovery
                 // The StringBuilder is given twice the text length as capacity so replacements
                 // that grow the text do not force repeated reallocation.
                 text = rXGAvJu9mA(new StringBuilder(text, (text.Length * 2)), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
-                string[] lines = text.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = text.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 // Iterates over a copy of the line list, so the list itself is not enumerated
                 // while it is in use.
                 List<string> lineList = new List<string>(lines); List<string> names = new List<string>(); int lineNumber = 0; foreach (string line in lineList.ToArray())
@@ -54,7 +54,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                 // Splits with the same separator as the whole text, and empty
                                 // pieces are dropped.
-                                string[] parts = current.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                                string[] parts = current.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                                 foreach (string part in parts)
                                 {
                                     // The first piece that is still longer than two characters

@@ -7,7 +7,7 @@ using Microsoft.Isam.Esent.Interop;
 using System.Collections.Generic;
 using System.Collections;
 using MarkupConverter;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 using System.Text.RegularExpressions;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
@@ -152,7 +152,7 @@ namespace ExchangeMailBoxRecovery
                                 ht.Clear();
                             }
                             RetriveColumnNames(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
-                            byte[] ByteArrayAfterSerialize = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(strValue);
+                            byte[] ByteArrayAfterSerialize = TextParsing.HexToBytes(strValue);
                             strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, ByteArrayAfterSerialize);
                         }
 
@@ -517,7 +517,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         // 2007 values are raw bytes, and only an 8-byte result is read as a UTC
                         // FILETIME. Any other length gives "".
-                        Byte[] temptimedata = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(DataSrc.ToString());
+                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc.ToString());
                         if (temptimedata.Length == 8)
                         {
                             timeStr = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0)).ToString();
@@ -557,7 +557,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        Byte[] temptimedata = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(DataSrc.ToString());
+                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc.ToString());
                         if (temptimedata.Length == 8)
                         {
                             DateTime tempDate = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0));

@@ -14,7 +14,7 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         private void DecodeWithCharset(string encodedText, ref string decodedText)
         {
-            byte[] bytes = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(encodedText);
+            byte[] bytes = Encoding.UTF8.GetBytes(encodedText);
             Encoding encoding = this.cBdATRayh6(A1khePTHnl);
             // The encoding is resolved before the emptiness check, so cBdATRayh6 also runs when
             // the field is empty.

@@ -77,7 +77,7 @@ namespace ExchangeMailBoxRecovery
                             content = string.Empty;
                             // The cleaned text is turned back into bytes so the HTML decoder can
                             // work on the raw body rather than on its string form.
-                            byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
+                            byte[] plain_text = TextParsing.HexToBytes(Content);
                             Content = DecompressRtf(plain_text, GrkhSNaZbx, Gm8rzuAZcb);
                             // The StringBuilder capacity of twice the length is only a starting
                             // size. An empty Content gives a capacity of 0, which is allowed.
@@ -99,7 +99,7 @@ namespace ExchangeMailBoxRecovery
                             CleanValue(Content, ref content, true);
                             Content = content;
                             content = string.Empty;
-                            byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
+                            byte[] plain_text = TextParsing.HexToBytes(Content);
                             // This source is read as UTF-8 and then cleaned a second time, because
                             // decoding can produce characters that the first pass never saw.
                             string decodedText = System.Text.Encoding.UTF8.GetString(plain_text);
@@ -133,7 +133,7 @@ namespace ExchangeMailBoxRecovery
                             // same message type.
                             if (IsEncodedText(Content))
                             {
-                                byte[] plain_text = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(Content);
+                                byte[] plain_text = TextParsing.HexToBytes(Content);
                                 // The decode step runs only when the column named by value8001047
                                 // has text. That index comes from the map lookup near the top of
                                 // this branch; with no such property in the map it is skipped.

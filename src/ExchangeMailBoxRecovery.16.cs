@@ -161,7 +161,7 @@ namespace ExchangeMailBoxRecovery
                 // The 206136 text is removed before splitting. The capacity of twice the source
                 // length is only a buffer size hint.
                 sTmpP = rXGAvJu9mA(new StringBuilder(source, source.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
-                string[] blocks = sTmpP.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                string[] blocks = sTmpP.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> listBlocks = new List<string>(blocks);
                 int i = 0;
                 int iStart = 0;
@@ -197,7 +197,7 @@ namespace ExchangeMailBoxRecovery
                         strTmp = block;
                         if (!strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216524)))
                         {
-                            string[] blks = strTmp.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, StringSplitOptions.RemoveEmptyEntries);
+                            string[] blks = strTmp.Split(TextParsing.FieldSeparators, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string blk in blks)
                             {
                                 // && binds tighter than ||, so for the first kind every piece is
@@ -261,9 +261,9 @@ namespace ExchangeMailBoxRecovery
             string sSP = "";
             try
             {
-                // This guard runs before the fixed codes, so a match from the p81SOUagDA list
+                // This guard runs before the fixed codes, so a match from the FieldSeparators list
                 // takes priority over them when useKnownPrefixes is false.
-                if (string.IsNullOrEmpty(sS) && !useKnownPrefixes && FindContainedValue(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref sSP))
+                if (string.IsNullOrEmpty(sS) && !useKnownPrefixes && FindContainedValue(text, TextParsing.FieldSeparators, ref sSP))
                 {
                     sS = sSP;
                 }
@@ -313,7 +313,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 // The last fallback applies to both modes, so the prefix mode still returns a list
                 // separator when no prefix matched.
-                if (string.IsNullOrEmpty(sS) && FindContainedValue(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref sSP))
+                if (string.IsNullOrEmpty(sS) && FindContainedValue(text, TextParsing.FieldSeparators, ref sSP))
                 {
                     sS = sSP;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Collections.Generic;
-using ynUbXsVxTcAlFaJPtD;
 using Microsoft.Isam.Esent.Interop;
 using System.Diagnostics;
 using System.IO;
@@ -38,7 +37,7 @@ namespace ExchangeMailBoxRecovery
                 Gm8rzuAZcb = v6jhQAVvmO;
                 jvBhrxNaVk = tG3hC4x36b;
                 EbShhSSjW7 = OguhpEKqwp;
-                string extension = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.HQdROA8Prl(tG3hC4x36b);
+                string extension = Path.GetExtension(tG3hC4x36b);
 
                 // The header bytes and the key used depend on ekkhngYsdH. The bytes are written
                 // only when the file's extension matches the expected value or contains the second
@@ -278,7 +277,7 @@ namespace ExchangeMailBoxRecovery
                                 // the file content is not written.
                                 if (!isConvertData)
                                 {
-                                    var data = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(parts[0]);
+                                    var data = TextParsing.HexToBytes(parts[0]);
 
                                     mimex = LZMABSVnPg(mimex);                                
                                     if (!string.IsNullOrEmpty(mimex) && data != null)
@@ -611,7 +610,7 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 string cleanedRtf = ReplaceText(new StringBuilder(strXML, strXML.Length * 2), @"\", "");
-                var segments = cleanedRtf.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, System.StringSplitOptions.RemoveEmptyEntries).ToList();
+                var segments = cleanedRtf.Split(TextParsing.LineBreaks, System.StringSplitOptions.RemoveEmptyEntries).ToList();
                 var segmentData = string.Empty;
 
                 for (var x = segments.Count - 2; x > 2; x--)
@@ -651,7 +650,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     if (!find.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) || !find.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                     {
-                        var splits = find.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, System.StringSplitOptions.RemoveEmptyEntries);
+                        var splits = find.Split(TextParsing.LineBreaks, System.StringSplitOptions.RemoveEmptyEntries);
 
                         if (splits.Length > 0)
                         {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Isam.Esent.Interop;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
-using Welbelix;
+using BrightIdeasSoftware;
 using System.Linq;
 using System.Net.Mail;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,7 @@
 namespace ExchangeMailBoxRecovery
 {
 	using Microsoft.Isam.Esent.Interop;
-	using Welbelix;
+	using BrightIdeasSoftware;
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;

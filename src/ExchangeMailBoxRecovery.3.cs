@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Resources;
-using Welbelix;
+using BrightIdeasSoftware;
 using Microsoft.Win32;
 using System.Reflection;
 using System.Security.Cryptography;

@@ -1,7 +1,7 @@
 namespace ExchangeMailBoxRecovery
 {
     using Microsoft.Isam.Esent.Interop;
-    using Welbelix;
+    using BrightIdeasSoftware;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -397,7 +397,7 @@ namespace ExchangeMailBoxRecovery
             {
                 this.MithU3KeXu = 2003;
             }
-            hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.e4fR5Tsxf6(this.tG3hC4x36b, out this.pUAhcZq9B8);
+            this.pUAhcZq9B8 = new System.IO.FileInfo(this.tG3hC4x36b).Length;
             FillFieldNames(ref this.hvBh53WPuh);
             this.LoadMailboxes();
             // This is set only after the mailboxes are loaded, so it marks a finished load.

@@ -5,7 +5,7 @@ using Microsoft.Isam.Esent.Interop;
 using Microsoft.Isam.Esent.Interop.Vista;
 using System.Management;
 using System.Linq;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 using Aspose.Email;
 using System.Collections.Generic;
 using System.Collections;

@@ -166,7 +166,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                byte[] bytes = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(source);
+                byte[] bytes = Encoding.UTF8.GetBytes(source);
                 // Capacity is the length plus 10% plus one, so a 200-character source reserves
                 // 221.
                 StringBuilder builder = new StringBuilder(source.Length + (int)(source.Length * 0.1) + 1);
@@ -543,7 +543,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     recordKey = recordKey.Substring(0, 0x10);
                 }
-                byte[] bytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(recordKey);
+                byte[] bytes = TextParsing.HexToBytes(recordKey);
                 string[] columnNames = GetTableColumns(0x7d3, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
                 List<Func<JET_SESID, JET_TABLEID, string>> recordGetters = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 JET_SESID sesid = OkurXd8Xh3;
@@ -592,7 +592,7 @@ namespace ExchangeMailBoxRecovery
                         }
                         if (!string.IsNullOrEmpty(str))
                         {
-                            encryptedValue = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(str);
+                            encryptedValue = TextParsing.HexToBytes(str);
                             // This repeats the first branch's test, so this path runs exactly when
                             // the body came from the first index field.
                             if (!string.IsNullOrEmpty(str2) && (list2.Count > Convert.ToInt32(str2)) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str2)]))
@@ -633,7 +633,7 @@ namespace ExchangeMailBoxRecovery
                                     str = RtfToHtml(str);
                                     // Turns the re-derived text back into bytes, so both branches
                                     // return bytes.
-                                    encryptedValue = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(str);
+                                    encryptedValue = Encoding.UTF8.GetBytes(str);
                                 }
                             }
                         }
@@ -845,7 +845,7 @@ namespace ExchangeMailBoxRecovery
             {
                 if (IsEncodedText(text))
                 {
-                    byte[] src = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(text);
+                    byte[] src = TextParsing.HexToBytes(text);
                     if (src != null)
                     {
                         string str2 = Encoding.UTF8.GetString(src);
@@ -906,7 +906,7 @@ namespace ExchangeMailBoxRecovery
             bodyType = string.Empty;
             if (IsEncodedText(text))
             {
-                byte[] src = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(text);
+                byte[] src = TextParsing.HexToBytes(text);
                 if (src != null)
                 {
                     string str2 = Encoding.UTF8.GetString(src);

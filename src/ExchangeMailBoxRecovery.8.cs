@@ -27,9 +27,9 @@ namespace ExchangeMailBoxRecovery
             string result = "";
             try
             {
-                // keyBytes identifies the row handed to ReadColumnValue. The same BSwydMVlSL converter
+                // keyBytes identifies the row handed to ReadColumnValue. The same HexToBytes converter
                 // turns body text into bytes further down.
-                byte[] keyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(recordKey);
+                byte[] keyBytes = TextParsing.HexToBytes(recordKey);
                 // The column set depends on itemType and schemaName and is used only to set up the
                 // readers.
                 string[] columnNames = GetTableColumns(2010, itemType, schemaName);
@@ -127,11 +127,11 @@ namespace ExchangeMailBoxRecovery
                                 // output falls through to the final else and returns "".
                                 if (!string.IsNullOrEmpty(result)) { string cleaned = string.Empty; DecodeText(result, ref cleaned, true); result = cleaned; }
                                 // IsEncodedText decides whether the cleaned text is turned back into
-                                // bytes with BSwydMVlSL and decoded. When it returns false, the
+                                // bytes with HexToBytes and decoded. When it returns false, the
                                 // text is used as it stands in the branch below.
                                 if (!string.IsNullOrEmpty(result) && IsEncodedText(result))
                                 {
-                                    byte[] bodyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(result);
+                                    byte[] bodyBytes = TextParsing.HexToBytes(result);
                                     // isUnicodeBody is set only by the last candidate column, and
                                     // only when that column yields non-empty text. So only that
                                     // column's bytes are decoded as UTF-16; bytes from every

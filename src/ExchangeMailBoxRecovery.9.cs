@@ -162,7 +162,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     // Each UTF-8 byte becomes one char, so a non-ASCII character widens into
                     // several chars. For example, "é" becomes the two chars 0xC3 and 0xA9.
-                    byte[] data = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(originalText);
+                    byte[] data = Encoding.UTF8.GetBytes(originalText);
                     // For a 50-char input the capacity is 50 + 5 + 1 = 56. Convert.ToInt32 rounds
                     // half to even, so a 5-char input gets 5 + 0 + 1 = 6.
                     int len = originalText.Length + Convert.ToInt32(originalText.Length * 0.10) + 1;

@@ -1,5 +1,5 @@
 using Microsoft.Isam.Esent.Interop;
-using Welbelix;
+using BrightIdeasSoftware;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -277,7 +277,7 @@ namespace ExchangeMailBoxRecovery
                     // flag becomes true only once the table is open, and it is passed to
                     // ConvertTime for every date.
                     flag = true;
-                    byte[] seekKey = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(NodeID);
+                    byte[] seekKey = TextParsing.HexToBytes(NodeID);
                     Api.JetSetCurrentIndex(sesid, TableObj, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216718));
                     Api.MakeKey(sesid, TableObj, seekKey, MakeKeyGrbit.NewKey);
                     // The seek lands on the first key >= NodeID. Rows are then read in index order

@@ -33,13 +33,13 @@ namespace ExchangeMailBoxRecovery
         private SplitContainer mainSplitContainer;
         private ImageList treeImageList;
         private SplitContainer contentSplitContainer;
-        private Paravit.FastObjectListView messageListView;
-        private Paravit.OLVColumn checkColumn;
-        private Paravit.OLVColumn infoColumn;
-        private Paravit.OLVColumn iconColumn;
-        private Paravit.OLVColumn mailboxColumn;
-        private Paravit.OLVColumn displayNameColumn;
-        private Paravit.OLVColumn folderNameColumn;
+        private BrightIdeasSoftware.FastObjectListView messageListView;
+        private BrightIdeasSoftware.OLVColumn checkColumn;
+        private BrightIdeasSoftware.OLVColumn infoColumn;
+        private BrightIdeasSoftware.OLVColumn iconColumn;
+        private BrightIdeasSoftware.OLVColumn mailboxColumn;
+        private BrightIdeasSoftware.OLVColumn displayNameColumn;
+        private BrightIdeasSoftware.OLVColumn folderNameColumn;
         private ImageList listImageList;
         private ProgressBar progressBar;
         private Panel separatorPanel;
@@ -58,7 +58,7 @@ namespace ExchangeMailBoxRecovery
         private ListView attachmentListView;
 
         private TreeView IDirwFAJDs => folderTreeView;
-        private Paravit.FastObjectListView XC5rBAn1Ct => messageListView;
+        private BrightIdeasSoftware.FastObjectListView XC5rBAn1Ct => messageListView;
         private WebBrowser dItr6L3OTd => messageBrowser;
         private ListView PkwrDZHkTH => attachmentListView;
         private ProgressBar jI9r4JdNRm => progressBar;
@@ -67,8 +67,8 @@ namespace ExchangeMailBoxRecovery
         private TextBox cQvrCAnIyU => receivedTextBox;
         private TextBox pg2rZbu33V => pathTextBox;
         private TextBox fDfrUJF8yJ => emailTextBox;
-        private Paravit.OLVColumn MvEr2xgV1O => infoColumn;
-        private Paravit.OLVColumn giIr54U15l => iconColumn;
+        private BrightIdeasSoftware.OLVColumn MvEr2xgV1O => infoColumn;
+        private BrightIdeasSoftware.OLVColumn giIr54U15l => iconColumn;
         private ImageList pY9h0OTI2Z { get => ExImgLstSmallIcon; set => ExImgLstSmallIcon = value; }
         private ImageList Dm4hKjVWUR { get => ExImgLstLargeIcon; set => ExImgLstLargeIcon = value; }
         private IconListManager nshh4ugSH3 { get => iconListManager1; set => iconListManager1 = value; }

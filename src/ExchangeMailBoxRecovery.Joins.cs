@@ -59,7 +59,7 @@ namespace ExchangeMailBoxRecovery
             Hashtable columns = new Hashtable();
             string[] names = Api.GetTableColumns(OkurXd8Xh3, Ymcre1So5F, tableName).Select(column => column.Name).ToArray();
             RetriveColumnNames(OkurXd8Xh3, Ymcre1So5F, tableName, names, ref readers, ref columnId, ref columns, false);
-            string record = ReadColumnValue(OkurXd8Xh3, Ymcre1So5F, tableName, readers, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(key.TrimEnd('\\')));
+            string record = ReadColumnValue(OkurXd8Xh3, Ymcre1So5F, tableName, readers, TextParsing.HexToBytes(key.TrimEnd('\\')));
             return record == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644) ? "" : record;
         }
 
@@ -72,7 +72,7 @@ namespace ExchangeMailBoxRecovery
                 return null;
             }
             attachmentName = parts[1];
-            return ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(parts[0]);
+            return TextParsing.HexToBytes(parts[0]);
         }
 
         /// <summary>An attachment name with the characters a file name cannot hold removed.</summary>

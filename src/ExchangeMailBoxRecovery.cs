@@ -28,8 +28,8 @@ using Aspose.Email.Mail;
 
 #endregion
 
-#region Welbelix namespace
-using Welbelix;
+#region BrightIdeasSoftware namespace
+using BrightIdeasSoftware;
 #endregion
 
 #region MIME Namespace
@@ -50,16 +50,16 @@ namespace ExchangeMailBoxRecovery
         private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
         private System.Windows.Forms.TreeView folderTreeView;
-        private Welbelix.FastObjectListView lvwEmailMetadata;
-        private Welbelix.OLVColumn olvColumn1;
-        private Welbelix.OLVColumn olvColumn2;
-        private Welbelix.OLVColumn olvColumn3;
-        private Welbelix.OLVColumn olvColumn4;
-        private Welbelix.OLVColumn olvColumn5;
+        private BrightIdeasSoftware.FastObjectListView lvwEmailMetadata;
+        private BrightIdeasSoftware.OLVColumn olvColumn1;
+        private BrightIdeasSoftware.OLVColumn olvColumn2;
+        private BrightIdeasSoftware.OLVColumn olvColumn3;
+        private BrightIdeasSoftware.OLVColumn olvColumn4;
+        private BrightIdeasSoftware.OLVColumn olvColumn5;
         private System.Windows.Forms.ImageList imageList2;
         private System.Windows.Forms.WebBrowser webMsgContentBrowser;
         private System.Windows.Forms.ImageList imageList1;
-        private Welbelix.OLVColumn olvColumn6;
+        private BrightIdeasSoftware.OLVColumn olvColumn6;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;

@@ -42,7 +42,7 @@ namespace ExchangeMailBoxRecovery {
                 // The builder gets twice the text length as capacity so the replacement can grow
                 // the text without reallocating.
                 bodyText = rXGAvJu9mA(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
-                string[] lines = bodyText.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = bodyText.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 sender = senderText;
                 int lineCounter = 0;
                 foreach (string line in lines) {
@@ -139,7 +139,7 @@ namespace ExchangeMailBoxRecovery {
                 if (!string.IsNullOrEmpty(marker)) {
                     string cleaned = line;
                     D6hA4g5q6s(ref cleaned, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
-                    string[] words = line.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.acfSFVx6Qo, StringSplitOptions.RemoveEmptyEntries);
+                    string[] words = line.Split(TextParsing.WordSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (cleaned == line && cleaned.Length > 4 && words.Length <= 1) {
                         D6hA4g5q6s(ref line, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         line = line.Trim();
@@ -170,7 +170,7 @@ namespace ExchangeMailBoxRecovery {
                     bodyText = parts[0];
                 }
                 bodyText = rXGAvJu9mA(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
-                string[] lines = bodyText.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = bodyText.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> lineList = new List<string>(lines);
                 List<string> signatureLines = new List<string>();
 
@@ -196,7 +196,7 @@ namespace ExchangeMailBoxRecovery {
                         continue;
                     }
 
-                    string[] pieces = current.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                    string[] pieces = current.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
 
                     // The first piece longer than 2 characters after cleaning is taken. If none
                     // qualifies, candidate keeps the last piece, however short.

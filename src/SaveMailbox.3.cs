@@ -355,7 +355,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 else
                 {
-                    byte[] bytes = hdyBpfmQ8iGNeEFJSd.KjwHwZ7MBxygwbGlVC.PDDRFN6pxD(strValue);
+                    byte[] bytes = Encoding.UTF8.GetBytes(strValue);
                     // Starting capacity is about 110% of the input length, plus one.
                     var strbuild = new StringBuilder(strValue.Length + (int)(strValue.Length * 0.1) + 1);
                     foreach (byte @char in bytes)
@@ -855,7 +855,7 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 SearchPoint = replaceString(new StringBuilder(searchPoint, searchPoint.Length * 2), StringResources.Xm, "");
-                string[] valsearchMod = SearchPoint.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.DDbSvfK0DE, StringSplitOptions.RemoveEmptyEntries);
+                string[] valsearchMod = SearchPoint.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> resLst = new List<string>(valsearchMod);
                 int resnumber = 0;
                 int maxres = 0;
@@ -892,7 +892,7 @@ namespace ExchangeMailBoxRecovery
                         targetMid = answervalue;
                         if (!targetMid.Contains(StringResources.EndVersion))
                         {
-                            string[] tmpMidVal = targetMid.Split(ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, StringSplitOptions.RemoveEmptyEntries);
+                            string[] tmpMidVal = targetMid.Split(TextParsing.FieldSeparators, StringSplitOptions.RemoveEmptyEntries);
 
                             foreach (string tmpMidVal1 in tmpMidVal)
                             {

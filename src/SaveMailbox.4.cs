@@ -35,7 +35,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     if (!bflag)
                     {
-                        if (isValidStr(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
+                        if (isValidStr(text, TextParsing.FieldSeparators, ref strInput))
                         {
                             strMatch = strInput;
                         }
@@ -102,7 +102,7 @@ namespace ExchangeMailBoxRecovery
                 // helper runs.
                 if (string.IsNullOrEmpty(strMatch))
                 {
-                    if (isValidStr(text, ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.p81SOUagDA, ref strInput))
+                    if (isValidStr(text, TextParsing.FieldSeparators, ref strInput))
                     {
                         strMatch = strInput;
                     }

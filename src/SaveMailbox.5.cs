@@ -478,7 +478,7 @@ public partial class SaveMailbox : Form
 						if (columnReaders.Count != 0)
 						{
 							// Here the seek key is converted to bytes rather than encoded as text.
-							byte[] hexKeyBytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(seekKey);
+							byte[] hexKeyBytes = TextParsing.HexToBytes(seekKey);
 							propertyText = ReadRowValues(session, database, tableName, columnReaders, hexKeyBytes, version);
 						}
 					}
@@ -737,7 +737,7 @@ public partial class SaveMailbox : Form
 					// A binary value is turned into bytes and must be exactly 8 long. It is read
 					// with BitConverter, in machine byte order, and taken as UTC. Any other
 					// length, or any parse failure, gives an empty string.
-					byte[] bytes = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(value.ToString());
+					byte[] bytes = TextParsing.HexToBytes(value.ToString());
 					if (bytes.Length == 8)
 					{
 						result = DateTime.FromFileTimeUtc(BitConverter.ToInt64(bytes, 0)).ToString();

@@ -31,7 +31,7 @@ namespace ExchangeMailBoxRecovery
                     Api.JetSetTableSequential(session, table, SetTableSequentialGrbit.None);
                     IsClusturedIndex = true;
 
-                    byte[] col_items_bytearray = ynUbXsVxTcAlFaJPtD.xJoXKEAdwU0myCibCP.BSwydMVlSL(folders);
+                    byte[] col_items_bytearray = TextParsing.HexToBytes(folders);
 
                     Api.JetSetCurrentIndex(session, table, "Parent");
                     // Positions at the first record whose Parent key is at or after this folder's

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 using Aspose.Email.Outlook;
 
 namespace ExchangeMailBoxRecovery

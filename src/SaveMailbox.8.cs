@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Aspose.Email.Outlook;
 using Aspose.Email.Mail;
 using System.IO;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 
 namespace ExchangeMailBoxRecovery
 {
@@ -753,7 +753,7 @@ namespace ExchangeMailBoxRecovery
                                                     {
                                                         // A body conversion failure leaves the body empty
                                                         // but still saves the contact.
-                                                        c_item.Body = MailEncoding.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
+                                                        c_item.Body = LumiSoft.Net.Mime.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
                                                     }
                                                     catch
                                                     { }
@@ -853,7 +853,7 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                     try
                                                     {
-                                                        a_item.Body = MailEncoding.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
+                                                        a_item.Body = LumiSoft.Net.Mime.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
                                                     }
                                                     catch
                                                     { }
@@ -940,7 +940,7 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                     try
                                                     {
-                                                        t_item.Body = MailEncoding.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
+                                                        t_item.Body = LumiSoft.Net.Mime.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
                                                     }
                                                     catch
                                                     { }
@@ -963,7 +963,7 @@ namespace ExchangeMailBoxRecovery
                                             n_item.Subject = sHeader.szSubject;
                                             try
                                             {
-                                                n_item.Body = MailEncoding.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
+                                                n_item.Body = LumiSoft.Net.Mime.Mime.ConvertHtmlToText(sHeader.MessageBody.MessageBody);
                                             }
                                             catch
                                             { }

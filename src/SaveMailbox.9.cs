@@ -1,7 +1,7 @@
 using System;
 using System.Resources;
 using System.Windows.Forms;
-using Welbelix;
+using BrightIdeasSoftware;
 using Microsoft.Isam.Esent.Interop;
 using Microsoft.Isam.Esent.Interop.Vista;
 using ExchangeMailBoxRecovery;

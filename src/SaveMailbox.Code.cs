@@ -1,9 +1,9 @@
 using Aspose.Email;
 using Aspose.Email.Outlook.Pst;
-using MailEncoding;
+using LumiSoft.Net.Mime;
 using Microsoft.Isam.Esent.Interop;
 using Microsoft.Win32;
-using Welbelix;
+using BrightIdeasSoftware;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -55,11 +55,11 @@ namespace ExchangeMailBoxRecovery
             this.TxtEdbOutputFilePath = new System.Windows.Forms.TextBox();
             this.LBLEDBOutputFilePath = new System.Windows.Forms.Label();
             this.LBLEDBInputFilePath = new System.Windows.Forms.Label();
-            this.LVwMailboxlist = new Welbelix.FastObjectListView();
-            this.CMailBox = new Welbelix.OLVColumn();
-            this.CLoginName = new Welbelix.OLVColumn();
-            this.CSize = new Welbelix.OLVColumn();
-            this.CError = new Welbelix.OLVColumn();
+            this.LVwMailboxlist = new BrightIdeasSoftware.FastObjectListView();
+            this.CMailBox = new BrightIdeasSoftware.OLVColumn();
+            this.CLoginName = new BrightIdeasSoftware.OLVColumn();
+            this.CSize = new BrightIdeasSoftware.OLVColumn();
+            this.CError = new BrightIdeasSoftware.OLVColumn();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.Genstatuslbl = new System.Windows.Forms.ToolStripStatusLabel();
             this.BtnStop = new System.Windows.Forms.Button();
@@ -135,7 +135,7 @@ namespace ExchangeMailBoxRecovery
             this.LVwMailboxlist.IncludeColumnHeadersInCopy = true;
             this.LVwMailboxlist.Location = new System.Drawing.Point(12, 150);
             this.LVwMailboxlist.Name = "LVwMailboxlist";
-            this.LVwMailboxlist.SelectColumnsOnRightClickBehaviour = Welbelix.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.LVwMailboxlist.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
             this.LVwMailboxlist.ShowGroups = false;
             this.LVwMailboxlist.ShowImagesOnSubItems = true;
             this.LVwMailboxlist.Size = new System.Drawing.Size(640, 257);

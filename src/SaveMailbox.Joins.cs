@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Aspose.Email.Outlook.Pst;
 using Microsoft.Isam.Esent.Interop;
-using Welbelix;
+using BrightIdeasSoftware;
 
 namespace ExchangeMailBoxRecovery
 {

@@ -1,7 +1,5 @@
 // Stand-in for ObjectListView, a third-party list view that shows a list of model objects, one
-// column per property. src uses it under three namespace names; this file is the one
-// implementation, under Welbelix (the name most of src uses). Paravit and BrightIdeasSoftware
-// point at it in Namespaces.cs.
+// column per property, under its namespace BrightIdeasSoftware.
 // It is a plain WinForms ListView that always runs in virtual mode: the rows are kept in a list of
 // objects and each visible item is built on request, its column texts read through reflection by
 // the column's AspectName. Cells are owner drawn so that a column's ImageGetter can put an image
@@ -14,7 +12,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     /// <summary>Gives the image for a row in a column: an image index or key into SmallImageList, or -1 for none.</summary>
     public delegate object ImageGetterDelegate(object rowObject);

@@ -19,7 +19,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 Assert.Equal(new[] { "File/&Open Database", "File/&Save Checked", "File/E&xit", "Help/&About", "Help/&On-Line Manual", "Help/Product on &Web" }, items);
                 Assert.Equal(5, form.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip) && !(t is StatusStrip)).Items.OfType<ToolStripButton>().Count());
                 Assert.IsType<TreeView>(Ui.Find(form, "IDirwFAJDs"));
-                Assert.IsType<Paravit.FastObjectListView>(Ui.Find(form, "XC5rBAn1Ct"));
+                Assert.IsType<BrightIdeasSoftware.FastObjectListView>(Ui.Find(form, "XC5rBAn1Ct"));
                 Assert.IsType<WebBrowser>(Ui.Find(form, "dItr6L3OTd"));
                 Assert.IsType<TextBox>(Ui.Find(form, "EdDrppBhBJ"));
                 Assert.NotNull(Ui.Get<IconListManager>(form, "nshh4ugSH3"));

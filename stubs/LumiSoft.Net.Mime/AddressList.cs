@@ -1,9 +1,9 @@
-// Stand-in for the address types (AddressList, MailboxAddress) of the third-party MIME library
-// used under the namespace MailEncoding. Converting to and from header text is left to MimeKit.
+// Stand-in for the address types (AddressList, MailboxAddress) of LumiSoft.Net's MIME library
+// (namespace LumiSoft.Net.Mime). Converting to and from header text is left to MimeKit.
 using System.Collections.Generic;
 using Kit = MimeKit;
 
-namespace MailEncoding
+namespace LumiSoft.Net.Mime
 {
     /// <summary>One mailbox: a display name and an e-mail address.</summary>
     public class MailboxAddress

@@ -1,6 +1,6 @@
-// Stand-in for the enums of the third-party MIME library used under the namespace MailEncoding.
+// Stand-in for the enums of LumiSoft.Net's MIME library (namespace LumiSoft.Net.Mime).
 // Only the members the program uses are here.
-namespace MailEncoding
+namespace LumiSoft.Net.Mime
 {
     /// <summary>The media type of a MIME entity.</summary>
     public enum MediaType_enum

@@ -1,12 +1,12 @@
-// Stand-in for MimeEntity (one part of a MIME message, with its child parts) of the third-party
-// MIME library used under the namespace MailEncoding. Encoding and decoding are left to MimeKit.
+// Stand-in for MimeEntity (one part of a MIME message, with its child parts) of LumiSoft.Net's MIME library
+// (namespace LumiSoft.Net.Mime). Encoding and decoding are left to MimeKit.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Kit = MimeKit;
 
-namespace MailEncoding
+namespace LumiSoft.Net.Mime
 {
     /// <summary>The child parts of a multipart entity.</summary>
     public class MimeEntityCollection

@@ -1,5 +1,5 @@
-// Stand-in for Mime (a whole MIME message) of the third-party MIME library used under the
-// namespace MailEncoding. Writing, parsing and HTML-to-text conversion are left to MimeKit.
+// Stand-in for Mime (a whole MIME message) of LumiSoft.Net's MIME library (namespace
+// LumiSoft.Net.Mime). Writing, parsing and HTML-to-text conversion are left to MimeKit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using MimeKit.Text;
 using Kit = MimeKit;
 
-namespace MailEncoding
+namespace LumiSoft.Net.Mime
 {
     /// <summary>A MIME message: its main entity and, below it, the child entities.</summary>
     public class Mime
