@@ -23,8 +23,8 @@ namespace ExchangeMailBoxRecovery
         #region FetchMappingTableData
         /// <summary>
         /// Turns one split mapping row into an ExMailBoxFolderTreeClass node and appends it to
-        /// gxnh7gdFIw. The row length picks the layout: 5, 6 or 7 columns, and any other length
-        /// adds nothing. Each added node takes the current FnuhmFiHv9 and the counter then goes up
+        /// mailboxFolderList. The row length picks the layout: 5, 6 or 7 columns, and any other length
+        /// adds nothing. Each added node takes the current folderSeqNo and the counter then goes up
         /// by one, so seq_no follows insertion order. ID, REFID and PID are always prefixed with
         /// sSearchKey. Any exception is swallowed and the row is skipped.
         /// </summary>
@@ -49,9 +49,9 @@ namespace ExchangeMailBoxRecovery
                             return;
                         }
                        
-                        // When WmLTqecyCo is empty the node keeps the name carried by the row
+                        // When folderNamesById is empty the node keeps the name carried by the row
                         // itself.
-                        if (WmLTqecyCo.Count == 0)
+                        if (folderNamesById.Count == 0)
                         {
                             MailBoxFolderNameFound = false;
                         }
@@ -67,7 +67,7 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     return;
                                 }
-                                sProccessName = WmLTqecyCo[mappingTableColumnArray[2]].ToString();
+                                sProccessName = folderNamesById[mappingTableColumnArray[2]].ToString();
                                 MailBoxFolderNameFound = true;
                             }
                             else
@@ -76,7 +76,7 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     return;
                                 }
-                                sProccessName = WmLTqecyCo[mailBoxID].ToString();
+                                sProccessName = folderNamesById[mailBoxID].ToString();
                                 MailBoxFolderNameFound = true;
                             }
                         }
@@ -93,7 +93,7 @@ namespace ExchangeMailBoxRecovery
                     if (!MailBoxFolderNameFound)
                     {
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
@@ -102,9 +102,9 @@ namespace ExchangeMailBoxRecovery
                         mbf.FOLDER_NAME = "";
                         mbf.CLSTYPE = "";
 
-                        // When FGBhqpyZAw is set, every node gets the same fixed mailbox id
+                        // When isPublicFolderDatabase is set, every node gets the same fixed mailbox id
                         // instead of the one passed in.
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
@@ -112,12 +112,12 @@ namespace ExchangeMailBoxRecovery
                         {
                             mbf.MailBoxID = mailBoxID;
                         }
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }
                     else
                     {
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
@@ -125,7 +125,7 @@ namespace ExchangeMailBoxRecovery
                         mbf.PID = sSearchKey + mappingTableColumnArray[4];
                         mbf.FOLDER_NAME = sProccessName;
                         mbf.CLSTYPE = "";
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
@@ -135,17 +135,17 @@ namespace ExchangeMailBoxRecovery
                         }
                         // Off the UI thread only the tree control is refreshed through Invoke. The
                         // status label text is set only when already on the UI thread.
-                        if (this.IDirwFAJDs.InvokeRequired)
+                        if (this.folderTreeView.InvokeRequired)
                         {
-                            this.IDirwFAJDs.Invoke(new MethodInvoker(delegate { this.IDirwFAJDs.Refresh(); }));
+                            this.folderTreeView.Invoke(new MethodInvoker(delegate { this.folderTreeView.Refresh(); }));
                         }
                         else
                         {
-                            this.RdSr0eBTdu.Text = "Folder Name [" + sProccessName;
+                            this.statusLabel.Text = "Folder Name [" + sProccessName;
                         }
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }                   
-                    FnuhmFiHv9++;
+                    folderSeqNo++;
                 }
                 else if (mappingTableColumnArray.Length == 6)
                 {
@@ -156,7 +156,7 @@ namespace ExchangeMailBoxRecovery
                             mappingTableColumnArray[5] = mappingTableColumnArray[5].Replace("<unknown>", "");
                         }
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
@@ -164,7 +164,7 @@ namespace ExchangeMailBoxRecovery
                         mbf.PID = sSearchKey + mappingTableColumnArray[4];
                         mbf.FOLDER_NAME = mappingTableColumnArray[5];
                         mbf.CLSTYPE = "";
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
@@ -173,12 +173,12 @@ namespace ExchangeMailBoxRecovery
                             mbf.MailBoxID = mailBoxID;
                         }
 
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }
                     else
                     {                      
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
@@ -186,7 +186,7 @@ namespace ExchangeMailBoxRecovery
                         mbf.PID = sSearchKey + mappingTableColumnArray[4];
                         mbf.FOLDER_NAME = sProccessName;
                         mbf.CLSTYPE = "";
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
@@ -198,17 +198,17 @@ namespace ExchangeMailBoxRecovery
                         }
 
 
-                        if (this.IDirwFAJDs.InvokeRequired)
+                        if (this.folderTreeView.InvokeRequired)
                         {
-                            this.IDirwFAJDs.Invoke(new MethodInvoker(delegate { this.IDirwFAJDs.Refresh(); }));
+                            this.folderTreeView.Invoke(new MethodInvoker(delegate { this.folderTreeView.Refresh(); }));
                         }
                         else
                         {
-                            this.RdSr0eBTdu.Text = "Folder Name [" + sProccessName;
+                            this.statusLabel.Text = "Folder Name [" + sProccessName;
                         }
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }
-                    FnuhmFiHv9++;
+                    folderSeqNo++;
                 }
                 else if (mappingTableColumnArray.Length == 7)
                 {
@@ -219,14 +219,14 @@ namespace ExchangeMailBoxRecovery
                             mappingTableColumnArray[5] = mappingTableColumnArray[5].Replace("<unknown>", "");
                         }
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
 
                         // For 2013 the parent id comes from column 3, the same column as REFID.
                         // Other versions use column 4.
-                        if (MithU3KeXu == 2013)
+                        if (ExchangeServerVersionNumber == 2013)
                         {
                             mbf.PID = sSearchKey + mappingTableColumnArray[3];
                         }
@@ -239,11 +239,11 @@ namespace ExchangeMailBoxRecovery
                         // sProccessName takes the row name so the status label shows it.
                         sProccessName = mbf.FOLDER_NAME = mappingTableColumnArray[5];
                         mbf.CLSTYPE = mappingTableColumnArray[6];
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
-                        else if (MithU3KeXu == 2010)
+                        else if (ExchangeServerVersionNumber == 2010)
                         {
                             mbf.MailBoxID = mappingTableColumnArray[2];
                         }
@@ -252,21 +252,21 @@ namespace ExchangeMailBoxRecovery
                             mbf.MailBoxID = mailBoxID;
                         }
 
-                        if (this.IDirwFAJDs.InvokeRequired)
+                        if (this.folderTreeView.InvokeRequired)
                         {
-                            this.IDirwFAJDs.Invoke(new MethodInvoker(delegate { this.IDirwFAJDs.Refresh(); }));
+                            this.folderTreeView.Invoke(new MethodInvoker(delegate { this.folderTreeView.Refresh(); }));
                         }
                         else
                         {
-                            this.RdSr0eBTdu.Text = "Folder Name [" + sProccessName;                           
+                            this.statusLabel.Text = "Folder Name [" + sProccessName;                           
                         }
 
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }
                     else
                     {
                         ExMailBoxFolderTreeClass mbf = new ExMailBoxFolderTreeClass();
-                        mbf.seq_no = FnuhmFiHv9;
+                        mbf.seq_no = folderSeqNo;
                         mbf.STATUS = mappingTableColumnArray[0];
                         mbf.LEVEL = mappingTableColumnArray[1];
                         mbf.ID = sSearchKey + mappingTableColumnArray[2];
@@ -274,7 +274,7 @@ namespace ExchangeMailBoxRecovery
                         mbf.PID = sSearchKey + mappingTableColumnArray[4];
                         mbf.FOLDER_NAME = sProccessName;
                         mbf.CLSTYPE = mappingTableColumnArray[6];
-                        if (FGBhqpyZAw)
+                        if (isPublicFolderDatabase)
                         {
                             mbf.MailBoxID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213424);
                         }
@@ -283,19 +283,19 @@ namespace ExchangeMailBoxRecovery
                             mbf.MailBoxID = mailBoxID;
                         }
 
-                        if (this.IDirwFAJDs.InvokeRequired)
+                        if (this.folderTreeView.InvokeRequired)
                         {
-                            this.IDirwFAJDs.Invoke(new MethodInvoker(delegate { this.IDirwFAJDs.Refresh(); }));
+                            this.folderTreeView.Invoke(new MethodInvoker(delegate { this.folderTreeView.Refresh(); }));
                         }
                         else
                         {
-                            this.RdSr0eBTdu.Text = "Folder Name [" + sProccessName;
+                            this.statusLabel.Text = "Folder Name [" + sProccessName;
                         }
 
-                        gxnh7gdFIw.Add(mbf);
+                        mailboxFolderList.Add(mbf);
                     }
                     
-                    FnuhmFiHv9++;
+                    folderSeqNo++;
                 }
             }
             catch
@@ -347,7 +347,7 @@ namespace ExchangeMailBoxRecovery
                             }
                             if (!string.IsNullOrEmpty(columnsData))
                             {
-                                if (MithU3KeXu == 2013)
+                                if (ExchangeServerVersionNumber == 2013)
                                 {
                                     string[] mcuFol1_extract = columnsData.Split((char)0x08);
                                     if (mcuFol1_extract.Length >= 4)
@@ -536,7 +536,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                string sVersion = MithU3KeXu.ToString();
+                string sVersion = ExchangeServerVersionNumber.ToString();
                 byte[] seekKeyBytes = new byte[8];
                 // A key holding the separator is parsed from the part after it as an Int64 and
                 // turned into its 8 bytes in machine order, so 1 gives 01 00 00 00 00 00 00 00. A
@@ -568,7 +568,7 @@ namespace ExchangeMailBoxRecovery
                     ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                     if (!string.IsNullOrEmpty(bodyString))
                     {
-                        string bodyTableName = bKHhdmy4lJ;
+                        string bodyTableName = attachmentTableName2003;
                         egXVckF6db(bodyString, bodyTableName, true, messageHeader);
                     }
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))

@@ -62,7 +62,7 @@ namespace ExchangeMailBoxRecovery
                                     // there, and trailing 'H' and 'Q' characters are stripped
                                     // first. If no piece qualifies, the last piece's cleaned value
                                     // is kept, even if it is short or empty.
-                                    name = part; D6hA4g5q6s(ref name, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); name = name.Trim(); name = name.TrimEnd('H', 'Q'); int qIndex = name.IndexOf('Q'); if (qIndex > 3) { name = name.Substring(0, qIndex); } if (name.Length > 2) { break; }
+                                    name = part; D6hA4g5q6s(ref name, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); name = name.Trim(); name = name.TrimEnd('H', 'Q'); int qIndex = name.IndexOf('Q'); if (qIndex > 3) { name = name.Substring(0, qIndex); } if (name.Length > 2) { break; }
                                 }
                                 {
                                     // A name is dropped when the text before the first separator,
@@ -97,7 +97,7 @@ namespace ExchangeMailBoxRecovery
             {
                 // The length check below measures the cleaned copy, but the marker search and the
                 // splitting use the raw text.
-                string work = ""; string marker = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412); string blockSeparator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842); work = text; D6hA4g5q6s(ref work, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                string work = ""; string marker = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412); string blockSeparator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842); work = text; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                 if (work.Length > 10)
                 {
                     // With no marker in the text, the marker becomes empty. Every Contains(marker)
@@ -109,7 +109,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         string[] blocks = text.Split(new string[] { blockSeparator }, StringSplitOptions.None); for (int i = 0; i < blocks.Length; i++)
                         {
-                            work = blocks[i]; D6hA4g5q6s(ref work, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                            work = blocks[i]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                                  (work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Length > 5 && work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Contains(marker))
                             {
                                 // Each level re-splits the raw block, not the cleaned copy, so the
@@ -117,11 +117,11 @@ namespace ExchangeMailBoxRecovery
                                 // further.
                                 work = blocks[i]; string[] segments = work.Split('\u0003'); for (int j = 0; j < segments.Length; j++)
                                 {
-                                    work = segments[j]; D6hA4g5q6s(ref work, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                    work = segments[j]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                     {
                                         string[] pieces = segments[j].Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213850) }, StringSplitOptions.None); for (int k = 0; k < pieces.Length; k++)
                                         {
-                                            work = pieces[k]; D6hA4g5q6s(ref work, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                            work = pieces[k]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                             {
                                                 // If the primary token separator does not occur, the
                                                 // lowercased piece is split by GetAddressSeparator's
@@ -138,7 +138,7 @@ namespace ExchangeMailBoxRecovery
                                                     // unchanged.
                                                     work = tokens[m]; if (trimToMarker) { position = work.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136)); if (position > 0) { work = work.Substring(position); } };
 
-                                                    D6hA4g5q6s(ref work, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                                    D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                                     {
                                                         // A candidate is appended only when it is not
                                                         // already one of the accumulated entries. Candidates
@@ -173,7 +173,7 @@ namespace ExchangeMailBoxRecovery
                 string path = ""; if (string.IsNullOrEmpty(fields[1].ToString().Trim()) && fields.Length > 2)
                 { eDHAbKP1T6(fields[2], ref path, false); }
                 else
-                { eDHAbKP1T6(fields[1], ref path, false); } string cleanName = displayName.ToString(); D6hA4g5q6s(ref cleanName, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                { eDHAbKP1T6(fields[1], ref path, false); } string cleanName = displayName.ToString(); D6hA4g5q6s(ref cleanName, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                      (cleanName.Length < 3)
                 { cleanName = ""; }; resolvedName = cleanName; string pathText = path; char[] separators = new char[] { '\0' }; string[] pathParts = pathText.Split(separators, StringSplitOptions.RemoveEmptyEntries); if
                      (pathParts.Length >= 3)
@@ -182,7 +182,7 @@ namespace ExchangeMailBoxRecovery
                     // lacks the marker.
                     if (string.IsNullOrEmpty(displayName.ToString()) && displayName.ToString().Length < 2 || !displayName.ToString().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                     {
-                        string candidate = pathParts[pathParts.Length - 1].ToString(); D6hA4g5q6s(ref candidate, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                        string candidate = pathParts[pathParts.Length - 1].ToString(); D6hA4g5q6s(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                              (!candidate.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                         {
                             // Walks backwards from the second-to-last piece to the first. A later
@@ -190,7 +190,7 @@ namespace ExchangeMailBoxRecovery
                             // the path wins.
                             for (int k = 2; k <= pathParts.Length; k++)
                             {
-                                string part = pathParts[pathParts.Length - k].ToString(); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                                string part = pathParts[pathParts.Length - k].ToString(); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                                  ((part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && part.Length >= 3)
                                 {
                                     // Four delimiters are tried in order, and only the first one
@@ -200,41 +200,41 @@ namespace ExchangeMailBoxRecovery
                                     int index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
                                     if (index >= 0)
                                     {
-                                        part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                        part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                     }
                                     else
                                     {
                                         index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
                                         if (index >= 0)
                                         {
-                                            part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                            part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                         }
                                         else
                                         {
                                             index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
                                             if (index >= 0)
                                             {
-                                                part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                             }
                                             else
                                             {
                                                 index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
                                                 if (index >= 0)
                                                 {
-                                                    part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                    part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                                 }
                                                 else if (candidate.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)))
                                                 {
                                                     // This branch splits the current candidate rather
                                                     // than the path piece, keeping what follows the last
                                                     // occurrence.
-                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.ToString().Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
+                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.ToString().Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
                                                 }
                                                 else if (part.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                                                 {
                                                     // Here the cleaned piece is taken whole, and only
                                                     // when the marker sits at index 3 or later.
-                                                    index = part.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)); if (index >= 3) { D6hA4g5q6s(ref part, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
+                                                    index = part.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)); if (index >= 3) { D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
                                                 }
                                             }
                                         }
@@ -248,7 +248,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     // An empty address is replaced by the second path piece (index 1), cleaned.
                     if (string.IsNullOrEmpty(address.ToString()) && address.ToString().Length < 2)
-                    { string firstPart = pathParts[1].ToString(); D6hA4g5q6s(ref firstPart, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
+                    { string firstPart = pathParts[1].ToString(); D6hA4g5q6s(ref firstPart, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
                 }
             }
             catch { }

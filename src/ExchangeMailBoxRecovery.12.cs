@@ -337,7 +337,7 @@ namespace ExchangeMailBoxRecovery
                             // The header number comes from a running counter, incremented only
                             // when a header is actually built. A failed row therefore does not use
                             // up a number.
-                            ExMailHeader.szNo = qGOhxLDvrO;
+                            ExMailHeader.szNo = nextMessageNumber;
                             ExMailHeader.szAttachment = MailData[Attachment_Index];
                             ExMailHeader.szItemSize = xSize.ToString();
                             ExMailHeader.szSeekKey = MailData[Seekkey_Index];
@@ -351,15 +351,15 @@ namespace ExchangeMailBoxRecovery
                             ExMailHeader.szUnKnownDate = GetTime(MailData[strUnKnownDate_Index], Is2007);
                             ExMailHeader.szDate = GetTime(MailData[strDate_Index], Is2007);
                             ExMailHeader.szTO = strTO;
-                            // The charset is whatever GetCharset last left in ysThTqcm5I, so this
+                            // The charset is whatever GetCharset last left in messageCharsetName, so this
                             // must run after GetCharset for the same message.
-                            ExMailHeader.szCHARSET = ysThTqcm5I;
+                            ExMailHeader.szCHARSET = messageCharsetName;
                             ExMailHeader.szMailBoxID = strNodeID;
                             ExMailHeader.szCurrentFolderID = strFolderID;
                             ExMailHeader.szNodeName = strTreeEntryID;
                             ExMailHeader.szPriority = MailData[strPriority_Index];
                             ExMailHeader.szUnread = MailData[strMailRead_Index];
-                            qGOhxLDvrO++;
+                            nextMessageNumber++;
                         }
                         catch (Exception innError)
                         {
@@ -483,12 +483,12 @@ namespace ExchangeMailBoxRecovery
             catch (Exception StrError)
             {
                 // A deleted record only yields an empty body. A message containing "corrupted"
-                // also sets the mcghfGvFKp flag. Either way the caller gets "" and never an
+                // also sets the databaseCorrupted flag. Either way the caller gets "" and never an
                 // exception.
                 if (StrError.Message != "Cannot access deleted record.")
                 {
                     if (StrError.Message.ToLower().Contains("corrupted"))
-                        mcghfGvFKp = true;
+                        databaseCorrupted = true;
                 }
                 strBufferData = "";
             }
@@ -579,9 +579,9 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetCharset(Hashtable szColumnValue, List<string> CHARSETIndex)
         {
-            // The static charset index is tried first. The header index fills A1khePTHnl only when
+            // The static charset index is tried first. The header index fills messageCodePage only when
             // that is still empty; otherwise the header index goes to the second pair
-            // (oQBhz8xRQ9/yC5hHHQaQJ).
+            // (headerCodePage/headerCharsetName).
             if (szColumnValue.ContainsKey("CHARSETINDEX_STATICS"))
             {
                 try
@@ -591,32 +591,32 @@ namespace ExchangeMailBoxRecovery
                     {
                         int Index = Convert.ToInt32(szIndex);
                         // An index past the end of the list leaves the previous value of
-                        // A1khePTHnl in place, not an empty one.
+                        // messageCodePage in place, not an empty one.
                         if (CHARSETIndex.Count > Index)
-                            A1khePTHnl = CHARSETIndex[Index].ToString();
+                            messageCodePage = CHARSETIndex[Index].ToString();
                     }
                     // The stored value is a code page number, so only ASCII digit text is passed
-                    // to GetEncoding. ysThTqcm5I receives its header name, such as "utf-8" for
+                    // to GetEncoding. messageCharsetName receives its header name, such as "utf-8" for
                     // 65001.
-                    if (! string.IsNullOrEmpty(A1khePTHnl) && IsAllDigits(A1khePTHnl))
+                    if (! string.IsNullOrEmpty(messageCodePage) && IsAllDigits(messageCodePage))
                     {
-                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(A1khePTHnl));
-                        ysThTqcm5I = tEncoding.HeaderName;
+                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(messageCodePage));
+                        messageCharsetName = tEncoding.HeaderName;
                     }
                     else
                     {
-                        A1khePTHnl = "";
-                        ysThTqcm5I = "";
+                        messageCodePage = "";
+                        messageCharsetName = "";
                     }
                 }
                 catch
                 {
-                    A1khePTHnl = "";
-                    ysThTqcm5I = "";
+                    messageCodePage = "";
+                    messageCharsetName = "";
                 }
             }
 
-            if (string.IsNullOrEmpty(A1khePTHnl) && szColumnValue.ContainsKey("CHARSETINDEX_Header"))
+            if (string.IsNullOrEmpty(messageCodePage) && szColumnValue.ContainsKey("CHARSETINDEX_Header"))
             {
                 try
                 {
@@ -625,26 +625,26 @@ namespace ExchangeMailBoxRecovery
                     {
                         int Index = Convert.ToInt32(szIndex);
                         if (CHARSETIndex.Count > Index)
-                            A1khePTHnl = CHARSETIndex[Index].ToString();
+                            messageCodePage = CHARSETIndex[Index].ToString();
                     }
-                    if (!string.IsNullOrEmpty(A1khePTHnl) && IsAllDigits(A1khePTHnl))
+                    if (!string.IsNullOrEmpty(messageCodePage) && IsAllDigits(messageCodePage))
                     {
-                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(A1khePTHnl));
-                        ysThTqcm5I = tEncoding.HeaderName;
+                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(messageCodePage));
+                        messageCharsetName = tEncoding.HeaderName;
                     }
                     else
                     {
-                        A1khePTHnl = "";
-                        ysThTqcm5I = "";
+                        messageCodePage = "";
+                        messageCharsetName = "";
                     }
                 }
                 catch
                 {
-                    A1khePTHnl = "";
-                    ysThTqcm5I = "";
+                    messageCodePage = "";
+                    messageCharsetName = "";
                 }
             }
-            else if (!string.IsNullOrEmpty(A1khePTHnl) && szColumnValue.ContainsKey("CHARSETINDEX_Header"))
+            else if (!string.IsNullOrEmpty(messageCodePage) && szColumnValue.ContainsKey("CHARSETINDEX_Header"))
             {
                 try
                 {
@@ -653,23 +653,23 @@ namespace ExchangeMailBoxRecovery
                     {
                         int Index = Convert.ToInt32(szIndex);
                         if (CHARSETIndex.Count > Index)
-                            oQBhz8xRQ9 = CHARSETIndex[Index].ToString();
+                            headerCodePage = CHARSETIndex[Index].ToString();
                     }
-                    if (!string.IsNullOrEmpty(oQBhz8xRQ9) && IsAllDigits(oQBhz8xRQ9))
+                    if (!string.IsNullOrEmpty(headerCodePage) && IsAllDigits(headerCodePage))
                     {
-                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(oQBhz8xRQ9));
-                        yC5hHHQaQJ = tEncoding.HeaderName;
+                        Encoding tEncoding = Encoding.GetEncoding(Convert.ToInt32(headerCodePage));
+                        headerCharsetName = tEncoding.HeaderName;
                     }
                     else
                     {
-                        oQBhz8xRQ9 = "";
-                        yC5hHHQaQJ = "";
+                        headerCodePage = "";
+                        headerCharsetName = "";
                     }
                 }
                 catch
                 {
-                    oQBhz8xRQ9 = "";
-                    yC5hHHQaQJ = "";
+                    headerCodePage = "";
+                    headerCharsetName = "";
                 }
             }
         }
@@ -678,7 +678,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                Encoding tEncoding = GetEncodingByName(A1khePTHnl);
+                Encoding tEncoding = GetEncodingByName(messageCodePage);
                 StreamWriter sw = new StreamWriter(strfile, false, tEncoding);
                 sw.Write(strSource);
                 sw.Close();
@@ -798,15 +798,15 @@ namespace ExchangeMailBoxRecovery
                 string strSource = string.Empty;
                 bool bFag = ConvetStrToWrite(Source, ref strSource);
                 Encoding tWriteEncoding;
-                // The encoding saved in Td9hkPjWJx takes priority over the charset from the
+                // The encoding saved in forcedEncodingName takes priority over the charset from the
                 // message.
-                if (!string.IsNullOrEmpty(Td9hkPjWJx))
+                if (!string.IsNullOrEmpty(forcedEncodingName))
                 {
-                    tWriteEncoding = GetEncodingByName(Td9hkPjWJx);
+                    tWriteEncoding = GetEncodingByName(forcedEncodingName);
                 }
                 else
                 {
-                    tWriteEncoding = GetEncodingByName(A1khePTHnl);
+                    tWriteEncoding = GetEncodingByName(messageCodePage);
                 }
                 sr = new StreamWriter(strfile, false, tWriteEncoding);
                 if (sr != null)

@@ -15,10 +15,10 @@ namespace ExchangeMailBoxRecovery
         private void DecodeWithCharset(string encodedText, ref string decodedText)
         {
             byte[] bytes = Encoding.UTF8.GetBytes(encodedText);
-            Encoding encoding = this.cBdATRayh6(A1khePTHnl);
+            Encoding encoding = this.cBdATRayh6(messageCodePage);
             // The encoding is resolved before the emptiness check, so cBdATRayh6 also runs when
             // the field is empty.
-            if (!encoding.HeaderName.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214830).ToLower()) && !string.IsNullOrEmpty(A1khePTHnl))
+            if (!encoding.HeaderName.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214830).ToLower()) && !string.IsNullOrEmpty(messageCodePage))
             {
                 decodedText = encoding.GetString(bytes);
                 StringBuilder builder = new StringBuilder();
@@ -114,14 +114,14 @@ namespace ExchangeMailBoxRecovery
                 if (File.Exists(filePath))
                 {
                     Encoding encoding;
-                    // Td9hkPjWJx takes priority over A1khePTHnl when it is set.
-                    if (!string.IsNullOrEmpty(Td9hkPjWJx))
+                    // forcedEncodingName takes priority over messageCodePage when it is set.
+                    if (!string.IsNullOrEmpty(forcedEncodingName))
                     {
-                        encoding = this.cBdATRayh6(Td9hkPjWJx);
+                        encoding = this.cBdATRayh6(forcedEncodingName);
                     }
                     else
                     {
-                        encoding = this.cBdATRayh6(A1khePTHnl);
+                        encoding = this.cBdATRayh6(messageCodePage);
                     }
                     using (StreamReader streamReader = new StreamReader(filePath, encoding))
                     {
@@ -152,8 +152,8 @@ namespace ExchangeMailBoxRecovery
                 this.s3lVReuFSH(filePath);
                 string text = string.Empty;
                 this.aLlVH1IeFs(content, ref text);
-                // Writing always uses A1khePTHnl, even when reading would use Td9hkPjWJx.
-                Encoding encoding = this.cBdATRayh6(A1khePTHnl);
+                // Writing always uses messageCodePage, even when reading would use forcedEncodingName.
+                Encoding encoding = this.cBdATRayh6(messageCodePage);
                 // Passing false replaces any existing file content. A failure is shown in a
                 // message box.
                 using (StreamWriter streamWriter = new StreamWriter(filePath, false, encoding))

@@ -36,15 +36,15 @@ namespace ExchangeMailBoxRecovery
             {
                 string[] pPropertyColumns = GetTableColumns(2003, object_type, "");
                 List<Func<JET_SESID, JET_TABLEID, string>> columnReaders = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sesid = OkurXd8Xh3;
+                JET_SESID sesid = jetSessionId;
                 object listPropertyRecordNumber = null;
                 Hashtable htPRRecordNumber = new Hashtable();
                 // RetriveColumnNames fills htPRRecordNumber with the index of each property
                 // column. ReadColumnValue then joins those columns into one string that
                 // Ry7VfjDk6Z breaks back apart. The indexes in the map therefore assume the same
                 // column order in both steps.
-                RetriveColumnNames(sesid, Ymcre1So5F, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
-                Content = ReadColumnValue(sesid, Ymcre1So5F, strTemp1, columnReaders, bookmark);
+                RetriveColumnNames(sesid, jetDatabaseId, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
+                Content = ReadColumnValue(sesid, jetDatabaseId, strTemp1, columnReaders, bookmark);
                 List<string> values = new List<string>();
                 // From here on, values[i] is the text of column i. Every index looked up through
                 // htPRRecordNumber points into this list.
@@ -78,7 +78,7 @@ namespace ExchangeMailBoxRecovery
                             // The cleaned text is turned back into bytes so the HTML decoder can
                             // work on the raw body rather than on its string form.
                             byte[] plain_text = TextParsing.HexToBytes(Content);
-                            Content = DecompressRtf(plain_text, GrkhSNaZbx, Gm8rzuAZcb);
+                            Content = DecompressRtf(plain_text, GrkhSNaZbx, workTempPath);
                             // The StringBuilder capacity of twice the length is only a starting
                             // size. An empty Content gives a capacity of 0, which is allowed.
                             Content = ReplaceText(new StringBuilder(Content, Content.Length * 2), EncodedStrings.Get(206136), "");
@@ -139,10 +139,10 @@ namespace ExchangeMailBoxRecovery
                                 // this branch; with no such property in the map it is skipped.
                                 if (plain_text != null && value8001047 != "" && !string.IsNullOrEmpty(values[Convert.ToInt32(value8001047)]))
                                 {
-                                    // NCHhYwvk6B is passed by ref and is reset first, so
+                                    // stmAttachmentNames is passed by ref and is reset first, so
                                     // output from a previous record does not remain in it.
-                                    NCHhYwvk6B = "";
-                                    plain_text = UplAioGxXD(plain_text, EbShhSSjW7, ref NCHhYwvk6B);
+                                    stmAttachmentNames = "";
+                                    plain_text = UplAioGxXD(plain_text, currentStmFilePath, ref stmAttachmentNames);
                                 }
                                 if (isUnicode)
                                 {
@@ -156,7 +156,7 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 else if (plain_text != null)
                                 {
-                                    Content = GetEncodingByName(A1khePTHnl).GetString(plain_text);
+                                    Content = GetEncodingByName(messageCodePage).GetString(plain_text);
                                 }
                                 else
                                 {
@@ -209,10 +209,10 @@ namespace ExchangeMailBoxRecovery
                     Content = Content.Replace(EncodedStrings.Get(206136), "");
                     content = Content;
                     CleanValue(Content, ref content, true);
-                    // CleanSpecialCharacters rewrites content in place through hvBh53WPuh. Copying content
+                    // CleanSpecialCharacters rewrites content in place through specialCharacters. Copying content
                     // into Content right after this captures the text before the final marker
                     // removal and trim, so the return value differs from the stored field.
-                    CleanSpecialCharacters(ref content, hvBh53WPuh, "", EncodedStrings.Get(213800));
+                    CleanSpecialCharacters(ref content, specialCharacters, "", EncodedStrings.Get(213800));
                     Content = content;
                     content = content.Replace(EncodedStrings.Get(215182), "");
                     content = content.Trim();

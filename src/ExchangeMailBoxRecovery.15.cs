@@ -30,7 +30,7 @@ namespace ExchangeMailBoxRecovery
 				List<Func<JET_SESID, JET_TABLEID, string>> list = new List<Func<JET_SESID, JET_TABLEID, string>>();
 				object state = null;
 				Hashtable values = new Hashtable();
-				this.RetriveColumnNames(this.OkurXd8Xh3, this.Ymcre1So5F, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
+				this.RetriveColumnNames(this.jetSessionId, this.jetDatabaseId, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
 				string text2 = "";
 				text = text2;
 			}
@@ -44,7 +44,7 @@ namespace ExchangeMailBoxRecovery
 		/// <summary>
 		/// In match mode, this reports through matched whether columnName is in the list, using an
 		/// exact, case-sensitive comparison, and returns columnName unchanged. Otherwise it returns
-		/// the first list entry whose lower-cased name is a key in qQlTVDpYoM, or columnName if
+		/// the first list entry whose lower-cased name is a key in tableNameLookup, or columnName if
 		/// none is found.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace ExchangeMailBoxRecovery
 					{
 						// The list order sets the priority. EMail1DisplayName wins over every
 						// later entry when both keys exist.
-						if (!string.IsNullOrEmpty(text2) && this.qQlTVDpYoM[text2.ToLower()] != null)
+						if (!string.IsNullOrEmpty(text2) && this.tableNameLookup[text2.ToLower()] != null)
 						{
 							text = text2;
 							return text;
@@ -93,7 +93,7 @@ namespace ExchangeMailBoxRecovery
 			try
 			{
 				int num = 1;
-				using (List<ExMailBoxDetailsClass>.Enumerator enumerator = this.Ux1h3XhJ1c.GetEnumerator())
+				using (List<ExMailBoxDetailsClass>.Enumerator enumerator = this.mailboxDetailsList.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -169,7 +169,7 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddChildFolders(TreeNode parentNode, string parentId, string mailBoxId)
 		{
-			using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = this.gxnh7gdFIw.GetEnumerator())
+			using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = this.mailboxFolderList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -182,7 +182,7 @@ namespace ExchangeMailBoxRecovery
 						// built.
 						try
 						{
-							this.RdSr0eBTdu.Text = "Processing...... " + exMailBoxFolderTreeClass.FOLDER_NAME;
+							this.statusLabel.Text = "Processing...... " + exMailBoxFolderTreeClass.FOLDER_NAME;
 						}
 						catch
 						{
@@ -196,15 +196,15 @@ namespace ExchangeMailBoxRecovery
 							exMailBoxFolderTreeClass.status = true;
 							exMailBoxFolderTreeClass.FolderTreeNode = treeNode;
 							// For any other version value, only one level of children is added.
-							if (this.MithU3KeXu == 2003 || this.MithU3KeXu == 2007)
+							if (this.ExchangeServerVersionNumber == 2003 || this.ExchangeServerVersionNumber == 2007)
 							{
 								this.AddChildFolders(treeNode, exMailBoxFolderTreeClass.ID, mailBoxId);
 							}
-							else if (this.MithU3KeXu == 2010)
+							else if (this.ExchangeServerVersionNumber == 2010)
 							{
 								this.AddChildFolders(treeNode, exMailBoxFolderTreeClass.ID, mailBoxId);
 							}
-							else if (this.MithU3KeXu == 2013)
+							else if (this.ExchangeServerVersionNumber == 2013)
 							{
 								this.AddChildFolders(treeNode, exMailBoxFolderTreeClass.ID, mailBoxId);
 							}
@@ -232,9 +232,9 @@ namespace ExchangeMailBoxRecovery
 				TreeNode treeNode2 = treeNode;
 				treeView.Nodes.Add(treeNode);
 				treeView.BeginUpdate();
-				if (this.Ux1h3XhJ1c.Count != 0)
+				if (this.mailboxDetailsList.Count != 0)
 				{
-					using (List<ExMailBoxDetailsClass>.Enumerator enumerator = this.Ux1h3XhJ1c.GetEnumerator())
+					using (List<ExMailBoxDetailsClass>.Enumerator enumerator = this.mailboxDetailsList.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
 						{
@@ -242,14 +242,14 @@ namespace ExchangeMailBoxRecovery
 							TreeNode treeNode3 = treeNode2.Nodes.Add(exMailBoxDetailsClass.MailBoxName);
 							treeNode3.Checked = true;
 							exMailBoxDetailsClass.MailBoxTreeNode = treeNode3;
-							foreach (ExMailBoxFolderTreeClass exMailBoxFolderTreeClass in this.gxnh7gdFIw)
+							foreach (ExMailBoxFolderTreeClass exMailBoxFolderTreeClass in this.mailboxFolderList)
 							{
 								try
 								{
 									// For 2003 and 2007, the mailbox is matched against the
 									// folder's own ID. For 2010 and 2013, it is matched against
 									// the folder's MailBoxID.
-									if (this.MithU3KeXu == 2003 || this.MithU3KeXu == 2007)
+									if (this.ExchangeServerVersionNumber == 2003 || this.ExchangeServerVersionNumber == 2007)
 									{
 										try
 										{
@@ -266,7 +266,7 @@ namespace ExchangeMailBoxRecovery
 										{
 										}
 									}
-									else if (this.MithU3KeXu == 2010)
+									else if (this.ExchangeServerVersionNumber == 2010)
 									{
 										try
 										{
@@ -283,7 +283,7 @@ namespace ExchangeMailBoxRecovery
 										{
 										}
 									}
-									else if (this.MithU3KeXu == 2013)
+									else if (this.ExchangeServerVersionNumber == 2013)
 									{
 										try
 										{
@@ -314,11 +314,11 @@ namespace ExchangeMailBoxRecovery
 					// This fixed value is used as the mailbox ID for every folder when no mailbox
 					// list exists.
 					string text2 = "19000201073608.000Z";
-					foreach (ExMailBoxFolderTreeClass exMailBoxFolderTreeClass2 in this.gxnh7gdFIw)
+					foreach (ExMailBoxFolderTreeClass exMailBoxFolderTreeClass2 in this.mailboxFolderList)
 					{
 						try
 						{
-							if (this.MithU3KeXu == 2003 || this.MithU3KeXu == 2007)
+							if (this.ExchangeServerVersionNumber == 2003 || this.ExchangeServerVersionNumber == 2007)
 							{
 								if (exMailBoxFolderTreeClass2.REFID == "0")
 								{
@@ -334,7 +334,7 @@ namespace ExchangeMailBoxRecovery
 									}
 								}
 							}
-							else if (this.MithU3KeXu == 2010)
+							else if (this.ExchangeServerVersionNumber == 2010)
 							{
 								if (exMailBoxFolderTreeClass2.REFID == "0")
 								{
@@ -350,7 +350,7 @@ namespace ExchangeMailBoxRecovery
 									}
 								}
 							}
-							else if (this.MithU3KeXu == 2013 && exMailBoxFolderTreeClass2.REFID == "65283")
+							else if (this.ExchangeServerVersionNumber == 2013 && exMailBoxFolderTreeClass2.REFID == "65283")
 							{
 								try
 								{

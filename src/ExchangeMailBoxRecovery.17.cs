@@ -25,49 +25,49 @@ namespace ExchangeMailBoxRecovery
 
             try
             {
-                int length = tG3hC4x36b.LastIndexOf('.');
-                // OguhpEKqwp is derived only when it is empty and tG3hC4x36b has a dot after its
+                int length = edbFilePath.LastIndexOf('.');
+                // stmFilePath is derived only when it is empty and edbFilePath has a dot after its
                 // first character. It is built from the name before the last dot plus a fixed
                 // suffix.
-                if (string.IsNullOrEmpty(OguhpEKqwp) && length > 0)
+                if (string.IsNullOrEmpty(stmFilePath) && length > 0)
                 {
-                    OguhpEKqwp = tG3hC4x36b.Substring(0, length) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217264);
+                    stmFilePath = edbFilePath.Substring(0, length) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217264);
                 }
 
-                Gm8rzuAZcb = v6jhQAVvmO;
-                jvBhrxNaVk = tG3hC4x36b;
-                EbShhSSjW7 = OguhpEKqwp;
-                string extension = Path.GetExtension(tG3hC4x36b);
+                workTempPath = EDBTempPath;
+                currentEdbFilePath = edbFilePath;
+                currentStmFilePath = stmFilePath;
+                string extension = Path.GetExtension(edbFilePath);
 
-                // The header bytes and the key used depend on ekkhngYsdH. The bytes are written
+                // The header bytes and the key used depend on edbPageSize. The bytes are written
                 // only when the file's extension matches the expected value or contains the second
                 // marker.
-                if (ekkhngYsdH == 0x8000)
+                if (edbPageSize == 0x8000)
                 {
                     string right = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217276);
                     if (extension.ToUpper().Trim() == right.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
                         status = true;
-                        c3gVQMRhyn(tG3hC4x36b, lrdhE1Ruse, 1, ekkhngYsdH, ref status);
+                        c3gVQMRhyn(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
                     }
                 }
-                else if (ekkhngYsdH == 4096 || ekkhngYsdH == 8192)
+                else if (edbPageSize == 4096 || edbPageSize == 8192)
                 {
                     string right2 = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217276);
                     if (extension.ToUpper().Trim() == right2.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
-                        // For 0x1000, two files are patched: tG3hC4x36b and OguhpEKqwp. Both
+                        // For 0x1000, two files are patched: edbFilePath and stmFilePath. Both
                         // writes share status, so a failure in either leaves it false.
-                        if (ekkhngYsdH == 0x1000)
+                        if (edbPageSize == 0x1000)
                         {
                             status = true;
-                            c3gVQMRhyn(tG3hC4x36b, A6ChiuV4u4, 1, ekkhngYsdH, ref status);
-                            c3gVQMRhyn(OguhpEKqwp, uoQh8qjLlG, 1, ekkhngYsdH, ref status);
+                            c3gVQMRhyn(edbFilePath, edbHeaderKey4k, 1, edbPageSize, ref status);
+                            c3gVQMRhyn(stmFilePath, stmHeaderKey4k, 1, edbPageSize, ref status);
                         }
-                        else if (ekkhngYsdH == 0x2000)
+                        else if (edbPageSize == 0x2000)
                         {
                             status = true;
-                            c3gVQMRhyn(tG3hC4x36b, L6WhZFeuHd, 1, ekkhngYsdH, ref status);
+                            c3gVQMRhyn(edbFilePath, edbHeaderKey8k, 1, edbPageSize, ref status);
                         }
                     }
                 }
@@ -77,35 +77,35 @@ namespace ExchangeMailBoxRecovery
                     if (extension.ToUpper().Trim() == right3.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
                         status = true;
-                        c3gVQMRhyn(tG3hC4x36b, lrdhE1Ruse, 1, ekkhngYsdH, ref status);
+                        c3gVQMRhyn(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
                     }
-                    yakhjpRbm2 = true;
+                    is2010Layout = true;
                 }
 
                 Convert.ToString(getOutlookInstallPath()).Trim();
                 // If HDXnKDoYl returns false, lPuLk7t7v runs. The short sleeps with DoEvents let
                 // the form repaint between steps. i09V7uxuAH runs only when writing the header
                 // bytes failed.
-                if (!AttachEdbDatabase(tG3hC4x36b, ekkhngYsdH, pUAhcZq9B8))
+                if (!AttachEdbDatabase(edbFilePath, edbPageSize, edbFileSize))
                 {
                     CloseEdbDatabase();
                     Thread.Sleep(0x64);
                     Application.DoEvents();
                     if (!status)
                     {
-                        i09V7uxuAH(tG3hC4x36b);
+                        i09V7uxuAH(edbFilePath);
                     }
                     Thread.Sleep(0x64);
                     Application.DoEvents();
                 }
                 // This builds a lowercase-keyed map of table names. The first spelling seen for a
                 // name is kept, and empty names are skipped.
-                foreach (ExMailBoxTableList item in RsGTGhgGlC)
+                foreach (ExMailBoxTableList item in ExMailBoxTableColumnNameList)
                 {
                     string tableName = item.TableName;
-                    if (!string.IsNullOrEmpty(tableName) && !qQlTVDpYoM.ContainsKey(tableName.ToLower()))
+                    if (!string.IsNullOrEmpty(tableName) && !tableNameLookup.ContainsKey(tableName.ToLower()))
                     {
-                        qQlTVDpYoM.Add(tableName.ToLower(), tableName);
+                        tableNameLookup.Add(tableName.ToLower(), tableName);
                     }
                 }
             }
@@ -122,25 +122,25 @@ namespace ExchangeMailBoxRecovery
             {
                 string[] columnFilters;
                 
-                // The column filter set depends on whether MithU3KeXu equals 2013.
-                if (MithU3KeXu == 2013)
+                // The column filter set depends on whether ExchangeServerVersionNumber equals 2013.
+                if (ExchangeServerVersionNumber == 2013)
                 {
-                    columnFilters = w1DhbGrtYE;
+                    columnFilters = folderTableColumns;
                 }
                 else
                 {
-                    columnFilters = XrWhMBW3OI;
+                    columnFilters = folderTableColumns;
                 }
                 List<Func<JET_SESID, JET_TABLEID, string>> list = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sessionId = OkurXd8Xh3;
+                JET_SESID sessionId = jetSessionId;
                 object obj = null;
                 Hashtable columnTable = new Hashtable();
-                U9MAVdvOmN(sessionId, Ymcre1So5F, strTableName, columnFilters, ref list, ref obj, ref columnTable, false);
+                U9MAVdvOmN(sessionId, jetDatabaseId, strTableName, columnFilters, ref list, ref obj, ref columnTable, false);
 
                 // Rows are read only when at least one column reader was produced.
                 if (list.Count > 0)
                 {
-                    ExtractMappingTableSubFolders(sessionId, Ymcre1So5F, strTableName, filePath, fileName, list, columnTable);
+                    ExtractMappingTableSubFolders(sessionId, jetDatabaseId, strTableName, filePath, fileName, list, columnTable);
                 }
             }
             catch
@@ -261,14 +261,14 @@ namespace ExchangeMailBoxRecovery
                                 email.FileName = mimex;
                                 email.FilePath = mimetypeex;
 
-                                // When NCHhYwvk6B is set, an attachment is listed only if its name
+                                // When stmAttachmentNames is set, an attachment is listed only if its name
                                 // plus the separator does not already appear in that text. When
-                                // NCHhYwvk6B is empty, every attachment is listed.
-                                if (!string.IsNullOrEmpty(NCHhYwvk6B) && !NCHhYwvk6B.ToLower().Contains(mimex.ToLower() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786)))
+                                // stmAttachmentNames is empty, every attachment is listed.
+                                if (!string.IsNullOrEmpty(stmAttachmentNames) && !stmAttachmentNames.ToLower().Contains(mimex.ToLower() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786)))
                                 {
                                     attachments.Add(email);
                                 }
-                                if (string.IsNullOrEmpty(NCHhYwvk6B))
+                                if (string.IsNullOrEmpty(stmAttachmentNames))
                                 {
                                     attachments.Add(email);
                                 }
@@ -533,11 +533,11 @@ namespace ExchangeMailBoxRecovery
                                 email.FileName = attachmentName;
                                 email.FilePath = mimetypeex;
 
-                                if (!string.IsNullOrEmpty(NCHhYwvk6B) && !NCHhYwvk6B.ToLower().Contains(attachmentName.ToLower() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786)))
+                                if (!string.IsNullOrEmpty(stmAttachmentNames) && !stmAttachmentNames.ToLower().Contains(attachmentName.ToLower() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786)))
                                 {
                                     attachments.Add(email);
                                 }
-                                if (string.IsNullOrEmpty(NCHhYwvk6B))
+                                if (string.IsNullOrEmpty(stmAttachmentNames))
                                 {
                                     attachments.Add(email);
                                 }
@@ -618,7 +618,7 @@ namespace ExchangeMailBoxRecovery
                     segmentData = segments[x];
                     var tempSegment = segmentData;
 
-                    D6hA4g5q6s(ref tempSegment, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                    D6hA4g5q6s(ref tempSegment, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                     tempSegment = tempSegment.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 
                     if (tempSegment.Length > 3 && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217344)) && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217360)) && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217370)))
@@ -658,7 +658,7 @@ namespace ExchangeMailBoxRecovery
                             if (!s.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213768)) || !s.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) || !s.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                             {
                                 temp1 = s;
-                                D6hA4g5q6s(ref temp1, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                D6hA4g5q6s(ref temp1, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 temp1 = temp1.Trim();
                                 temp1 = temp1.TrimEnd('H');
 
@@ -990,20 +990,20 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void J0VVd9R1rE(object sender, TreeViewEventArgs e)
         {
-            if (pX7h6EEjhs)
+            if (databaseLoaded)
             {
                 // Selecting the root node does nothing; only child folders start the background
                 // load.
-                if (IDirwFAJDs.SelectedNode == IDirwFAJDs.Nodes[0])
+                if (folderTreeView.SelectedNode == folderTreeView.Nodes[0])
                 {
                     return;
                 }
-                string folderName = IDirwFAJDs.SelectedNode.Text;
+                string folderName = folderTreeView.SelectedNode.Text;
                 // A new worker is created on every selection, and the previous one is not
                 // cancelled.
-                qIqTTN6jTR = new BackgroundWorker();
-                qIqTTN6jTR.DoWork += LoadFolderTreeThread;
-                qIqTTN6jTR.RunWorkerAsync();
+                folderLoadWorker = new BackgroundWorker();
+                folderLoadWorker.DoWork += LoadFolderTreeThread;
+                folderLoadWorker.RunWorkerAsync();
             }
         }
     }

@@ -32,28 +32,28 @@ namespace ExchangeMailBoxRecovery
                 // The indicator is shown and both the folder tree and message list are disabled
                 // before loading, so the user cannot pick another folder while this one is being
                 // read.
-                if (jI9r4JdNRm.InvokeRequired)
+                if (progressBar.InvokeRequired)
                 {
-                    jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                    progressBar.Invoke((MethodInvoker)delegate
                     {
-                        jI9r4JdNRm.Visible = true;
-                        IDirwFAJDs.Enabled = false;
-                        XC5rBAn1Ct.Enabled = false;
+                        progressBar.Visible = true;
+                        folderTreeView.Enabled = false;
+                        messageListView.Enabled = false;
                     });
                 }
                 else
                 {
-                    jI9r4JdNRm.Visible = true;
-                    IDirwFAJDs.Enabled = false;
-                    XC5rBAn1Ct.Enabled = false;
+                    progressBar.Visible = true;
+                    folderTreeView.Enabled = false;
+                    messageListView.Enabled = false;
                 }
 
                 // The lookup and list fill run through Invoke when called off the UI thread,
                 // because they read SelectedNode and clear and fill the list control, which must
                 // happen on the thread that owns them.
-                if (IDirwFAJDs.InvokeRequired)
+                if (folderTreeView.InvokeRequired)
                 {
-                    IDirwFAJDs.Invoke((MethodInvoker)delegate
+                    folderTreeView.Invoke((MethodInvoker)delegate
                     {
                         string folderName = string.Empty;
                         string parent_info = string.Empty;
@@ -65,10 +65,10 @@ namespace ExchangeMailBoxRecovery
 
                         // Folders are matched to the tree by node reference, not by text, so two
                         // folders with the same name still resolve to their own entries.
-                        foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+                        foreach (ExMailBoxFolderTreeClass x in mailboxFolderList)
                         {
                             tn = x.FolderTreeNode;
-                            if (IDirwFAJDs.SelectedNode == tn)
+                            if (folderTreeView.SelectedNode == tn)
                             {
                                 folderName = x.CLSTYPE.ToString();
                                 parent_info = x.FOLDER_NAME.ToString().ToLower();
@@ -78,8 +78,8 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
 
-                        L6ThvXa9is = objLocTree;
-                        XC5rBAn1Ct.ClearObjects();
+                        selectedFolder = objLocTree;
+                        messageListView.ClearObjects();
                         // A null MessageHeaderList means the folder has not been read yet; once
                         // read, its list is cached on the folder and shown again without touching
                         // the database.
@@ -89,14 +89,14 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            Wd7h9mDBrB = objLocTree.MessageHeaderList;
-                            XC5rBAn1Ct.AddObjects(objLocTree.MessageHeaderList);
+                            shownMessageHeaders = objLocTree.MessageHeaderList;
+                            messageListView.AddObjects(objLocTree.MessageHeaderList);
                         }
-                        // The new list is discarded at once by the next assignment, so sPsTrRcHWh
+                        // The new list is discarded at once by the next assignment, so selectedFolderHeaders
                         // ends up as the same list object as the folder's MessageHeaderList, which
                         // may still be null.
-                        sPsTrRcHWh = new List<ExMailHeaderClass>();
-                        sPsTrRcHWh = objLocTree.MessageHeaderList;
+                        selectedFolderHeaders = new List<ExMailHeaderClass>();
+                        selectedFolderHeaders = objLocTree.MessageHeaderList;
 
                     });
                 }
@@ -109,10 +109,10 @@ namespace ExchangeMailBoxRecovery
                         TreeNode tn;
                         ExMailBoxFolderTreeClass objLocTree = new ExMailBoxFolderTreeClass();
 
-                        foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+                        foreach (ExMailBoxFolderTreeClass x in mailboxFolderList)
                         {
                             tn = x.FolderTreeNode;
-                            if (IDirwFAJDs.SelectedNode == tn)
+                            if (folderTreeView.SelectedNode == tn)
                             {
                                 folderName = x.CLSTYPE.ToString();
                                 parent_info = x.FOLDER_NAME.ToString().ToLower();
@@ -122,19 +122,19 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
 
-                        L6ThvXa9is = objLocTree;
-                        XC5rBAn1Ct.ClearObjects();
+                        selectedFolder = objLocTree;
+                        messageListView.ClearObjects();
                         if (objLocTree.MessageHeaderList == null)
                         {
                             RecurseTraverseFolder(objLocTree);
                         }
                         else
                         {
-                            Wd7h9mDBrB = objLocTree.MessageHeaderList;
-                            XC5rBAn1Ct.AddObjects(objLocTree.MessageHeaderList);
+                            shownMessageHeaders = objLocTree.MessageHeaderList;
+                            messageListView.AddObjects(objLocTree.MessageHeaderList);
                         }
-                        sPsTrRcHWh = new List<ExMailHeaderClass>();
-                        sPsTrRcHWh = objLocTree.MessageHeaderList;
+                        selectedFolderHeaders = new List<ExMailHeaderClass>();
+                        selectedFolderHeaders = objLocTree.MessageHeaderList;
                     }
                     catch (Exception ex)
                     {
@@ -144,39 +144,39 @@ namespace ExchangeMailBoxRecovery
 
                 // The status text is cleared through the tree's Invoke because the label belongs
                 // to the same UI thread.
-                if (IDirwFAJDs.InvokeRequired)
+                if (folderTreeView.InvokeRequired)
                 {
-                    IDirwFAJDs.Invoke((MethodInvoker)delegate
+                    folderTreeView.Invoke((MethodInvoker)delegate
                     {
-                        RdSr0eBTdu.Text = "";
+                        statusLabel.Text = "";
                     });
                 }
                 else
                 {
-                    RdSr0eBTdu.Text = "";
+                    statusLabel.Text = "";
                 }
 
                 // The controls are re-enabled here when no exception escaped the steps above, and
                 // in the catch below when one did.
-                if (jI9r4JdNRm.InvokeRequired)
+                if (progressBar.InvokeRequired)
                 {
-                    jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                    progressBar.Invoke((MethodInvoker)delegate
                     {
-                        jI9r4JdNRm.Visible = false;
-                        IDirwFAJDs.Enabled = true;
-                        XC5rBAn1Ct.Enabled = true;
+                        progressBar.Visible = false;
+                        folderTreeView.Enabled = true;
+                        messageListView.Enabled = true;
                     });
                 }
                 else
                 {
-                    jI9r4JdNRm.Visible = false;
-                    IDirwFAJDs.Enabled = true;
-                    XC5rBAn1Ct.Enabled = true;
+                    progressBar.Visible = false;
+                    folderTreeView.Enabled = true;
+                    messageListView.Enabled = true;
                 }
             }
             catch (Exception ex)
             {
-                IDirwFAJDs.Invoke((MethodInvoker)EnableControls);
+                folderTreeView.Invoke((MethodInvoker)EnableControls);
                 MessageBox.Show(ex.Message, irGhu0naow.pd_title);
             }
         }
@@ -240,11 +240,11 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 int ikversion = 2003;
-                if (MithU3KeXu == 2013)
+                if (ExchangeServerVersionNumber == 2013)
                 {
                     ikversion = 2013;
                 }
-                else if (MithU3KeXu == 2010)
+                else if (ExchangeServerVersionNumber == 2010)
                 {
                     ikversion = 2010;
                 }
@@ -271,7 +271,7 @@ namespace ExchangeMailBoxRecovery
         private ExMailBoxFolderTreeClass GetSelectedFolder(TreeNode o)
         {
             ExMailBoxFolderTreeClass r = new ExMailBoxFolderTreeClass();
-            foreach (ExMailBoxFolderTreeClass x in gxnh7gdFIw)
+            foreach (ExMailBoxFolderTreeClass x in mailboxFolderList)
             {
                 TreeNode tn = x.FolderTreeNode;
                 if (tn == o)
@@ -325,13 +325,13 @@ namespace ExchangeMailBoxRecovery
                     }
                     // p ends as the child just below the root, or the folder's own node when it
                     // has no parent, and its text is kept as the top-level folder name.
-                    a86hAT1c8C = p.Text;
+                    topFolderName = p.Text;
 
                     t = p;
                 }
 
                 // Both branches set the same value, so szMessageId is always the folder's seq_no.
-                if (ikversion == 2003 || FGBhqpyZAw)
+                if (ikversion == 2003 || isPublicFolderDatabase)
                 {
                     szMessageId = s.seq_no.ToString();
                 }
@@ -352,7 +352,7 @@ namespace ExchangeMailBoxRecovery
         {
             // BeginUpdate and EndUpdate wrap the cascade so the tree redraws once and not once for
             // each changed node.
-            IDirwFAJDs.BeginUpdate();
+            folderTreeView.BeginUpdate();
             if (e.Node.Checked)
             {
                 CheckSubTree(e.Node, true);
@@ -361,7 +361,7 @@ namespace ExchangeMailBoxRecovery
             {
                 CheckSubTree(e.Node, false);
             }
-            IDirwFAJDs.EndUpdate();
+            folderTreeView.EndUpdate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -403,7 +403,7 @@ namespace ExchangeMailBoxRecovery
                 Convert.ToInt32(sFolderIdColumn);
                 if (ikversion == 2010)
                 {
-                    if (FGBhqpyZAw)
+                    if (isPublicFolderDatabase)
                     {
                         sFolderIdColumn = folder.ID.ToString();
                     }
@@ -493,43 +493,43 @@ namespace ExchangeMailBoxRecovery
             {
                 Hashtable HeaderPropsTable = new Hashtable();
                 List<Func<JET_SESID, JET_TABLEID, string>> readColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sesid = OkurXd8Xh3;
+                JET_SESID sesid = jetSessionId;
                 object dummy = null;
                 Hashtable colName = new Hashtable();
                 // MBXVersion holds the version as text, for example "2013", and it is compared
                 // with a string constant to choose which column set and logging routine to use.
                 if (MBXVersion == MagicNumbers.RootFolderId)
                 {
-                    string[] primaryCol = vrHhw9OLYp;
-                    RetriveColumnNames(sesid, Ymcre1So5F, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
+                    string[] primaryCol = messageColumns2013;
+                    RetriveColumnNames(sesid, jetDatabaseId, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
                         // A new list is made for every folder, so a list already cached on
                         // another folder (even an empty one) is never filled with these headers.
-                        Wd7h9mDBrB = new List<ExMailHeaderClass>();
-                        XC5rBAn1Ct.ClearObjects();
+                        shownMessageHeaders = new List<ExMailHeaderClass>();
+                        messageListView.ClearObjects();
                         this.GetSelectedNodeMailInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
-                        folderinfo.MessageHeaderList = Wd7h9mDBrB;
+                        folderinfo.MessageHeaderList = shownMessageHeaders;
                     }
                 }
                 else
                 {
                     string[] primary_Col_para = this.TypeBasedColumn(MBXVersion);
-                    RetriveColumnNames(sesid, Ymcre1So5F, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
+                    RetriveColumnNames(sesid, jetDatabaseId, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
-                        if (Wd7h9mDBrB.Count > 0)
+                        if (shownMessageHeaders.Count > 0)
                         {
-                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
-                            XC5rBAn1Ct.ClearObjects();
+                            shownMessageHeaders = new List<ExMailHeaderClass>();
+                            messageListView.ClearObjects();
                         }
                         else
                         {
-                            Wd7h9mDBrB = new List<ExMailHeaderClass>();
-                            XC5rBAn1Ct.ClearObjects();
+                            shownMessageHeaders = new List<ExMailHeaderClass>();
+                            messageListView.ClearObjects();
                         }
                         this.GetSelectedNodeMailInfo(sFolderIdColumn, sID, readColumns, MBXVersion, Folder_SeqNo, L_TopParent, L_TopParentString, LocalFolderMailBoxID, Header_RCID_Col, ref colName, ParentColumn_Name_Para, LocalFolderMailBoxID_2013, LocalHierarchyID, folderinfo);
-                        folderinfo.MessageHeaderList = Wd7h9mDBrB;
+                        folderinfo.MessageHeaderList = shownMessageHeaders;
                     }
                 }
             }
@@ -552,19 +552,19 @@ namespace ExchangeMailBoxRecovery
         {
             // Double buffering the message list reduces flicker when large header lists are
             // cleared and filled.
-            SetDoubleBuffered(XC5rBAn1Ct);
-            this.pY9h0OTI2Z.ColorDepth = ColorDepth.Depth32Bit;
-            this.Dm4hKjVWUR.ColorDepth = ColorDepth.Depth32Bit;
-            this.pY9h0OTI2Z.ImageSize = new Size(16, 16);
-            this.Dm4hKjVWUR.ImageSize = new Size(16, 16);
-            this.nshh4ugSH3 = new IconListManager(this.pY9h0OTI2Z, this.Dm4hKjVWUR);
-            this.PkwrDZHkTH.SmallImageList = this.pY9h0OTI2Z;
-            this.PkwrDZHkTH.LargeImageList = this.Dm4hKjVWUR;
+            SetDoubleBuffered(messageListView);
+            this.ExImgLstSmallIcon.ColorDepth = ColorDepth.Depth32Bit;
+            this.ExImgLstLargeIcon.ColorDepth = ColorDepth.Depth32Bit;
+            this.ExImgLstSmallIcon.ImageSize = new Size(16, 16);
+            this.ExImgLstLargeIcon.ImageSize = new Size(16, 16);
+            this.iconListManager1 = new IconListManager(this.ExImgLstSmallIcon, this.ExImgLstLargeIcon);
+            this.attachmentListView.SmallImageList = this.ExImgLstSmallIcon;
+            this.attachmentListView.LargeImageList = this.ExImgLstLargeIcon;
 
             InitializeFormSettings();
             // The form keeps a reference to itself here, after settings are initialised and before
             // the list columns are set up.
-            gOJhFWPoQh = this;
+            mainForm = this;
             OLVList();
             this.MaximizeBox = true;
         }
@@ -621,7 +621,7 @@ namespace ExchangeMailBoxRecovery
         private void tvFolders_AfterSelect(object sender, EventArgs e)
         {
             // Nothing is exported unless a message row is selected in the list.
-            object loca_obj = XC5rBAn1Ct.SelectedObject;
+            object loca_obj = messageListView.SelectedObject;
             if (loca_obj == null)
             {
                 return;
@@ -632,9 +632,9 @@ namespace ExchangeMailBoxRecovery
                 string file_num = obj_loca.szNo.ToString();
                 // A new worker is created for each selection, so clicking again starts another
                 // export without waiting for the last one. It is given the message's szNo as text.
-                zAAhNQ2j2A = new BackgroundWorker();
-                zAAhNQ2j2A.DoWork += new DoWorkEventHandler(this.ExportMailFileThread);
-                zAAhNQ2j2A.RunWorkerAsync(file_num);
+                previewWorker = new BackgroundWorker();
+                previewWorker.DoWork += new DoWorkEventHandler(this.ExportMailFileThread);
+                previewWorker.RunWorkerAsync(file_num);
             }
         }
         #endregion

@@ -412,7 +412,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                   
                                 string ssd = ss;
-                                CleanSpecialCharacters(ref ssd, hvBh53WPuh, "", "Recipients");
+                                CleanSpecialCharacters(ref ssd, specialCharacters, "", "Recipients");
                                 
                                ssd = ssd.Trim().Trim(new char[] { 'M', 'Q' });
                                 // attachData must be non-null. Otherwise the Contains call in the

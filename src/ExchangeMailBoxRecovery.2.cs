@@ -53,19 +53,19 @@ namespace ExchangeMailBoxRecovery
             this.contentSplitContainer = new System.Windows.Forms.SplitContainer();
             this.messageListView = new BrightIdeasSoftware.FastObjectListView();
             this.checkColumn = new BrightIdeasSoftware.OLVColumn();
-            this.infoColumn = new BrightIdeasSoftware.OLVColumn();
-            this.iconColumn = new BrightIdeasSoftware.OLVColumn();
-            this.mailboxColumn = new BrightIdeasSoftware.OLVColumn();
-            this.displayNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.folderNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.attachmentColumn = new BrightIdeasSoftware.OLVColumn();
+            this.itemTypeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.fromColumn = new BrightIdeasSoftware.OLVColumn();
+            this.subjectColumn = new BrightIdeasSoftware.OLVColumn();
+            this.dateColumn = new BrightIdeasSoftware.OLVColumn();
             this.listImageList = new System.Windows.Forms.ImageList(this.components);
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.separatorPanel = new System.Windows.Forms.Panel();
-            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.dateTextBox = new System.Windows.Forms.TextBox();
             this.hostTextBox = new System.Windows.Forms.TextBox();
-            this.pathTextBox = new System.Windows.Forms.TextBox();
-            this.receivedTextBox = new System.Windows.Forms.TextBox();
+            this.toTextBox = new System.Windows.Forms.TextBox();
             this.subjectTextBox = new System.Windows.Forms.TextBox();
+            this.fromTextBox = new System.Windows.Forms.TextBox();
             this.emailLabel = new System.Windows.Forms.Label();
             this.hostLabel = new System.Windows.Forms.Label();
             this.pathLabel = new System.Windows.Forms.Label();
@@ -90,7 +90,7 @@ namespace ExchangeMailBoxRecovery
             // menuStrip
             // 
             this.menuStrip.BackColor = System.Drawing.SystemColors.ControlDark;
-            this.menuStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("lNjrYXW2KG.BackgroundImage")));
+            this.menuStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("menuStrip.BackgroundImage")));
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenuItem,
             this.helpMenuItem});
@@ -107,14 +107,14 @@ namespace ExchangeMailBoxRecovery
             this.saveCheckedMenuItem,
             this.exitMenuItem});
             this.fileMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.file));
-            this.fileMenuItem.Name = "soYrs53xd4";
+            this.fileMenuItem.Name = "fileMenuItem";
             this.fileMenuItem.Size = new System.Drawing.Size(53, 20);
             this.fileMenuItem.Text = "File";
             // 
             // openDatabaseMenuItem
             // 
             this.openDatabaseMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.OpenImage()));
-            this.openDatabaseMenuItem.Name = "SHxrWfHaQa";
+            this.openDatabaseMenuItem.Name = "openDatabaseMenuItem";
             this.openDatabaseMenuItem.Size = new System.Drawing.Size(152, 22);
             this.openDatabaseMenuItem.Text = "&Open Database";
             this.openDatabaseMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
@@ -122,7 +122,7 @@ namespace ExchangeMailBoxRecovery
             // saveCheckedMenuItem
             // 
             this.saveCheckedMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.SaveImage()));
-            this.saveCheckedMenuItem.Name = "fU4rnHwgde";
+            this.saveCheckedMenuItem.Name = "saveCheckedMenuItem";
             this.saveCheckedMenuItem.Size = new System.Drawing.Size(152, 22);
             this.saveCheckedMenuItem.Text = "&Save Checked";
             this.saveCheckedMenuItem.Click += new System.EventHandler(this.SaveMailboxMenuItem_Click);
@@ -130,7 +130,7 @@ namespace ExchangeMailBoxRecovery
             // exitMenuItem
             // 
             this.exitMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.ExitImage()));
-            this.exitMenuItem.Name = "QfkrLk9a1S";
+            this.exitMenuItem.Name = "exitMenuItem";
             this.exitMenuItem.Size = new System.Drawing.Size(152, 22);
             this.exitMenuItem.Text = "E&xit";
             this.exitMenuItem.Click += new System.EventHandler(this.ExitMenuItem_Click);
@@ -142,14 +142,14 @@ namespace ExchangeMailBoxRecovery
             this.onlineManualMenuItem,
             this.productOnWebMenuItem});
             this.helpMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.AboutImage()));
-            this.helpMenuItem.Name = "SA9r1anCmY";
+            this.helpMenuItem.Name = "helpMenuItem";
             this.helpMenuItem.Size = new System.Drawing.Size(60, 20);
             this.helpMenuItem.Text = "Help";
             // 
             // aboutMenuItem
             // 
             this.aboutMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.AboutImage()));
-            this.aboutMenuItem.Name = "PQqrjRJkN5";
+            this.aboutMenuItem.Name = "aboutMenuItem";
             this.aboutMenuItem.Size = new System.Drawing.Size(148, 22);
             this.aboutMenuItem.Text = "&About";
             this.aboutMenuItem.Click += new System.EventHandler(this.AboutMenuItem_Click);
@@ -157,7 +157,7 @@ namespace ExchangeMailBoxRecovery
             // onlineManualMenuItem
             // 
             this.onlineManualMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.ManualImage()));
-            this.onlineManualMenuItem.Name = "G6nrcV8ZBk";
+            this.onlineManualMenuItem.Name = "onlineManualMenuItem";
             this.onlineManualMenuItem.Size = new System.Drawing.Size(148, 22);
             this.onlineManualMenuItem.Text = "&On-Line Manual";
             this.onlineManualMenuItem.Click += new System.EventHandler(this.HelpMenuItem_Click);
@@ -165,7 +165,7 @@ namespace ExchangeMailBoxRecovery
             // productOnWebMenuItem
             // 
             this.productOnWebMenuItem.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.WebImage()));
-            this.productOnWebMenuItem.Name = "engrfAtOY4";
+            this.productOnWebMenuItem.Name = "productOnWebMenuItem";
             this.productOnWebMenuItem.Size = new System.Drawing.Size(148, 22);
             this.productOnWebMenuItem.Text = "Product on &Web";
             this.productOnWebMenuItem.Click += new System.EventHandler(this.BuyMenuItem_Click);
@@ -174,7 +174,7 @@ namespace ExchangeMailBoxRecovery
             // 
             this.toolStrip.AutoSize = false;
             this.toolStrip.BackColor = System.Drawing.SystemColors.ControlLight;
-            this.toolStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("XRWrRP5QQA.BackgroundImage")));
+            this.toolStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("toolStrip.BackgroundImage")));
             this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.openToolButton,
             this.toolSeparator1,
@@ -198,7 +198,7 @@ namespace ExchangeMailBoxRecovery
             this.openToolButton.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.OpenImage()));
             this.openToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.openToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.openToolButton.Name = "exkrx18PEv";
+            this.openToolButton.Name = "openToolButton";
             this.openToolButton.Size = new System.Drawing.Size(61, 59);
             this.openToolButton.Text = "Open";
             this.openToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -206,7 +206,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // toolSeparator1
             // 
-            this.toolSeparator1.Name = "erRraAsgJ7";
+            this.toolSeparator1.Name = "toolSeparator1";
             this.toolSeparator1.Size = new System.Drawing.Size(6, 62);
             // 
             // saveAllToolButton
@@ -214,7 +214,7 @@ namespace ExchangeMailBoxRecovery
             this.saveAllToolButton.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.SaveImage()));
             this.saveAllToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.saveAllToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.saveAllToolButton.Name = "kd4rbDh4aI";
+            this.saveAllToolButton.Name = "saveAllToolButton";
             this.saveAllToolButton.Size = new System.Drawing.Size(68, 59);
             this.saveAllToolButton.Text = "Save All";
             this.saveAllToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -222,7 +222,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // toolSeparator2
             // 
-            this.toolSeparator2.Name = "iYurMDj0h8";
+            this.toolSeparator2.Name = "toolSeparator2";
             this.toolSeparator2.Size = new System.Drawing.Size(6, 62);
             // 
             // aboutToolButton
@@ -230,7 +230,7 @@ namespace ExchangeMailBoxRecovery
             this.aboutToolButton.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.AboutImage()));
             this.aboutToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.aboutToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.aboutToolButton.Name = "jprrJrHtUO";
+            this.aboutToolButton.Name = "aboutToolButton";
             this.aboutToolButton.Size = new System.Drawing.Size(77, 59);
             this.aboutToolButton.Text = "About...";
             this.aboutToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -238,7 +238,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // toolSeparator3
             // 
-            this.toolSeparator3.Name = "ALTrlSSwWD";
+            this.toolSeparator3.Name = "toolSeparator3";
             this.toolSeparator3.Size = new System.Drawing.Size(6, 62);
             // 
             // productToolButton
@@ -246,7 +246,7 @@ namespace ExchangeMailBoxRecovery
             this.productToolButton.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.WebImage()));
             this.productToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.productToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.productToolButton.Name = "z7Tr73SrTA";
+            this.productToolButton.Name = "productToolButton";
             this.productToolButton.Size = new System.Drawing.Size(81, 59);
             this.productToolButton.Text = "Product";
             this.productToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -254,7 +254,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // toolSeparator4
             // 
-            this.toolSeparator4.Name = "CG6r3GKA3Q";
+            this.toolSeparator4.Name = "toolSeparator4";
             this.toolSeparator4.Size = new System.Drawing.Size(6, 62);
             // 
             // exitToolButton
@@ -262,7 +262,7 @@ namespace ExchangeMailBoxRecovery
             this.exitToolButton.Image = ((System.Drawing.Image)(global::ExchangeMailBoxRecovery.Properties.Resources.ExitImage()));
             this.exitToolButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.exitToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.exitToolButton.Name = "Rc9r96YZ2w";
+            this.exitToolButton.Name = "exitToolButton";
             this.exitToolButton.Size = new System.Drawing.Size(53, 59);
             this.exitToolButton.Text = "Exit";
             this.exitToolButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -270,7 +270,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // statusStrip
             // 
-            this.statusStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("x4frtur69x.BackgroundImage")));
+            this.statusStrip.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("statusStrip.BackgroundImage")));
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.statusLabel});
             this.statusStrip.Location = new System.Drawing.Point(0, 677);
@@ -281,7 +281,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // statusLabel
             // 
-            this.statusLabel.Name = "RdSr0eBTdu";
+            this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new System.Drawing.Size(0, 17);
             // 
             // mainSplitContainer
@@ -291,7 +291,7 @@ namespace ExchangeMailBoxRecovery
             | System.Windows.Forms.AnchorStyles.Right)));
             this.mainSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.mainSplitContainer.Location = new System.Drawing.Point(6, 89);
-            this.mainSplitContainer.Name = "EWCrypY8Yf";
+            this.mainSplitContainer.Name = "mainSplitContainer";
             // 
             // mainSplitContainer.Panel1
             // 
@@ -311,7 +311,7 @@ namespace ExchangeMailBoxRecovery
             this.folderTreeView.ImageIndex = 0;
             this.folderTreeView.ImageList = this.treeImageList;
             this.folderTreeView.Location = new System.Drawing.Point(0, 0);
-            this.folderTreeView.Name = "IDirwFAJDs";
+            this.folderTreeView.Name = "folderTreeView";
             this.folderTreeView.SelectedImageIndex = 0;
             this.folderTreeView.Size = new System.Drawing.Size(223, 585);
             this.folderTreeView.TabIndex = 0;
@@ -320,7 +320,7 @@ namespace ExchangeMailBoxRecovery
             // 
             // treeImageList
             // 
-            this.treeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("TuZrNsxIxp.ImageStream")));
+            this.treeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("treeImageList.ImageStream")));
             this.treeImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.treeImageList.Images.SetKeyName(0, "514.ico");
             this.treeImageList.Images.SetKeyName(1, "1399.ico");
@@ -343,7 +343,7 @@ namespace ExchangeMailBoxRecovery
             this.contentSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.contentSplitContainer.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.contentSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.contentSplitContainer.Name = "FXDrSfQ5wx";
+            this.contentSplitContainer.Name = "contentSplitContainer";
             this.contentSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
             // 
             // contentSplitContainer.Panel1
@@ -355,11 +355,11 @@ namespace ExchangeMailBoxRecovery
             this.contentSplitContainer.Panel2.BackColor = System.Drawing.SystemColors.Control;
             this.contentSplitContainer.Panel2.Controls.Add(this.progressBar);
             this.contentSplitContainer.Panel2.Controls.Add(this.separatorPanel);
-            this.contentSplitContainer.Panel2.Controls.Add(this.emailTextBox);
+            this.contentSplitContainer.Panel2.Controls.Add(this.dateTextBox);
             this.contentSplitContainer.Panel2.Controls.Add(this.hostTextBox);
-            this.contentSplitContainer.Panel2.Controls.Add(this.pathTextBox);
-            this.contentSplitContainer.Panel2.Controls.Add(this.receivedTextBox);
+            this.contentSplitContainer.Panel2.Controls.Add(this.toTextBox);
             this.contentSplitContainer.Panel2.Controls.Add(this.subjectTextBox);
+            this.contentSplitContainer.Panel2.Controls.Add(this.fromTextBox);
             this.contentSplitContainer.Panel2.Controls.Add(this.attachmentListView);
             this.contentSplitContainer.Panel2.Controls.Add(this.emailLabel);
             this.contentSplitContainer.Panel2.Controls.Add(this.hostLabel);
@@ -375,11 +375,11 @@ namespace ExchangeMailBoxRecovery
             // messageListView
             // 
             this.messageListView.AllColumns.Add(this.checkColumn);
-            this.messageListView.AllColumns.Add(this.infoColumn);
-            this.messageListView.AllColumns.Add(this.iconColumn);
-            this.messageListView.AllColumns.Add(this.mailboxColumn);
-            this.messageListView.AllColumns.Add(this.displayNameColumn);
-            this.messageListView.AllColumns.Add(this.folderNameColumn);
+            this.messageListView.AllColumns.Add(this.attachmentColumn);
+            this.messageListView.AllColumns.Add(this.itemTypeColumn);
+            this.messageListView.AllColumns.Add(this.fromColumn);
+            this.messageListView.AllColumns.Add(this.subjectColumn);
+            this.messageListView.AllColumns.Add(this.dateColumn);
             this.messageListView.AllowColumnReorder = true;
             this.messageListView.AllowDrop = true;
             this.messageListView.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
@@ -387,11 +387,11 @@ namespace ExchangeMailBoxRecovery
             this.messageListView.CellEditUseWholeCell = false;
             this.messageListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.checkColumn,
-            this.infoColumn,
-            this.iconColumn,
-            this.mailboxColumn,
-            this.displayNameColumn,
-            this.folderNameColumn});
+            this.attachmentColumn,
+            this.itemTypeColumn,
+            this.fromColumn,
+            this.subjectColumn,
+            this.dateColumn});
             this.messageListView.Cursor = System.Windows.Forms.Cursors.Default;
             this.messageListView.Dock = System.Windows.Forms.DockStyle.Fill;
             this.messageListView.FullRowSelect = true;
@@ -404,7 +404,7 @@ namespace ExchangeMailBoxRecovery
             this.messageListView.IncludeColumnHeadersInCopy = true;
             this.messageListView.LargeImageList = this.listImageList;
             this.messageListView.Location = new System.Drawing.Point(0, 0);
-            this.messageListView.Name = "XC5rBAn1Ct";
+            this.messageListView.Name = "messageListView";
             this.messageListView.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
             this.messageListView.ShowGroups = false;
             this.messageListView.ShowImagesOnSubItems = true;
@@ -431,46 +431,46 @@ namespace ExchangeMailBoxRecovery
             // 
             // infoColumn
             // 
-            this.infoColumn.AspectName = "";
-            this.infoColumn.ButtonMaxWidth = 70;
-            this.infoColumn.HeaderImageKey = "Information.ico";
-            this.infoColumn.ImageAspectName = "";
-            this.infoColumn.MaximumWidth = 70;
-            this.infoColumn.Text = "";
-            this.infoColumn.ToolTipText = "Information.ico";
-            this.infoColumn.Width = 70;
+            this.attachmentColumn.AspectName = "";
+            this.attachmentColumn.ButtonMaxWidth = 70;
+            this.attachmentColumn.HeaderImageKey = "Information.ico";
+            this.attachmentColumn.ImageAspectName = "";
+            this.attachmentColumn.MaximumWidth = 70;
+            this.attachmentColumn.Text = "";
+            this.attachmentColumn.ToolTipText = "Information.ico";
+            this.attachmentColumn.Width = 70;
             // 
             // iconColumn
             // 
-            this.iconColumn.AspectName = "";
-            this.iconColumn.ButtonMaxWidth = 70;
-            this.iconColumn.HeaderImageKey = "29.ico";
-            this.iconColumn.MaximumWidth = 70;
-            this.iconColumn.Text = "";
-            this.iconColumn.Width = 70;
+            this.itemTypeColumn.AspectName = "";
+            this.itemTypeColumn.ButtonMaxWidth = 70;
+            this.itemTypeColumn.HeaderImageKey = "29.ico";
+            this.itemTypeColumn.MaximumWidth = 70;
+            this.itemTypeColumn.Text = "";
+            this.itemTypeColumn.Width = 70;
             // 
             // mailboxColumn
             // 
-            this.mailboxColumn.AspectName = "HjwrcP1CJk";
-            this.mailboxColumn.Text = "Mailbox";
-            this.mailboxColumn.Width = 209;
+            this.fromColumn.AspectName = "szFrom";
+            this.fromColumn.Text = "Mailbox";
+            this.fromColumn.Width = 209;
             // 
             // displayNameColumn
             // 
-            this.displayNameColumn.AspectName = "mPdraXhc9T";
-            this.displayNameColumn.FillsFreeSpace = true;
-            this.displayNameColumn.Text = "Display Name";
-            this.displayNameColumn.Width = 277;
+            this.subjectColumn.AspectName = "szSubject";
+            this.subjectColumn.FillsFreeSpace = true;
+            this.subjectColumn.Text = "Display Name";
+            this.subjectColumn.Width = 277;
             // 
             // folderNameColumn
             // 
-            this.folderNameColumn.AspectName = "zxerructCQ";
-            this.folderNameColumn.Text = "Folder Name";
-            this.folderNameColumn.Width = 200;
+            this.dateColumn.AspectName = "szDate";
+            this.dateColumn.Text = "Folder Name";
+            this.dateColumn.Width = 200;
             // 
             // listImageList
             // 
-            this.listImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("xo5rg0VqxZ.ImageStream")));
+            this.listImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("listImageList.ImageStream")));
             this.listImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.listImageList.Images.SetKeyName(0, "Properties1.ico");
             this.listImageList.Images.SetKeyName(1, "Directory.ico");
@@ -486,7 +486,7 @@ namespace ExchangeMailBoxRecovery
             this.progressBar.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.progressBar.Location = new System.Drawing.Point(2, 4);
-            this.progressBar.Name = "jI9r4JdNRm";
+            this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(675, 66);
             this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             this.progressBar.TabIndex = 17;
@@ -498,19 +498,19 @@ namespace ExchangeMailBoxRecovery
             | System.Windows.Forms.AnchorStyles.Right)));
             this.separatorPanel.BackColor = System.Drawing.SystemColors.ActiveCaption;
             this.separatorPanel.Location = new System.Drawing.Point(0, 75);
-            this.separatorPanel.Name = "fBSrm5SKLS";
+            this.separatorPanel.Name = "separatorPanel";
             this.separatorPanel.Size = new System.Drawing.Size(680, 1);
             this.separatorPanel.TabIndex = 16;
             // 
             // emailTextBox
             // 
-            this.emailTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.emailTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.emailTextBox.Enabled = false;
-            this.emailTextBox.Location = new System.Drawing.Point(548, 4);
-            this.emailTextBox.Name = "fDfrUJF8yJ";
-            this.emailTextBox.Size = new System.Drawing.Size(130, 13);
-            this.emailTextBox.TabIndex = 14;
+            this.dateTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.dateTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.dateTextBox.Enabled = false;
+            this.dateTextBox.Location = new System.Drawing.Point(548, 4);
+            this.dateTextBox.Name = "dateTextBox";
+            this.dateTextBox.Size = new System.Drawing.Size(130, 13);
+            this.dateTextBox.TabIndex = 14;
             // 
             // hostTextBox
             // 
@@ -519,49 +519,49 @@ namespace ExchangeMailBoxRecovery
             this.hostTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.hostTextBox.Enabled = false;
             this.hostTextBox.Location = new System.Drawing.Point(49, 57);
-            this.hostTextBox.Name = "uL4r8pdRtt";
+            this.hostTextBox.Name = "hostTextBox";
             this.hostTextBox.Size = new System.Drawing.Size(628, 13);
             this.hostTextBox.TabIndex = 13;
             // 
             // pathTextBox
             // 
-            this.pathTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.toTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.pathTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.pathTextBox.Enabled = false;
-            this.pathTextBox.Location = new System.Drawing.Point(49, 38);
-            this.pathTextBox.Name = "pg2rZbu33V";
-            this.pathTextBox.Size = new System.Drawing.Size(628, 13);
-            this.pathTextBox.TabIndex = 12;
+            this.toTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.toTextBox.Enabled = false;
+            this.toTextBox.Location = new System.Drawing.Point(49, 38);
+            this.toTextBox.Name = "toTextBox";
+            this.toTextBox.Size = new System.Drawing.Size(628, 13);
+            this.toTextBox.TabIndex = 12;
             // 
             // receivedTextBox
-            // 
-            this.receivedTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.receivedTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.receivedTextBox.Enabled = false;
-            this.receivedTextBox.Location = new System.Drawing.Point(50, 21);
-            this.receivedTextBox.Name = "cQvrCAnIyU";
-            this.receivedTextBox.Size = new System.Drawing.Size(627, 13);
-            this.receivedTextBox.TabIndex = 11;
-            // 
-            // subjectTextBox
             // 
             this.subjectTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.subjectTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.subjectTextBox.Enabled = false;
-            this.subjectTextBox.Location = new System.Drawing.Point(50, 4);
-            this.subjectTextBox.Name = "EdDrppBhBJ";
-            this.subjectTextBox.Size = new System.Drawing.Size(457, 13);
-            this.subjectTextBox.TabIndex = 10;
+            this.subjectTextBox.Location = new System.Drawing.Point(50, 21);
+            this.subjectTextBox.Name = "subjectTextBox";
+            this.subjectTextBox.Size = new System.Drawing.Size(627, 13);
+            this.subjectTextBox.TabIndex = 11;
+            // 
+            // subjectTextBox
+            // 
+            this.fromTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.fromTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.fromTextBox.Enabled = false;
+            this.fromTextBox.Location = new System.Drawing.Point(50, 4);
+            this.fromTextBox.Name = "fromTextBox";
+            this.fromTextBox.Size = new System.Drawing.Size(457, 13);
+            this.fromTextBox.TabIndex = 10;
             // 
             // emailLabel
             // 
             this.emailLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.emailLabel.AutoSize = true;
             this.emailLabel.Location = new System.Drawing.Point(511, 3);
-            this.emailLabel.Name = "z03rITCru9";
+            this.emailLabel.Name = "emailLabel";
             this.emailLabel.Size = new System.Drawing.Size(39, 13);
             this.emailLabel.TabIndex = 8;
             this.emailLabel.Text = "E-Mail";
@@ -570,7 +570,7 @@ namespace ExchangeMailBoxRecovery
             // 
             this.hostLabel.AutoSize = true;
             this.hostLabel.Location = new System.Drawing.Point(4, 56);
-            this.hostLabel.Name = "e75roUbdDN";
+            this.hostLabel.Name = "hostLabel";
             this.hostLabel.Size = new System.Drawing.Size(29, 13);
             this.hostLabel.TabIndex = 7;
             this.hostLabel.Text = "Host:";
@@ -579,7 +579,7 @@ namespace ExchangeMailBoxRecovery
             // 
             this.pathLabel.AutoSize = true;
             this.pathLabel.Location = new System.Drawing.Point(3, 38);
-            this.pathLabel.Name = "f9truPk1bE";
+            this.pathLabel.Name = "pathLabel";
             this.pathLabel.Size = new System.Drawing.Size(29, 13);
             this.pathLabel.TabIndex = 6;
             this.pathLabel.Text = "Path:";
@@ -588,7 +588,7 @@ namespace ExchangeMailBoxRecovery
             // 
             this.receivedLabel.AutoSize = true;
             this.receivedLabel.Location = new System.Drawing.Point(2, 19);
-            this.receivedLabel.Name = "dvprEhmfAg";
+            this.receivedLabel.Name = "receivedLabel";
             this.receivedLabel.Size = new System.Drawing.Size(52, 13);
             this.receivedLabel.TabIndex = 5;
             this.receivedLabel.Text = "Received:";
@@ -597,7 +597,7 @@ namespace ExchangeMailBoxRecovery
             // 
             this.subjectLabel.AutoSize = true;
             this.subjectLabel.Location = new System.Drawing.Point(3, 3);
-            this.subjectLabel.Name = "qECrirfAIQ";
+            this.subjectLabel.Name = "subjectLabel";
             this.subjectLabel.Size = new System.Drawing.Size(39, 13);
             this.subjectLabel.TabIndex = 4;
             this.subjectLabel.Text = "Subject:";
@@ -609,7 +609,7 @@ namespace ExchangeMailBoxRecovery
             | System.Windows.Forms.AnchorStyles.Right)));
             this.messageBrowser.Location = new System.Drawing.Point(-2, 78);
             this.messageBrowser.MinimumSize = new System.Drawing.Size(20, 20);
-            this.messageBrowser.Name = "dItr6L3OTd";
+            this.messageBrowser.Name = "messageBrowser";
             this.messageBrowser.Size = new System.Drawing.Size(680, 195);
             this.messageBrowser.TabIndex = 2;
             // 
@@ -617,10 +617,10 @@ namespace ExchangeMailBoxRecovery
             // 
             this.logoPictureBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.logoPictureBox.BackColor = System.Drawing.Color.Transparent;
-            this.logoPictureBox.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("Yo2rKGJ7GI.BackgroundImage")));
-            this.logoPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("Yo2rKGJ7GI.Image")));
+            this.logoPictureBox.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("logoPictureBox.BackgroundImage")));
+            this.logoPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("logoPictureBox.Image")));
             this.logoPictureBox.Location = new System.Drawing.Point(499, 26);
-            this.logoPictureBox.Name = "Yo2rKGJ7GI";
+            this.logoPictureBox.Name = "logoPictureBox";
             this.logoPictureBox.Size = new System.Drawing.Size(383, 59);
             this.logoPictureBox.TabIndex = 4;
             this.logoPictureBox.TabStop = false;
@@ -630,7 +630,7 @@ namespace ExchangeMailBoxRecovery
             this.attachmentListView.BackColor = System.Drawing.Color.White;
             this.attachmentListView.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.attachmentListView.Location = new System.Drawing.Point(0, 276);
-            this.attachmentListView.Name = "PkwrDZHkTH";
+            this.attachmentListView.Name = "attachmentListView";
             this.attachmentListView.Size = new System.Drawing.Size(680, 50);
             this.attachmentListView.TabIndex = 9;
             this.attachmentListView.UseCompatibleStateImageBehavior = false;

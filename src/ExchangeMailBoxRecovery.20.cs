@@ -18,10 +18,10 @@ namespace ExchangeMailBoxRecovery
 			try
 			{
 				// These swaps run before the D6hA4g5q6s cleanup and are reversed inside the length
-				// check, so the characters they protect are not stripped with the hvBh53WPuh list.
+				// check, so the characters they protect are not stripped with the specialCharacters list.
 				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596));
 				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612));
-				D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+				D6hA4g5q6s(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 				// Text of 6 characters or fewer is left alone and the ref values are not touched.
 				// The length limit for a number is applied further down.
 				if (source.Length > 6)
@@ -86,7 +86,7 @@ namespace ExchangeMailBoxRecovery
 						{
 							source = source.Substring(num);
 						}
-						D6hA4g5q6s(ref source, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+						D6hA4g5q6s(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 						num = source.IndexOfAny(new char[]
 						{
 							'(',
@@ -189,25 +189,25 @@ namespace ExchangeMailBoxRecovery
 			// first.
 			SaveMailbox saveMailbox = new SaveMailbox();
 			saveMailbox.StartPosition = FormStartPosition.CenterParent;
-			saveMailbox.AllMailBoxDetails = Ux1h3XhJ1c;
-			saveMailbox.treeView = IDirwFAJDs;
-			saveMailbox.EDBFilePath = tG3hC4x36b;
-			saveMailbox.exchangeVersion = MithU3KeXu;
-			saveMailbox.EsentdbSession = UpurQbOtgb;
-			saveMailbox.EsentdbSesssionID = OkurXd8Xh3;
-			saveMailbox.EsentdbInstance = B7XrdNXTss;
-			saveMailbox.EsentdbID = Ymcre1So5F;
-			saveMailbox.szAppData = Gm8rzuAZcb;
-			saveMailbox.session = mYmhGgUuox;
+			saveMailbox.AllMailBoxDetails = mailboxDetailsList;
+			saveMailbox.treeView = folderTreeView;
+			saveMailbox.EDBFilePath = edbFilePath;
+			saveMailbox.exchangeVersion = ExchangeServerVersionNumber;
+			saveMailbox.EsentdbSession = esentSession;
+			saveMailbox.EsentdbSesssionID = jetSessionId;
+			saveMailbox.EsentdbInstance = esentInstance;
+			saveMailbox.EsentdbID = jetDatabaseId;
+			saveMailbox.szAppData = workTempPath;
+			saveMailbox.session = saveSessionId;
 			saveMailbox.pd = irGhu0naow;
 			saveMailbox.SoftwareAs = b0JhgAmXJy;
-			saveMailbox.szTableList = qQlTVDpYoM;
-			saveMailbox.MailBoxRecovery = gOJhFWPoQh;
-			saveMailbox.LstSpecialCharaters = hvBh53WPuh;
-			saveMailbox.AllTableList = RsGTGhgGlC;
-			saveMailbox.AttachmentTableName20032007 = bKHhdmy4lJ;
-			saveMailbox.ispubdb = FGBhqpyZAw;
-			saveMailbox.AllMailboxFolderTreeList = gxnh7gdFIw;
+			saveMailbox.szTableList = tableNameLookup;
+			saveMailbox.MailBoxRecovery = mainForm;
+			saveMailbox.LstSpecialCharaters = specialCharacters;
+			saveMailbox.AllTableList = ExMailBoxTableColumnNameList;
+			saveMailbox.AttachmentTableName20032007 = attachmentTableName2003;
+			saveMailbox.ispubdb = isPublicFolderDatabase;
+			saveMailbox.AllMailboxFolderTreeList = mailboxFolderList;
 			saveMailbox.FormClosed += OnSaveMailboxClosed;
 			saveMailbox.ShowDialog();
 		}
@@ -553,25 +553,25 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowProgress()
 		{
-			jI9r4JdNRm.Visible = true;
+			progressBar.Visible = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HideProgress()
 		{
-			jI9r4JdNRm.Visible = false;
+			progressBar.Visible = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadFolderTree()
 		{
-			BuildFolderTree(IDirwFAJDs, tG3hC4x36b);
+			BuildFolderTree(folderTreeView, edbFilePath);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearStatus()
 		{
-			RdSr0eBTdu.Text = "";
+			statusLabel.Text = "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -585,9 +585,9 @@ namespace ExchangeMailBoxRecovery
 		{
 			// This is the reverse of EnableControls. The progress indicator and the tree and list
 			// controls switch together while work runs.
-			jI9r4JdNRm.Visible = true;
-			IDirwFAJDs.Enabled = false;
-			XC5rBAn1Ct.Enabled = false;
+			progressBar.Visible = true;
+			folderTreeView.Enabled = false;
+			messageListView.Enabled = false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -598,39 +598,39 @@ namespace ExchangeMailBoxRecovery
 				// This starts as an empty object so that, when no folder matches the selected
 				// node, the code below still has a target. Its MessageHeaderList then sends it to
 				// zKoqGRYQHr.
-				L6ThvXa9is = new ExMailBoxFolderTreeClass();
-				using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = gxnh7gdFIw.GetEnumerator())
+				selectedFolder = new ExMailBoxFolderTreeClass();
+				using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = mailboxFolderList.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
 						ExMailBoxFolderTreeClass current = enumerator.Current;
 						TreeNode folderTreeNode = current.FolderTreeNode;
-						bool flag = IDirwFAJDs.SelectedNode == folderTreeNode;
+						bool flag = folderTreeView.SelectedNode == folderTreeNode;
 						if (flag)
 						{
 							current.CLSTYPE.ToString();
 							current.FOLDER_NAME.ToString().ToLower();
-							L6ThvXa9is = current;
+							selectedFolder = current;
 							break;
 						}
 					}
 				}
-				XC5rBAn1Ct.ClearObjects();
+				messageListView.ClearObjects();
 				// A folder's headers are loaded once. Later selections reuse the list stored on
 				// the folder.
-				bool flag2 = L6ThvXa9is.MessageHeaderList == null;
+				bool flag2 = selectedFolder.MessageHeaderList == null;
 				if (flag2)
 				{
-					RecurseTraverseFolder(L6ThvXa9is);
+					RecurseTraverseFolder(selectedFolder);
 				}
 				else
 				{
-					Wd7h9mDBrB = L6ThvXa9is.MessageHeaderList;
-					XC5rBAn1Ct.AddObjects(L6ThvXa9is.MessageHeaderList);
+					shownMessageHeaders = selectedFolder.MessageHeaderList;
+					messageListView.AddObjects(selectedFolder.MessageHeaderList);
 				}
 				// This points at the selected folder's own list, not at a copy.
-				sPsTrRcHWh = new List<ExMailHeaderClass>();
-				sPsTrRcHWh = L6ThvXa9is.MessageHeaderList;
+				selectedFolderHeaders = new List<ExMailHeaderClass>();
+				selectedFolderHeaders = selectedFolder.MessageHeaderList;
 			}
 			catch
 			{
@@ -640,60 +640,60 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ResetStatus()
 		{
-			RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
+			statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EnableControls()
 		{
-			jI9r4JdNRm.Visible = false;
-			IDirwFAJDs.Enabled = true;
-			XC5rBAn1Ct.Enabled = true;
+			progressBar.Visible = false;
+			folderTreeView.Enabled = true;
+			messageListView.Enabled = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadBooleanColumn(JET_SESID session, JET_TABLEID table)
 		{
-			// Every Read*Column method reads the column held in vQ5hLisLvM, so that field must be
+			// Every Read*Column method reads the column held in readColumnId, so that field must be
 			// set to the current column before any of them is called. All of them share one format
 			// string.
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsBoolean(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsBoolean(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadByteColumn(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsByte(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsByte(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadInt16Column(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt16(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt16(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadInt32Column(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt32(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt32(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadInt64Column(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt64(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsInt64(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadFloatColumn(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsFloat(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsFloat(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadDoubleColumn(JET_SESID session, JET_TABLEID table)
 		{
-			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsDouble(session, table, vQ5hLisLvM));
+			return string.Format(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219776), Api.RetrieveColumnAsDouble(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -701,7 +701,7 @@ namespace ExchangeMailBoxRecovery
 		{
 			// Binary columns are turned into text by H96AA906fg instead of the shared format
 			// string.
-			return BytesToHex(Api.RetrieveColumn(session, table, vQ5hLisLvM));
+			return BytesToHex(Api.RetrieveColumn(session, table, readColumnId));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,24 +12,24 @@ namespace ExchangeMailBoxRecovery
 		/// </summary>
 		static ExchangeMailBoxRecovery()
 		{
-			FGBhqpyZAw = false;
-			jvBhrxNaVk = "";
-			EbShhSSjW7 = "";
-			ysThTqcm5I = string.Empty;
-			yC5hHHQaQJ = string.Empty;
-			Td9hkPjWJx = string.Empty;
+			isPublicFolderDatabase = false;
+			currentEdbFilePath = "";
+			currentStmFilePath = "";
+			messageCharsetName = string.Empty;
+			headerCharsetName = string.Empty;
+			forcedEncodingName = string.Empty;
 			K5lhy9fFj4 = string.Empty;
 			GrkhSNaZbx = "";
 			// Fixed root folder name under which rebuilt mailbox folders are placed.
 			PdName = "ERD_MailBox_Folder";
-			XrWhMBW3OI = new string[] { "Inbox", "Calendar", "Drafts", "Personal_Folders", "Public_Folders", "Sent_Items", "Deleted_Items" };
+			folderTableColumns = new string[] { "Inbox", "Calendar", "Drafts", "Personal_Folders", "Public_Folders", "Sent_Items", "Deleted_Items" };
 			// Sorted alphabetically, unlike the array above, so ordinal sorted lookups can work on
 			// it; keep the order when adding names.
-			suOhJCGHks = new string[] { "Deleted_Items", "Drafts", "Inbox", "Journal", "Junk_Email", "Notes", "Outbox", "Personal_Folders", "Public_Folders", "Sent_Items" };
-			ga8hlVZp93 = new string[] { "Drafts" };
-			mcghfGvFKp = false;
-			RsGTGhgGlC = new List<ExMailBoxTableList>();
-			WmLTqecyCo = new Hashtable();
+			sortedFolderNames = new string[] { "Deleted_Items", "Drafts", "Inbox", "Journal", "Junk_Email", "Notes", "Outbox", "Personal_Folders", "Public_Folders", "Sent_Items" };
+			draftsFolderNames = new string[] { "Drafts" };
+			databaseCorrupted = false;
+			ExMailBoxTableColumnNameList = new List<ExMailBoxTableList>();
+			folderNamesById = new Hashtable();
 		}
 	}
 

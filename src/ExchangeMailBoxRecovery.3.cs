@@ -35,19 +35,19 @@ namespace ExchangeMailBoxRecovery
 
             InitializeValues();
 
-            v6jhQAVvmO = System.IO.Path.GetTempPath() + (Is64Bit ? "\\x64\\" : "\\x86\\");
+            EDBTempPath = System.IO.Path.GetTempPath() + (Is64Bit ? "\\x64\\" : "\\x86\\");
             // The save dialog writes each message to a scratch file in this folder; nothing else
             // creates it first, and without it every message was skipped without a word.
-            System.IO.Directory.CreateDirectory(v6jhQAVvmO);
+            System.IO.Directory.CreateDirectory(EDBTempPath);
         }
 
         void InitializeValues()
         {
-            this.MvEr2xgV1O.ImageKey = "attachment.png";
-            this.giIr54U15l.ImageKey = "propofile.png";
+            this.attachmentColumn.ImageKey = "attachment.png";
+            this.itemTypeColumn.ImageKey = "propofile.png";
 
-            this.MvEr2xgV1O.ImageGetter = new ImageGetterDelegate(AttachmentImageGetter);
-            this.giIr54U15l.ImageGetter = new ImageGetterDelegate(ItemTypeImageGetter);
+            this.attachmentColumn.ImageGetter = new ImageGetterDelegate(AttachmentImageGetter);
+            this.itemTypeColumn.ImageGetter = new ImageGetterDelegate(ItemTypeImageGetter);
         }
 
         private object AttachmentImageGetter(object o)
@@ -175,17 +175,17 @@ namespace ExchangeMailBoxRecovery
                     {
                         // Clearing update skips the evaluation dialog while a resumed job runs.
                         update = false;
-                        tG3hC4x36b = str[1];
-                        OguhpEKqwp = str[2];
+                        edbFilePath = str[1];
+                        stmFilePath = str[2];
                         EDBTempPath = str[3];
-                        pX7h6EEjhs = false;
+                        databaseLoaded = false;
 
                         try
                         {
-                            kihhOsyy9u = new BackgroundWorker();
-                            kihhOsyy9u.DoWork += new DoWorkEventHandler(LoadWorker_DoWork);
-                            kihhOsyy9u.RunWorkerCompleted += new RunWorkerCompletedEventHandler(LoadWorker_RunWorkerCompleted);
-                            kihhOsyy9u.RunWorkerAsync();
+                            resumeLoadWorker = new BackgroundWorker();
+                            resumeLoadWorker.DoWork += new DoWorkEventHandler(LoadWorker_DoWork);
+                            resumeLoadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(LoadWorker_RunWorkerCompleted);
+                            resumeLoadWorker.RunWorkerAsync();
 
                             // The file is deleted only after the resume worker has started, so the
                             // job resumes once. If starting the worker throws, the file stays.

@@ -278,16 +278,16 @@ namespace ExchangeMailBoxRecovery
 				instance.Parameters.EnableIndexChecking = false;
 				instance.Init();
 				Session session = new Session(instance);
-				UpurQbOtgb = session;
-				B7XrdNXTss = instance;
+				esentSession = session;
+				esentInstance = instance;
 				try
 				{
 					Api.JetAttachDatabase(session.JetSesid, pathinput, AttachDatabaseGrbit.ReadOnly);
-					Api.JetOpenDatabase(session.JetSesid, pathinput, null, out Ymcre1So5F, OpenDatabaseGrbit.None);
-					OkurXd8Xh3 = session.JetSesid;
+					Api.JetOpenDatabase(session.JetSesid, pathinput, null, out jetDatabaseId, OpenDatabaseGrbit.None);
+					jetSessionId = session.JetSesid;
 					try
 					{
-						LoadTablesAndColumns(OkurXd8Xh3, Ymcre1So5F, false);
+						LoadTablesAndColumns(jetSessionId, jetDatabaseId, false);
 					}
 					catch
 					{
@@ -310,9 +310,9 @@ namespace ExchangeMailBoxRecovery
 		{
 			try
 			{
-				JET_SESID sessionId = OkurXd8Xh3;
-				Api.JetTerm((JET_INSTANCE)B7XrdNXTss);
-				Api.JetCloseDatabase(sessionId, Ymcre1So5F, CloseDatabaseGrbit.None);
+				JET_SESID sessionId = jetSessionId;
+				Api.JetTerm((JET_INSTANCE)esentInstance);
+				Api.JetCloseDatabase(sessionId, jetDatabaseId, CloseDatabaseGrbit.None);
 				return true;
 			}
 			catch
@@ -463,7 +463,7 @@ namespace ExchangeMailBoxRecovery
 							{
 								if (candidate.Id == parentId)
 								{
-									bKHhdmy4lJ = candidate.Name;
+									attachmentTableName2003 = candidate.Name;
 									break;
 								}
 							}

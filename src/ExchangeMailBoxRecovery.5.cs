@@ -14,7 +14,7 @@ namespace ExchangeMailBoxRecovery
     public partial class ExchangeMailBoxRecovery : Form
     {
         /// <summary>
-        /// Lists every table in the database into RsGTGhgGlC and inserts one extra entry ahead of
+        /// Lists every table in the database into ExMailBoxTableColumnNameList and inserts one extra entry ahead of
         /// the first table with the matching prefix. Entries are appended and the list is never
         /// cleared here, so calling it twice duplicates them.
         /// </summary>
@@ -43,13 +43,13 @@ namespace ExchangeMailBoxRecovery
                         {
                             TableName = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914)
                         };
-                        RsGTGhgGlC.Add(oNewObj);
+                        ExMailBoxTableColumnNameList.Add(oNewObj);
                     }
                     ExMailBoxTableList item = new ExMailBoxTableList
                     {
                         TableName = str2
                     };
-                    RsGTGhgGlC.Add(item);
+                    ExMailBoxTableColumnNameList.Add(item);
                 }
             }
             catch (Exception exception)
@@ -73,9 +73,9 @@ namespace ExchangeMailBoxRecovery
 
                 if (!tableNamesOnly)
                 {
-                    if (RsGTGhgGlC.Count > 0)
+                    if (ExMailBoxTableColumnNameList.Count > 0)
                     {
-                        foreach (ExMailBoxTableList list in RsGTGhgGlC)
+                        foreach (ExMailBoxTableList list in ExMailBoxTableColumnNameList)
                         {
                             string item = list.TableName;
                             List<ExMailBoxTableColumnList> list3 = new List<ExMailBoxTableColumnList>();
@@ -155,14 +155,14 @@ namespace ExchangeMailBoxRecovery
                                                         {
                                                             flag = true;
                                                             list4.TableName = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914);
-                                                            RsGTGhgGlC.Add(list4);
+                                                            ExMailBoxTableColumnNameList.Add(list4);
                                                             // A fresh object is needed here, otherwise the
                                                             // header entry just added would be renamed to the
                                                             // table name below.
                                                             list4 = new ExMailBoxTableList();
                                                         }
                                                         list4.TableName = tablename;
-                                                        RsGTGhgGlC.Add(list4);
+                                                        ExMailBoxTableColumnNameList.Add(list4);
                                                     }
                                                 }
                                                 catch
@@ -180,7 +180,7 @@ namespace ExchangeMailBoxRecovery
                                         // A table whose columns cannot be read is skipped silently
                                         // and keeps no ColumnNameList, so readers must allow a
                                         // null list.
-                                        foreach (ExMailBoxTableList list5 in RsGTGhgGlC)
+                                        foreach (ExMailBoxTableList list5 in ExMailBoxTableColumnNameList)
                                         {
                                             string str4 = list5.TableName;
                                             List<ExMailBoxTableColumnList> list6 = new List<ExMailBoxTableColumnList>();
@@ -226,7 +226,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 // Only the 2003 and 2007 layouts get this extra step. It runs after the table list
                 // is built, whichever path built it.
-                if ((this.MithU3KeXu == 2003) || (this.MithU3KeXu == 2007))
+                if ((this.ExchangeServerVersionNumber == 2003) || (this.ExchangeServerVersionNumber == 2007))
                 {
                     this.ReadObjectTables(session, database);
                 }
@@ -273,15 +273,15 @@ namespace ExchangeMailBoxRecovery
                 {
                     // The session and database fields must be assigned before the worker starts,
                     // because LoadDatabase reads them on the worker thread.
-                    this.OkurXd8Xh3 = frm.Session;
+                    this.jetSessionId = frm.Session;
                     // Database is nullable here. Value throws if the dialog returned OK without
                     // setting it.
-                    this.Ymcre1So5F = frm.Database.Value;
-                    FGBhqpyZAw = false;
-                    this.tG3hC4x36b = frm.SelectedFilePath;
-                    this.RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x61a) + this.tG3hC4x36b;
-                    this.jI9r4JdNRm.Style = ProgressBarStyle.Marquee;
-                    this.jI9r4JdNRm.MarqueeAnimationSpeed = 30;
+                    this.jetDatabaseId = frm.Database.Value;
+                    isPublicFolderDatabase = false;
+                    this.edbFilePath = frm.SelectedFilePath;
+                    this.statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x61a) + this.edbFilePath;
+                    this.progressBar.Style = ProgressBarStyle.Marquee;
+                    this.progressBar.MarqueeAnimationSpeed = 30;
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(this.LoadWorker_DoWork);
                     // The worker passes itself as the argument. DoWork hides the progress bar when
@@ -303,32 +303,32 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (this.jI9r4JdNRm.InvokeRequired)
+            if (this.progressBar.InvokeRequired)
             {
-                this.jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                this.progressBar.Invoke((MethodInvoker)delegate
                 {
-                    this.jI9r4JdNRm.Visible = true;
+                    this.progressBar.Visible = true;
                 });
             }
             else
             {
-                this.jI9r4JdNRm.Visible = true;
+                this.progressBar.Visible = true;
             }
 
             // An exception escaping LoadDatabase ends DoWork before the bar is hidden;
             // LoadWorker_RunWorkerCompleted shows it and hides the bar.
             this.LoadDatabase();
 
-            if (this.jI9r4JdNRm.InvokeRequired)
+            if (this.progressBar.InvokeRequired)
             {
-                this.jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                this.progressBar.Invoke((MethodInvoker)delegate
                 {
-                    this.jI9r4JdNRm.Visible = false;
+                    this.progressBar.Visible = false;
                 });
             }
             else
             {
-                this.jI9r4JdNRm.Visible = false;
+                this.progressBar.Visible = false;
             }
         }
 
@@ -343,7 +343,7 @@ namespace ExchangeMailBoxRecovery
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    this.jI9r4JdNRm.Visible = false;
+                    this.progressBar.Visible = false;
                     MessageBox.Show(e.Error.Message, this.irGhu0naow.pd_title);
                 });
             }
@@ -386,26 +386,26 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadDatabase()
         {
-            this.ekkhngYsdH = AjsVXQilJJ(this.tG3hC4x36b);
+            this.edbPageSize = AjsVXQilJJ(this.edbFilePath);
             // Only 8192 and 4096 set the version here. Any other size leaves the previous value in
             // place.
-            if (this.ekkhngYsdH == 8192)
+            if (this.edbPageSize == 8192)
             {
-                this.MithU3KeXu = 2007;
+                this.ExchangeServerVersionNumber = 2007;
             }
-            else if (this.ekkhngYsdH == 4096)
+            else if (this.edbPageSize == 4096)
             {
-                this.MithU3KeXu = 2003;
+                this.ExchangeServerVersionNumber = 2003;
             }
-            this.pUAhcZq9B8 = new System.IO.FileInfo(this.tG3hC4x36b).Length;
-            FillFieldNames(ref this.hvBh53WPuh);
+            this.edbFileSize = new System.IO.FileInfo(this.edbFilePath).Length;
+            FillFieldNames(ref this.specialCharacters);
             this.LoadMailboxes();
             // This is set only after the mailboxes are loaded, so it marks a finished load.
-            this.pX7h6EEjhs = true;
+            this.databaseLoaded = true;
         }
 
         /// <summary>
-        /// Picks the version from the page size and the entry read into qQlTVDpYoM, reads the
+        /// Picks the version from the page size and the entry read into tableNameLookup, reads the
         /// mailbox table, then updates the tree and the status text on the UI thread.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -415,51 +415,51 @@ namespace ExchangeMailBoxRecovery
             this.uigV1xwX9t();
             // 2003 is the default here. Only the 32768 branch and the page-size check below change
             // it.
-            this.MithU3KeXu = 2003;
+            this.ExchangeServerVersionNumber = 2003;
             // A 32768 page size means either 2013 or 2010. The stored entry decides which, and the
             // two flags are set so that exactly one of them is true.
-            if (this.ekkhngYsdH == 32768)
+            if (this.edbPageSize == 32768)
             {
-                if ((this.qQlTVDpYoM != null) && ((this.qQlTVDpYoM[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914)] != null) && (this.qQlTVDpYoM[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914)].ToString() == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914))))
+                if ((this.tableNameLookup != null) && ((this.tableNameLookup[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914)] != null) && (this.tableNameLookup[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914)].ToString() == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205914))))
                 {
-                    this.ID0h1kd5Hx = true;
-                    this.yakhjpRbm2 = false;
-                    this.MithU3KeXu = 2013;
+                    this.is2013Layout = true;
+                    this.is2010Layout = false;
+                    this.ExchangeServerVersionNumber = 2013;
                 }
                 else
                 {
-                    this.yakhjpRbm2 = true;
-                    this.ID0h1kd5Hx = false;
-                    this.MithU3KeXu = 2010;
+                    this.is2010Layout = true;
+                    this.is2013Layout = false;
+                    this.ExchangeServerVersionNumber = 2010;
                 }
             }
             // With neither flag set, the version falls back to 8192 -> 2007 and otherwise 2003.
-            if (!this.yakhjpRbm2 && !this.ID0h1kd5Hx)
+            if (!this.is2010Layout && !this.is2013Layout)
             {
-                if (this.ekkhngYsdH == 8192)
+                if (this.edbPageSize == 8192)
                 {
-                    this.MithU3KeXu = 2007;
+                    this.ExchangeServerVersionNumber = 2007;
                 }
                 else
                 {
-                    this.MithU3KeXu = 2003;
+                    this.ExchangeServerVersionNumber = 2003;
                 }
                 this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
 
-                // An empty mailbox result sets FGBhqpyZAw. On this path B8IVjnVn2S runs whether or
+                // An empty mailbox result sets isPublicFolderDatabase. On this path B8IVjnVn2S runs whether or
                 // not rows were found.
-                if (this.Ux1h3XhJ1c.Count == 0)
+                if (this.mailboxDetailsList.Count == 0)
                 {
-                    FGBhqpyZAw = true;
+                    isPublicFolderDatabase = true;
                 }
                 this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
             }
-            else if (yakhjpRbm2)
+            else if (is2010Layout)
             {
                 this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
-                if (this.Ux1h3XhJ1c.Count == 0)
+                if (this.mailboxDetailsList.Count == 0)
                 {
-                    FGBhqpyZAw = true;
+                    isPublicFolderDatabase = true;
                     this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
                 }
                 else
@@ -467,12 +467,12 @@ namespace ExchangeMailBoxRecovery
                     this.ProcessMailBoxes(this.dgmhXHppbU);
                 }
             }
-            else if (ID0h1kd5Hx)
+            else if (is2013Layout)
             {
                 this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
-                if (this.Ux1h3XhJ1c.Count == 0)
+                if (this.mailboxDetailsList.Count == 0)
                 {
-                    FGBhqpyZAw = true;
+                    isPublicFolderDatabase = true;
                     this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888), "");
                 }
                 else
@@ -481,30 +481,30 @@ namespace ExchangeMailBoxRecovery
                 }
             }
 
-            if (jI9r4JdNRm.InvokeRequired)
+            if (progressBar.InvokeRequired)
             {
-                jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                progressBar.Invoke((MethodInvoker)delegate
                 {
 
-                    BuildFolderTree(this.IDirwFAJDs, this.tG3hC4x36b);
+                    BuildFolderTree(this.folderTreeView, this.edbFilePath);
                 });
             }
             else
             {
-                BuildFolderTree(this.IDirwFAJDs, this.tG3hC4x36b);
+                BuildFolderTree(this.folderTreeView, this.edbFilePath);
             }
 
 
-            if (jI9r4JdNRm.InvokeRequired)
+            if (progressBar.InvokeRequired)
             {
-                jI9r4JdNRm.Invoke((MethodInvoker)delegate
+                progressBar.Invoke((MethodInvoker)delegate
                 {
-                    this.RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
+                    this.statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
                 });
             }
             else
             {
-                this.RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
+                this.statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286);
             }
         }
 
@@ -520,17 +520,17 @@ namespace ExchangeMailBoxRecovery
             {
                 string[] fieldNames;
                 List<Func<JET_SESID, JET_TABLEID, string>> columns = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                if (this.MithU3KeXu == 2013)
+                if (this.ExchangeServerVersionNumber == 2013)
                 {
-                    fieldNames = this.iJvhWpb4il;
+                    fieldNames = this.mailboxTableColumns2013;
                 }
                 else
                 {
-                    fieldNames = this.YQMhsgF90Q;
+                    fieldNames = this.mailboxTableColumns;
                 }
 
-                JET_SESID session1 = this.OkurXd8Xh3;
-                JET_DBID database2 = this.Ymcre1So5F;
+                JET_SESID session1 = this.jetSessionId;
+                JET_DBID database2 = this.jetDatabaseId;
 
                 object stream = null;
                 Hashtable fieldTable = new Hashtable();

@@ -109,12 +109,12 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Encoding DetectEncodingFromBom(byte[] bytes)
         {
-            string path = replacePath(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6);
+            string path = replacePath(workTempPath) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6);
             if (File.Exists(path))
             {
                 try
                 {
-                    File.Delete(replacePath(Gm8rzuAZcb) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6));
+                    File.Delete(replacePath(workTempPath) + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x329A6));
                 }
                 catch
                 {
@@ -339,14 +339,14 @@ namespace ExchangeMailBoxRecovery
             string str2 = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32ACE);
             bool flag = false;
             // found starts true and is cleared on each fallback path, so callers can tell a
-            // declared charset from the default ysThTqcm5I.
+            // declared charset from the default messageCharsetName.
             found = true;
             try
             {
                 if (string.IsNullOrEmpty(content))
                 {
                     found = false;
-                    return ysThTqcm5I;
+                    return messageCharsetName;
                 }
                 // Keys are tried in the order shown and the first one present wins. content is
                 // lowercased for the search, so a key matches regardless of the case of content.
@@ -382,7 +382,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         // Skips the key plus three more characters before looking for a
                         // terminator. If content ends before that point, Substring throws and the
-                        // catch returns ysThTqcm5I with found false.
+                        // catch returns messageCharsetName with found false.
                         returnString = content.Substring(index + str2.Length + 3);
                         int num2 = returnString.ToLower().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x7EE));
                         // A terminator counts only within the first 20 characters after that
@@ -453,40 +453,40 @@ namespace ExchangeMailBoxRecovery
                         returnString = returnString.Trim();
                         returnString = returnString.Trim(new char[] { '\\', '"', '>', '<', '\'', '=' });
                         returnString = returnString.Trim();
-                        // A slice that strips down to nothing yields ysThTqcm5I while found stays
+                        // A slice that strips down to nothing yields messageCharsetName while found stays
                         // true. found is cleared only when the slice itself is empty or the name
                         // fails to resolve.
                         if (string.IsNullOrEmpty(returnString))
                         {
-                            returnString = ysThTqcm5I;
+                            returnString = messageCharsetName;
                         }
                     }
                     else
                     {
-                        returnString = ysThTqcm5I;
+                        returnString = messageCharsetName;
                         found = false;
                     }
                     try
                     {
                         // Only names that Encoding.GetEncoding accepts are returned. Anything else
-                        // falls back to ysThTqcm5I with found false.
+                        // falls back to messageCharsetName with found false.
                         Encoding.GetEncoding(returnString);
                         return returnString;
                     }
                     catch
                     {
-                        returnString = ysThTqcm5I;
+                        returnString = messageCharsetName;
                         found = false;
                         return returnString;
                     }
                 }
                 found = false;
-                returnString = ysThTqcm5I;
+                returnString = messageCharsetName;
             }
             catch
             {
                 found = false;
-                returnString = ysThTqcm5I;
+                returnString = messageCharsetName;
             }
             return returnString;
         }
@@ -546,15 +546,15 @@ namespace ExchangeMailBoxRecovery
                 byte[] bytes = TextParsing.HexToBytes(recordKey);
                 string[] columnNames = GetTableColumns(0x7d3, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
                 List<Func<JET_SESID, JET_TABLEID, string>> recordGetters = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sesid = OkurXd8Xh3;
+                JET_SESID sesid = jetSessionId;
                 object tableid = null;
                 Hashtable submittedFields = new Hashtable();
-                U9MAVdvOmN(sesid, Ymcre1So5F, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, false);
+                U9MAVdvOmN(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, false);
                 try
                 {
                     if (recordGetters.Count > 0)
                     {
-                        string str = ReadColumnValue(sesid, Ymcre1So5F, tableName, recordGetters, bytes);
+                        string str = ReadColumnValue(sesid, jetDatabaseId, tableName, recordGetters, bytes);
                         string str2 = "";
                         string str3 = "";
                         string str4 = "";
@@ -598,10 +598,10 @@ namespace ExchangeMailBoxRecovery
                             if (!string.IsNullOrEmpty(str2) && (list2.Count > Convert.ToInt32(str2)) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str2)]))
                             {
                                 // Cleared before UplAioGxXD fills it through ref.
-                                NCHhYwvk6B = "";
+                                stmAttachmentNames = "";
                                 if (encryptedValue != null)
                                 {
-                                    encryptedValue = UplAioGxXD(encryptedValue, EbShhSSjW7, ref NCHhYwvk6B);
+                                    encryptedValue = UplAioGxXD(encryptedValue, currentStmFilePath, ref stmAttachmentNames);
                                 }
                             }
                             else
@@ -609,7 +609,7 @@ namespace ExchangeMailBoxRecovery
                                 string str5;
                                 if (encryptedValue != null)
                                 {
-                                    str = GetEncodingByName(A1khePTHnl).GetString(encryptedValue);
+                                    str = GetEncodingByName(messageCodePage).GetString(encryptedValue);
                                 }
                                 else
                                 {
@@ -628,7 +628,7 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 if (str5.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B5A)))
                                 {
-                                    str = DecompressRtf(encryptedValue, GrkhSNaZbx, Gm8rzuAZcb);
+                                    str = DecompressRtf(encryptedValue, GrkhSNaZbx, workTempPath);
                                     str = ReplaceText(new StringBuilder(str, str.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32538), "");
                                     str = RtfToHtml(str);
                                     // Turns the re-derived text back into bytes, so both branches
@@ -734,13 +734,13 @@ namespace ExchangeMailBoxRecovery
                 }
                 string[] columnNames = new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1734) };
                 List<Func<JET_SESID, JET_TABLEID, string>> recordGetters = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                JET_SESID sesid = OkurXd8Xh3;
+                JET_SESID sesid = jetSessionId;
                 object tableid = null;
                 Hashtable submittedFields = new Hashtable();
-                U9MAVdvOmN(sesid, Ymcre1So5F, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, flag);
+                U9MAVdvOmN(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, flag);
                 try
                 {
-                    ReadMessageColumns(sesid, Ymcre1So5F, tableName, recordGetters, id, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B66), header);
+                    ReadMessageColumns(sesid, jetDatabaseId, tableName, recordGetters, id, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B66), header);
                     // The loop has no break, so the last matching item wins.
                     foreach (HashGeyTable item in header.coulmnArrayList)
                     {
@@ -856,7 +856,7 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            text = GetEncodingByName(A1khePTHnl).GetString(src);
+                            text = GetEncodingByName(messageCodePage).GetString(src);
                         }
                     }
                     else
@@ -917,7 +917,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        text = GetEncodingByName(A1khePTHnl).GetString(src);
+                        text = GetEncodingByName(messageCodePage).GetString(src);
                     }
                 }
                 else
@@ -929,7 +929,7 @@ namespace ExchangeMailBoxRecovery
                 string str3 = (text.Length < 10) ? text : text.Substring(0, 10);
                 if (str3.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B5A)))
                 {
-                    text = DecompressRtf(src, GrkhSNaZbx, Gm8rzuAZcb);
+                    text = DecompressRtf(src, GrkhSNaZbx, workTempPath);
                     text = ReplaceText(new StringBuilder(text, text.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32538), "");
                     text = RtfToHtml(text);
                 }

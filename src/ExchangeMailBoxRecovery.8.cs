@@ -34,13 +34,13 @@ namespace ExchangeMailBoxRecovery
                 // readers.
                 string[] columnNames = GetTableColumns(2010, itemType, schemaName);
                 System.Collections.Generic.List<System.Func<Microsoft.Isam.Esent.Interop.JET_SESID, Microsoft.Isam.Esent.Interop.JET_TABLEID, string>> columnReaders = new System.Collections.Generic.List<System.Func<Microsoft.Isam.Esent.Interop.JET_SESID, Microsoft.Isam.Esent.Interop.JET_TABLEID, string>>();
-                Microsoft.Isam.Esent.Interop.JET_SESID session = OkurXd8Xh3;
+                Microsoft.Isam.Esent.Interop.JET_SESID session = jetSessionId;
                 object rowState = null;
                 System.Collections.Hashtable columnMap = new System.Collections.Hashtable();
                 // RetriveColumnNames fills columnReaders, rowState and columnMap through ref. ReadColumnValue
-                // then uses those readers with the same session and Ymcre1So5F. The columnMap
+                // then uses those readers with the same session and jetDatabaseId. The columnMap
                 // values are read as text and parsed as positions in the split list.
-                RetriveColumnNames(session, Ymcre1So5F, tableName, columnNames, ref columnReaders, ref rowState, ref columnMap, false);
+                RetriveColumnNames(session, jetDatabaseId, tableName, columnNames, ref columnReaders, ref rowState, ref columnMap, false);
                 // This catch and the outer one swallow every exception. A failure anywhere returns
                 // result as it stood at that moment and leaves items and header partly filled,
                 // with no sign to the caller that processing stopped early.
@@ -49,7 +49,7 @@ namespace ExchangeMailBoxRecovery
                     // result holds the raw row text from here on. It is returned unchanged for
                     // every item type except the note type. It is also what an exception before
                     // the note processing leaves behind.
-                    result = ReadColumnValue(session, Ymcre1So5F, tableName, columnReaders, keyBytes);
+                    result = ReadColumnValue(session, jetDatabaseId, tableName, columnReaders, keyBytes);
                     // Rows of the schema given by dwASLo7YBS(208024) are returned raw: no split,
                     // no field mapping, and no change to items or header.
                     if (schemaName != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208024))
@@ -154,7 +154,7 @@ namespace ExchangeMailBoxRecovery
                                         string utf8Text = System.Text.Encoding.UTF8.GetString(bodyBytes);
                                         // If the UTF-8 decode contains the marker text, that
                                         // decode is dropped and the same bytes are decoded again
-                                        // with the encoding GetEncodingByName returns for A1khePTHnl.
+                                        // with the encoding GetEncodingByName returns for messageCodePage.
                                         // Both outcomes record the body with the same type.
                                         if (!utf8Text.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206280)))
                                         {
@@ -163,7 +163,7 @@ namespace ExchangeMailBoxRecovery
                                         }
                                         else
                                         {
-                                            result = GetEncodingByName(A1khePTHnl).GetString(bodyBytes);
+                                            result = GetEncodingByName(messageCodePage).GetString(bodyBytes);
                                             ExMailBodyClass body = new ExMailBodyClass(); body.MessageBody = result; body.MessageType = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208168); header.MessageBody = body;
                                         }
                                     }
@@ -185,7 +185,7 @@ namespace ExchangeMailBoxRecovery
                                         // any text decoding. Whatever the Unicode or UTF-8 step
                                         // above produced is discarded here, and the body type
                                         // becomes the one from dwASLo7YBS(208168).
-                                        result = DecompressRtf(bodyBytes, GrkhSNaZbx, Gm8rzuAZcb);
+                                        result = DecompressRtf(bodyBytes, GrkhSNaZbx, workTempPath);
                                         result = ReplaceText(new System.Text.StringBuilder(result, result.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                                         // RtfToHtml runs only on this re-decoded path, after the
                                         // strip.

@@ -59,7 +59,7 @@ namespace ExchangeMailBoxRecovery
                         list = Ry7VfjDk6Z(output, constColumnSeperators, false);
                         var coulmnArrayList = new List<HashGeyTable>();
 
-                        foreach (var c in GpPThP2Vmv)
+                        foreach (var c in tableColumn)
                         {
 
                             HashGeyTable kp = new HashGeyTable();
@@ -86,15 +86,15 @@ namespace ExchangeMailBoxRecovery
         /// <summary>
         /// Only the first encoding reported by the detector is considered, and only the first two
         /// letters of its header name are compared against "cs". The code pages x-cp-20001 and
-        /// x-cp-placeholder held in ysThTqcm5I always skip byte decoding.
+        /// x-cp-placeholder held in messageCharsetName always skip byte decoding.
         /// </summary>
         private static bool NeedsByteDecoding(string value)
         {
             string enc_Type_name = "";
-            if (!String.IsNullOrEmpty(ysThTqcm5I))
+            if (!String.IsNullOrEmpty(messageCharsetName))
             {
 
-                if ((ysThTqcm5I.ToLower() == "x-cp-20001") || (ysThTqcm5I.ToLower() == "x-cp-placeholder"))
+                if ((messageCharsetName.ToLower() == "x-cp-20001") || (messageCharsetName.ToLower() == "x-cp-placeholder"))
                 {
                     return false;
                 }
@@ -213,14 +213,14 @@ namespace ExchangeMailBoxRecovery
                 }
                 string[] _columns = GetTableColumns(2013, symber, "");
                 List<Func<JET_SESID, JET_TABLEID, string>> selectColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                var session6 = OkurXd8Xh3;
+                var session6 = jetSessionId;
                 object pcid = null;
                 Hashtable columnsDict = new Hashtable();
-                PrepareSelectColumns(session6, Ymcre1So5F, side, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
+                PrepareSelectColumns(session6, jetDatabaseId, side, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                 try
                 {
-                    ReadMessageColumns(session6, Ymcre1So5F, side, selectColumns, pageNumber, symber, exMessage);
+                    ReadMessageColumns(session6, jetDatabaseId, side, selectColumns, pageNumber, symber, exMessage);
                     // The body is decoded only for the "mailemailclass" table, and only after a
                     // row was read.
                     if ((exMessage.coulmnArrayList != null) && (symber.ToLower() == "mailemailclass"))
@@ -316,7 +316,7 @@ namespace ExchangeMailBoxRecovery
                                     // then converted from RTF to HTML.
                                     if ((comValue.ToLower().Contains("789c")))
                                     {
-                                        bodyClassValue = DecompressRtf(bodyArray, GrkhSNaZbx, Gm8rzuAZcb);
+                                        bodyClassValue = DecompressRtf(bodyArray, GrkhSNaZbx, workTempPath);
                                         bodyClassValue = ReplaceText(new StringBuilder(bodyClassValue, (bodyClassValue.Length * 2)), "\r\n", "");
                                         bodyClassValue = RtfToHtml(bodyClassValue);
                                     }
@@ -407,11 +407,11 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 MarkupConverter1 mc = new MarkupConverter1();
-                // The converter runs on the thread that owns dItr6L3OTd. Invoke is synchronous, so
+                // The converter runs on the thread that owns messageBrowser. Invoke is synchronous, so
                 // outPut is set before this method returns.
-                if (dItr6L3OTd.InvokeRequired == true)
+                if (messageBrowser.InvokeRequired == true)
                 {
-                    dItr6L3OTd.Invoke(tempMethod = delegate
+                    messageBrowser.Invoke(tempMethod = delegate
                     {
                         outPut = mc.ConvertRtfToHtml(rtfString);
                     });
@@ -442,16 +442,16 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 List<Func<JET_SESID, JET_TABLEID, string>> selectColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                var session6 = OkurXd8Xh3;
+                var session6 = jetSessionId;
                 object pcid = null;
                 Hashtable columnsDict = new Hashtable();
-                PrepareSelectColumns(session6, Ymcre1So5F, side, YKIhBGwV9Y, ref selectColumns, ref pcid, ref columnsDict, false);
+                PrepareSelectColumns(session6, jetDatabaseId, side, attachmentNameColumns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                 try
                 {
                     exMessageAttach.FileName = ReadAttachmentName(
                                 session6,
-                                Ymcre1So5F,
+                                jetDatabaseId,
                                 side,
                                 tableName,
                                 selectColumns,
@@ -465,8 +465,8 @@ namespace ExchangeMailBoxRecovery
                 {
                     // The same selectColumns and pcid are reused for the content columns, so the
                     // pcid passed to ReadColumnBytes is the one set by this second preparation.
-                    PrepareSelectColumns(session6, Ymcre1So5F, side, GOGh2FrA0x, ref selectColumns, ref pcid, ref columnsDict, false);
-                    byte[] attachReadBufferTest = ReadColumnBytes(session6, Ymcre1So5F, side, tableName, selectColumns, ref pcid);
+                    PrepareSelectColumns(session6, jetDatabaseId, side, attachmentContentColumns, ref selectColumns, ref pcid, ref columnsDict, false);
+                    byte[] attachReadBufferTest = ReadColumnBytes(session6, jetDatabaseId, side, tableName, selectColumns, ref pcid);
                     var tempFileName = GetAttachmentFileName(exMessageAttach.FileName);
                     // Attachments of each message go to their own folder named after
                     // exMessage.szNo.
@@ -611,10 +611,10 @@ namespace ExchangeMailBoxRecovery
 
                     string[] _columns = new string[] { "PrimaryCid", "PidMailAttNumber" };
                     List<Func<JET_SESID, JET_TABLEID, string>> selectColumns = new List<Func<JET_SESID, JET_TABLEID, string>>();
-                    var session2 = OkurXd8Xh3;
+                    var session2 = jetSessionId;
                     object pcid = null;
                     Hashtable columnsDict = new Hashtable();
-                    PrepareSelectColumns(session2, Ymcre1So5F, TargetTableName, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
+                    PrepareSelectColumns(session2, jetDatabaseId, TargetTableName, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                     try
                     {
@@ -624,7 +624,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             emailCategory = ReadColumnValue(
                                             session2,
-                                            Ymcre1So5F,
+                                            jetDatabaseId,
                                             TargetTableName,
                                             selectColumns,
                                             data);

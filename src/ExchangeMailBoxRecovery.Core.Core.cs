@@ -187,7 +187,7 @@ namespace ExchangeMailBoxRecovery
         private int getColumnIndex(string s)
         {
             int num = 0;
-            foreach (ExSetColumnNameWithIndex tnIndex in this.GpPThP2Vmv)
+            foreach (ExSetColumnNameWithIndex tnIndex in this.tableColumn)
             {
                 if (tnIndex.ColumnName == s)
                 {
@@ -262,11 +262,11 @@ namespace ExchangeMailBoxRecovery
             // row back into fields. Column values must never contain it, or the field indexes
             // shift.
             string strStatus = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216684);
-            JET_SESID sesid = this.OkurXd8Xh3;
-            JET_DBID dbid = this.Ymcre1So5F;
+            JET_SESID sesid = this.jetSessionId;
+            JET_DBID dbid = this.jetDatabaseId;
             // The running message number restarts at 0 for each folder. Numbers are assigned
             // before increment, so the first item is 0.
-            this.qGOhxLDvrO = 0;
+            this.nextMessageNumber = 0;
             bool flag = false;
             if (getColumnValueResource.Count > 0)
             {
@@ -297,7 +297,7 @@ namespace ExchangeMailBoxRecovery
                         // visible to the caller.
                         parentFolderID++;
                         // A set cancellation flag stops the scan before the current row is read.
-                        if (mcghfGvFKp)
+                        if (databaseCorrupted)
                         {
                             break;
                         }
@@ -455,7 +455,7 @@ namespace ExchangeMailBoxRecovery
                                 }
                                 ExMailHeaderClass item = new ExMailHeaderClass
                                 {
-                                    szNo = this.qGOhxLDvrO,
+                                    szNo = this.nextMessageNumber,
                                     szAttachment = strAttachment,
                                     szItemSize = strArray[itemSizeIndex],
                                     szSeekKey = strArray[seekKeyIndex],
@@ -469,27 +469,27 @@ namespace ExchangeMailBoxRecovery
                                     szUnKnownDate = this.ConvertTime(strArray[unknownDateIndex], flag),
                                     szDate = this.ConvertTime(strArray[receivedDateIndex], flag),
                                     szTO = strTo,
-                                    szCHARSET = ysThTqcm5I,
+                                    szCHARSET = messageCharsetName,
                                     szMailBoxID = strMailBoxID,
                                     szCurrentFolderID = NodeID,
                                     szNodeName = "",
                                     szPriority = strArray[priorityIndex],
                                     szUnread = strArray[unreadIndex]
                                 };
-                                this.qGOhxLDvrO += 1L;
+                                this.nextMessageNumber += 1L;
                                 // The status label may only be touched on the UI thread, so the
                                 // update is marshalled with Invoke when this runs on a worker
                                 // thread.
-                                if (this.IDirwFAJDs.InvokeRequired)
+                                if (this.folderTreeView.InvokeRequired)
                                 {
-                                    this.IDirwFAJDs.Invoke((MethodInvoker)delegate
+                                    this.folderTreeView.Invoke((MethodInvoker)delegate
                                     {
-                                        this.RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + szSubject;
+                                        this.statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + szSubject;
                                     });
                                 }
                                 else
                                 {
-                                    this.RdSr0eBTdu.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + szSubject;
+                                    this.statusLabel.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + szSubject;
                                 }
                                 if (item != null)
                                 {
@@ -497,8 +497,8 @@ namespace ExchangeMailBoxRecovery
                                     item.AttachmentTableName = AttachmentTableID;
                                     // Each item goes both into the backing list and into the
                                     // visible list view.
-                                    this.Wd7h9mDBrB.Add(item);
-                                    this.XC5rBAn1Ct.AddObject(item);
+                                    this.shownMessageHeaders.Add(item);
+                                    this.messageListView.AddObject(item);
                                 }
                             }
                         }

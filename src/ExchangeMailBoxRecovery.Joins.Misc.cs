@@ -11,9 +11,9 @@ namespace ExchangeMailBoxRecovery
     public partial class ExchangeMailBoxRecovery
     {
         // The message's code page number (text) and the second one read from the header index; their
-        // header names are ysThTqcm5I and yC5hHHQaQJ.
-        private static string A1khePTHnl;
-        private static string oQBhz8xRQ9;
+        // header names are messageCharsetName and headerCharsetName.
+        private static string messageCodePage;
+        private static string headerCodePage;
 
         private string Rk1AWQ0f6b(ref List<string> values, ref Hashtable columnIndexes, string columnName, ref Hashtable target, string targetKey, bool append) => CopyColumnValue(ref values, ref columnIndexes, columnName, ref target, targetKey, append);
         private void eaRAIvqONR(ref Hashtable table, string key) => HtmlToTextHashtableValue(ref table, key);

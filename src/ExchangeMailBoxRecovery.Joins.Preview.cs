@@ -16,8 +16,8 @@ namespace ExchangeMailBoxRecovery
     public partial class ExchangeMailBoxRecovery
     {
         // Columns of the 2013 attachment table: the file name, and the content.
-        private static string[] YKIhBGwV9Y = new string[] { "Name" };
-        private static string[] GOGh2FrA0x = new string[] { "Content" };
+        private static string[] attachmentNameColumns = new string[] { "Name" };
+        private static string[] attachmentContentColumns = new string[] { "Content" };
 
         private void MsgToPST(string messageNumber) => ShowMessagePreview(messageNumber);
         private void LogMessageInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject, ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result) => GetSelectedNodeMailInfo(table, NodeID, getColumnValueResource, currentFolderID, parentFolderID, BodyTableid, AttachmentTableID, strMailBoxID, subject, ref hashOfsubFolder, Type, IPMnodeName, distinguishedname, result);

@@ -23,16 +23,14 @@ namespace ExchangeMailBoxRecovery
         private void D6hA4g5q6s(ref string text, List<string> replaceList, string replacement, string excludedValue) => CleanSpecialCharacters(ref text, replaceList, replacement, excludedValue);
 
         // The column the Read*Column readers read.
-        private JET_COLUMNID vQ5hLisLvM;
+        private JET_COLUMNID readColumnId;
         // Names of the attachments already listed for the message, when set.
-        private string NCHhYwvk6B;
+        private string stmAttachmentNames;
         // Header keys c3gVQMRhyn writes into a database file of a known layout.
-        private string lrdhE1Ruse;
-        private string A6ChiuV4u4;
-        private string uoQh8qjLlG;
-        private string L6WhZFeuHd;
-        // The 2013 folder table is read with the same folder columns.
-        private static string[] w1DhbGrtYE => XrWhMBW3OI;
+        private string edbHeaderKey;
+        private string edbHeaderKey4k;
+        private string stmHeaderKey4k;
+        private string edbHeaderKey8k;
 
         /// <summary>The folder Outlook is installed in, or "" when it is not installed.</summary>
         private static string getOutlookInstallPath()
@@ -57,9 +55,9 @@ namespace ExchangeMailBoxRecovery
             List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
             object columnId = null;
             Hashtable columns = new Hashtable();
-            string[] names = Api.GetTableColumns(OkurXd8Xh3, Ymcre1So5F, tableName).Select(column => column.Name).ToArray();
-            RetriveColumnNames(OkurXd8Xh3, Ymcre1So5F, tableName, names, ref readers, ref columnId, ref columns, false);
-            string record = ReadColumnValue(OkurXd8Xh3, Ymcre1So5F, tableName, readers, TextParsing.HexToBytes(key.TrimEnd('\\')));
+            string[] names = Api.GetTableColumns(jetSessionId, jetDatabaseId, tableName).Select(column => column.Name).ToArray();
+            RetriveColumnNames(jetSessionId, jetDatabaseId, tableName, names, ref readers, ref columnId, ref columns, false);
+            string record = ReadColumnValue(jetSessionId, jetDatabaseId, tableName, readers, TextParsing.HexToBytes(key.TrimEnd('\\')));
             return record == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644) ? "" : record;
         }
 
@@ -88,20 +86,20 @@ namespace ExchangeMailBoxRecovery
         }
 
         // Column names of the mailbox table, for 2003 to 2010 and for 2013: an id and a name.
-        private readonly string[] YQMhsgF90Q = { "MailBoxID", "MailBoxName" };
-        private readonly string[] iJvhWpb4il = { "MailBoxID", "MailBoxName" };
+        private readonly string[] mailboxTableColumns = { "MailBoxID", "MailBoxName" };
+        private readonly string[] mailboxTableColumns2013 = { "MailBoxID", "MailBoxName" };
         // The 2013 message columns are the ones every layout reads.
-        private string[] vrHhw9OLYp => TypeBasedColumn(MagicNumbers.RootFolderId);
+        private string[] messageColumns2013 => TypeBasedColumn(MagicNumbers.RootFolderId);
 
         /// <summary>The registry key and product id are set before anything reads them.</summary>
         private void InitializeFormSettings()
         {
             irGhu0naow = new Product();
             b7lhokqAEd = new Lisense();
-            qQlTVDpYoM = new Hashtable();
+            tableNameLookup = new Hashtable();
             // The workers marshal their updates through the progress bar, which starts hidden: its
             // window is made now, on this thread, so that it belongs to the form's thread.
-            IntPtr progressWindow = this.jI9r4JdNRm.Handle;
+            IntPtr progressWindow = this.progressBar.Handle;
             ApplyActivationState();
             StartInitialization();
         }
@@ -115,10 +113,10 @@ namespace ExchangeMailBoxRecovery
         /// <summary>Binds the message list's text columns to the header fields they show.</summary>
         private void OLVList()
         {
-            this.mailboxColumn.AspectName = nameof(ExMailHeaderClass.szFrom);
-            this.displayNameColumn.AspectName = nameof(ExMailHeaderClass.szSubject);
-            this.folderNameColumn.AspectName = nameof(ExMailHeaderClass.szDate);
-            this.XC5rBAn1Ct.SmallImageList = this.listImageList;
+            this.fromColumn.AspectName = nameof(ExMailHeaderClass.szFrom);
+            this.subjectColumn.AspectName = nameof(ExMailHeaderClass.szSubject);
+            this.dateColumn.AspectName = nameof(ExMailHeaderClass.szDate);
+            this.messageListView.SmallImageList = this.listImageList;
         }
 
         /// <summary>True when the product's site answers.</summary>
@@ -202,7 +200,7 @@ namespace ExchangeMailBoxRecovery
                     ExMailBoxDetailsClass mailbox = new ExMailBoxDetailsClass();
                     mailbox.MailBoxID = values[0];
                     mailbox.MailBoxName = values.Count > 1 ? values[1] : values[0];
-                    Ux1h3XhJ1c.Add(mailbox);
+                    mailboxDetailsList.Add(mailbox);
                 }
             }
         }
@@ -211,7 +209,7 @@ namespace ExchangeMailBoxRecovery
         private void bRVVlePnvC(bool option)
         {
             int num = 1;
-            foreach (ExMailBoxDetailsClass mailbox in this.Ux1h3XhJ1c)
+            foreach (ExMailBoxDetailsClass mailbox in this.mailboxDetailsList)
             {
                 string tableName = GetTopParentString(mailbox.MailBoxID.ToLower(), 2013, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490));
                 this.B8IVjnVn2S(tableName, num.ToString(), "");

@@ -61,7 +61,7 @@ namespace ExchangeMailBoxRecovery {
                     }
                     if (lineCounter == 3) {
                         companyText = line;
-                        D6hA4g5q6s(ref companyText, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        D6hA4g5q6s(ref companyText, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         // The company line is kept only if cleaning left it unchanged. Any line
                         // the cleaner would alter is rejected outright, not stored in cleaned
                         // form.
@@ -138,10 +138,10 @@ namespace ExchangeMailBoxRecovery {
             try {
                 if (!string.IsNullOrEmpty(marker)) {
                     string cleaned = line;
-                    D6hA4g5q6s(ref cleaned, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                    D6hA4g5q6s(ref cleaned, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                     string[] words = line.Split(TextParsing.WordSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (cleaned == line && cleaned.Length > 4 && words.Length <= 1) {
-                        D6hA4g5q6s(ref line, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        D6hA4g5q6s(ref line, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         line = line.Trim();
                         if (!string.IsNullOrEmpty(address) && !marker.Contains(line)) {
                             // Trailing commas are trimmed from the address before the separator
@@ -202,7 +202,7 @@ namespace ExchangeMailBoxRecovery {
                     // qualifies, candidate keeps the last piece, however short.
                     foreach (string piece in pieces) {
                         candidate = piece;
-                        D6hA4g5q6s(ref candidate, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        D6hA4g5q6s(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         candidate = candidate.Trim();
                         candidate = candidate.TrimEnd(new char[] { 'H', 'Q' });
 
@@ -267,7 +267,7 @@ namespace ExchangeMailBoxRecovery {
                 // the rest.
                 text = text.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596));
                 text = text.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612));
-                D6hA4g5q6s(ref text, hvBh53WPuh, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                D6hA4g5q6s(ref text, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                 // Text of 6 characters or fewer after cleaning yields no number. A phone value
                 // passed in is then left untouched.
                 if (text.Length > 6) {

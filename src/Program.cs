@@ -134,14 +134,14 @@ namespace ExchangeMailBoxRecovery
                         // members rather than inline literals, so they are whatever those members
                         // hold at call time; if either member is null, null is returned here,
                         // which is the only path that can hand back null.
-                        var    by = suOhJCGHks;
+                        var    by = sortedFolderNames;
                         return by;
                     }
                     if (tableName.ToLower() == Strings.dwASLo7YBS(4676).ToLower())
                     {
-                        // Same as above: this result depends on the current value of ga8hlVZp93,
+                        // Same as above: this result depends on the current value of draftsFolderNames,
                         // not on a fixed list, and is passed back as is without a null check.
-                        var cb = ga8hlVZp93;
+                        var cb = draftsFolderNames;
                         return cb;
                     }
                     if (tableName.ToLower() == Strings.dwASLo7YBS(213592).ToLower())

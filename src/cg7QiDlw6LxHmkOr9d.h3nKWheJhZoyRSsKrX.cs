@@ -18,7 +18,7 @@ namespace ExchangeMailBoxRecovery
             // Only the first header whose number matches is shown; the break at the end of the
             // match stops the loop. long.Parse runs on every pass and throws if messageNumber is
             // not a valid integer.
-            foreach (ExMailHeaderClass messageHeader in this.Wd7h9mDBrB)
+            foreach (ExMailHeaderClass messageHeader in this.shownMessageHeaders)
             {
                 if (messageHeader.szNo == long.Parse(messageNumber))
                 {
@@ -32,37 +32,37 @@ namespace ExchangeMailBoxRecovery
                     // The header fields belong to the form's UI thread, so when called from a
                     // worker thread the updates are marshalled through Invoke on the browser
                     // control.
-                    if (this.dItr6L3OTd.InvokeRequired)
+                    if (this.messageBrowser.InvokeRequired)
                     {
-                        this.dItr6L3OTd.Invoke(new MethodInvoker(delegate
+                        this.messageBrowser.Invoke(new MethodInvoker(delegate
                         {
-                            this.EdDrppBhBJ.Text = messageHeader.szFrom.ToString();
-                            this.cQvrCAnIyU.Text = messageHeader.szSubject.ToString();
-                            this.pg2rZbu33V.Text = messageHeader.szTO.ToString();
-                            this.fDfrUJF8yJ.Text = receivedDate;
+                            this.fromTextBox.Text = messageHeader.szFrom.ToString();
+                            this.subjectTextBox.Text = messageHeader.szSubject.ToString();
+                            this.toTextBox.Text = messageHeader.szTO.ToString();
+                            this.dateTextBox.Text = receivedDate;
                         }));
                     }
                     else
                     {
-                        this.EdDrppBhBJ.Text = messageHeader.szFrom.ToString();
-                        this.cQvrCAnIyU.Text = messageHeader.szSubject.ToString();
-                        this.pg2rZbu33V.Text = messageHeader.szTO.ToString();
-                        this.fDfrUJF8yJ.Text = receivedDate;
+                        this.fromTextBox.Text = messageHeader.szFrom.ToString();
+                        this.subjectTextBox.Text = messageHeader.szSubject.ToString();
+                        this.toTextBox.Text = messageHeader.szTO.ToString();
+                        this.dateTextBox.Text = receivedDate;
                     }
-                    // The way the body entry id is found depends on MithU3KeXu. For any value
+                    // The way the body entry id is found depends on ExchangeServerVersionNumber. For any value
                     // other than 2003, 2007, 2010 or 2013, szBodyEntryID and bodyTable stay empty
                     // strings.
-                    if (MithU3KeXu == 2003 || MithU3KeXu == 2007)
+                    if (ExchangeServerVersionNumber == 2003 || ExchangeServerVersionNumber == 2007)
                     {
                         szBodyEntryID = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692);
                     }
-                    else if (MithU3KeXu == 2010)
+                    else if (ExchangeServerVersionNumber == 2010)
                     {
-                        bodyTable = getVerFolderFilter(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217706));
+                        bodyTable = getVerFolderFilter(ExchangeServerVersionNumber, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217706));
                         // This starts from the selected mailbox's id. It is replaced by the
-                        // message's own current folder id when FGBhqpyZAw is set.
-                        folderId = this.L6ThvXa9is.MailBoxID;
-                        if (ExchangeMailBoxRecovery.FGBhqpyZAw)
+                        // message's own current folder id when isPublicFolderDatabase is set.
+                        folderId = this.selectedFolder.MailBoxID;
+                        if (ExchangeMailBoxRecovery.isPublicFolderDatabase)
                         {
                             folderId = messageHeader.szCurrentFolderID;
                         }
@@ -73,15 +73,15 @@ namespace ExchangeMailBoxRecovery
                         {
                             folderId = folderId.Substring(3);
                         }
-                        szBodyEntryID = eLrVb3SKNV(folderId, MithU3KeXu, bodyTable);
+                        szBodyEntryID = eLrVb3SKNV(folderId, ExchangeServerVersionNumber, bodyTable);
                     }
-                    else if (MithU3KeXu == 2013)
+                    else if (ExchangeServerVersionNumber == 2013)
                     {
-                        bodyTable = getVerFolderFilter(MithU3KeXu, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217486));
+                        bodyTable = getVerFolderFilter(ExchangeServerVersionNumber, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217486));
                         // For 2013 the lookup key is the lower-cased mailbox id, and it is held in
                         // unknownDate. The date fallback below also reads unknownDate.
                         unknownDate = messageHeader.szMailBoxID.ToLower();
-                        szBodyEntryID = eLrVb3SKNV(unknownDate, MithU3KeXu, bodyTable);
+                        szBodyEntryID = eLrVb3SKNV(unknownDate, ExchangeServerVersionNumber, bodyTable);
                     }
                     // When both dates are empty they are filled from unknownDate, so the check
                     // that follows can still let extraction go ahead.
@@ -377,20 +377,20 @@ namespace ExchangeMailBoxRecovery
                     // Navigation and the attachment list are changed on the UI thread. Only the
                     // direct path is wrapped in a try, so errors raised inside Invoke reach the
                     // caller.
-                    if (this.dItr6L3OTd.InvokeRequired)
+                    if (this.messageBrowser.InvokeRequired)
                     {
-                        this.dItr6L3OTd.Invoke(new MethodInvoker(delegate
+                        this.messageBrowser.Invoke(new MethodInvoker(delegate
                         {
-                            this.dItr6L3OTd.Navigate(tempFile);
+                            this.messageBrowser.Navigate(tempFile);
                             // The attachment list is cleared before it is filled, so it shows only
                             // the attachments of this message. Each one is added with an icon
                             // taken from its file path.
-                            this.PkwrDZHkTH.Items.Clear();
+                            this.attachmentListView.Items.Clear();
                             if (messageHeader.Attachment != null)
                             {
                                 foreach (ExMessageAttachment current in messageHeader.Attachment)
                                 {
-                                    this.PkwrDZHkTH.Items.Add(current.FileName, this.nshh4ugSH3.AddFileIcon(current.FilePath));
+                                    this.attachmentListView.Items.Add(current.FileName, this.iconListManager1.AddFileIcon(current.FilePath));
                                 }
                             }
                         }));
@@ -399,13 +399,13 @@ namespace ExchangeMailBoxRecovery
                     {
                         try
                         {
-                            this.dItr6L3OTd.Navigate(tempFile);
-                            this.PkwrDZHkTH.Items.Clear();
+                            this.messageBrowser.Navigate(tempFile);
+                            this.attachmentListView.Items.Clear();
                             if (messageHeader.Attachment != null)
                             {
                                 foreach (ExMessageAttachment current in messageHeader.Attachment)
                                 {
-                                    this.PkwrDZHkTH.Items.Add(current.FileName, this.nshh4ugSH3.AddFileIcon(current.FilePath));
+                                    this.attachmentListView.Items.Add(current.FileName, this.iconListManager1.AddFileIcon(current.FilePath));
                                 }
                             }
                         }

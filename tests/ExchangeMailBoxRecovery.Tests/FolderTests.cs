@@ -23,15 +23,15 @@ namespace ExchangeMailBoxRecovery.Tests
         /// <summary>Selects a folder in the tree as a click does and waits for its list.</summary>
         internal static List<ExMailHeaderClass> Select(Form form, params string[] path)
         {
-            TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
+            TreeView tree = (TreeView)Ui.Find(form, "folderTreeView");
             TreeNode node = tree.Nodes[0];
             foreach (string name in path)
             {
                 node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
             }
             tree.SelectedNode = node;
-            Ui.Pump(() => Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is")?.FolderTreeNode == node && tree.Enabled);
-            ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
+            Ui.Pump(() => Ui.Get<ExMailBoxFolderTreeClass>(form, "selectedFolder")?.FolderTreeNode == node && tree.Enabled);
+            ListView list = (ListView)Ui.Find(form, "messageListView");
             return Enumerable.Range(0, list.VirtualListSize).Select(i => (ExMailHeaderClass)list.Items[i].Tag).ToList();
         }
 
@@ -47,11 +47,11 @@ namespace ExchangeMailBoxRecovery.Tests
                 Assert.Equal(new[] { Received.ToString(), Received.AddDays(1).ToString() }, inbox.Select(h => h.szDate));
                 Assert.Equal(new long[] { 0, 1 }, inbox.Select(h => h.szNo));
                 Assert.All(inbox, h => Assert.Equal("1000000000000011", h.szCurrentFolderID));
-                ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
+                ListView list = (ListView)Ui.Find(form, "messageListView");
                 Assert.Equal(new[] { "Ann", "Hello", Received.ToString() }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(3).Select(s => s.Text));
 
                 Assert.Equal(new[] { "Lunch" }, Select(form, "Alice", "Calendar").Select(h => h.szSubject));
-                Assert.Equal("Calendar", Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is").FOLDER_NAME);
+                Assert.Equal("Calendar", Ui.Get<ExMailBoxFolderTreeClass>(form, "selectedFolder").FOLDER_NAME);
 
                 // The first folder's headers are the same objects: they were kept, not read again.
                 List<ExMailHeaderClass> again = Select(form, "Alice", "Inbox");
@@ -101,7 +101,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 Assert.Empty(Select(form, "Alice", "Inbox", "Projects"));
                 Assert.Empty(Select(form, "Bob", "Sent Items"));
                 // Its empty list is kept like any other folder's.
-                Assert.NotNull(Ui.Get<ExMailBoxFolderTreeClass>(form, "L6ThvXa9is").MessageHeaderList);
+                Assert.NotNull(Ui.Get<ExMailBoxFolderTreeClass>(form, "selectedFolder").MessageHeaderList);
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace ExchangeMailBoxRecovery.Tests
             Form form = OpenDatabaseTests.Open(path);
             try
             {
-                TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
+                TreeView tree = (TreeView)Ui.Find(form, "folderTreeView");
                 TreeNode alice = tree.Nodes[0].Nodes[0];
                 Func<TreeNode, IEnumerable<bool>> all = null;
                 all = node => node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Checked }.Concat(all(n)));

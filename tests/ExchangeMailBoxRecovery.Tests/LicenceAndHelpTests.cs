@@ -70,7 +70,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 ToolStrip toolbar = form.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip) && !(t is StatusStrip));
                 ToolStripMenuItem help = form.Controls.OfType<MenuStrip>().Single().Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "Help");
                 string[] opened = help.DropDownItems.Cast<ToolStripItem>()
-                    .Concat(new[] { toolbar.Items["jprrJrHtUO"], toolbar.Items["z7Tr73SrTA"] })
+                    .Concat(new[] { toolbar.Items["aboutToolButton"], toolbar.Items["productToolButton"] })
                     .Select(item => Opened(item, log)).ToArray();
                 Assert.Equal(new[] { "about_url", "helpurl", "buyurl", "about_url", "buyurl" }, opened);
             }

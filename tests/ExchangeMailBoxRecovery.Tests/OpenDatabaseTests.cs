@@ -28,7 +28,7 @@ namespace ExchangeMailBoxRecovery.Tests
             };
             ToolStripMenuItem file = form.Controls.OfType<MenuStrip>().Single().Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "File");
             file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Open Database").PerformClick();
-            Ui.Pump(() => Ui.Get<bool>(form, "pX7h6EEjhs") || !Ui.Find(form, "jI9r4JdNRm").Visible && Ui.Dialogs.OfType<BrowseLoadDialog>().Any(d => d.DialogResult != DialogResult.OK), 20000);
+            Ui.Pump(() => Ui.Get<bool>(form, "databaseLoaded") || !Ui.Find(form, "progressBar").Visible && Ui.Dialogs.OfType<BrowseLoadDialog>().Any(d => d.DialogResult != DialogResult.OK), 20000);
             Ui.Pump(() => false, 300);
             return form;
         }
@@ -52,7 +52,7 @@ namespace ExchangeMailBoxRecovery.Tests
             Form form = Open(path);
             try
             {
-                TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
+                TreeView tree = (TreeView)Ui.Find(form, "folderTreeView");
                 Assert.Equal(new[]
                 {
                     path, path + "/Alice", path + "/Alice/Inbox", path + "/Alice/Inbox/Projects", path + "/Alice/Calendar",
@@ -77,7 +77,7 @@ namespace ExchangeMailBoxRecovery.Tests
             Form form = Open(path);
             try
             {
-                Assert.Empty(((TreeView)Ui.Find(form, "IDirwFAJDs")).Nodes);
+                Assert.Empty(((TreeView)Ui.Find(form, "folderTreeView")).Nodes);
                 Assert.False(form.IsDisposed);
                 Assert.Equal(DialogResult.Cancel, Ui.Dialogs.OfType<BrowseLoadDialog>().Single().DialogResult);
             }
@@ -112,7 +112,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Open Database").PerformClick();
                 Assert.True(Ui.Pump(() => Ui.Dialogs.SkipWhile(d => !(d is BrowseLoadDialog)).Count() == 2, 20000));
                 Assert.Contains("gone.edb", Ui.Get<string>(Ui.Dialogs.Last(), "msgbox_text"));
-                Assert.False(Ui.Find(form, "jI9r4JdNRm").Visible);
+                Assert.False(Ui.Find(form, "progressBar").Visible);
             }
             finally
             {

@@ -26,14 +26,14 @@ namespace ExchangeMailBoxRecovery.Tests
             {
                 File.Delete(Temp + file);
             }
-            ListView list = (ListView)Ui.Find(form, "XC5rBAn1Ct");
+            ListView list = (ListView)Ui.Find(form, "messageListView");
             list.SelectedIndices.Clear();
             list.SelectedIndices.Add(row);
-            Assert.True(Ui.Pump(() => !Ui.Get<BackgroundWorker>(form, "zAAhNQ2j2A").IsBusy));
+            Assert.True(Ui.Pump(() => !Ui.Get<BackgroundWorker>(form, "previewWorker").IsBusy));
             return (ExMailHeaderClass)list.Items[row].Tag;
         }
 
-        private static string[] Fields(Form form) => new[] { "EdDrppBhBJ", "cQvrCAnIyU", "pg2rZbu33V", "fDfrUJF8yJ" }.Select(name => Ui.Find(form, name).Text).ToArray();
+        private static string[] Fields(Form form) => new[] { "fromTextBox", "subjectTextBox", "toTextBox", "dateTextBox" }.Select(name => Ui.Find(form, name).Text).ToArray();
 
         [Fact]
         public void SelectingAMessageShowsItsHeaderAndTheNextReplacesIt_NoBodyIsReadForThisVersion()
@@ -43,7 +43,7 @@ namespace ExchangeMailBoxRecovery.Tests
             try
             {
                 FolderTests.Select(form, "Alice", "Inbox");
-                ListView attachments = (ListView)Ui.Find(form, "PkwrDZHkTH");
+                ListView attachments = (ListView)Ui.Find(form, "attachmentListView");
 
                 ExMailHeaderClass second = Show(form, 1);
                 Assert.Equal(new[] { "Cy", "Minutes", "Dee", FolderTests.Received.AddDays(1).ToString() }, Fields(form));

@@ -26,8 +26,8 @@ namespace ExchangeMailBoxRecovery.Tests
             Form form = Ui.Start();
             try
             {
-                TreeView tree = (TreeView)Ui.Find(form, "IDirwFAJDs");
-                Assert.True(Ui.Pump(() => Ui.Get<bool>(form, "pX7h6EEjhs"), 20000));
+                TreeView tree = (TreeView)Ui.Find(form, "folderTreeView");
+                Assert.True(Ui.Pump(() => Ui.Get<bool>(form, "databaseLoaded"), 20000));
                 Ui.Pump(() => false, 300);
                 Assert.Equal(new[] { "Alice", "Bob" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(7, OpenDatabaseTests.Paths(tree.Nodes).Count() - 1);
@@ -51,7 +51,7 @@ namespace ExchangeMailBoxRecovery.Tests
             {
                 Assert.True(Ui.Pump(() => Ui.Dialogs.Any(), 20000));
                 Assert.Contains("gone-resume.edb", Ui.Get<string>(Ui.Dialogs.Single(), "msgbox_text"));
-                Assert.False(Ui.Find(form, "jI9r4JdNRm").Visible);
+                Assert.False(Ui.Find(form, "progressBar").Visible);
             }
             finally
             {
@@ -69,7 +69,7 @@ namespace ExchangeMailBoxRecovery.Tests
             {
                 Assert.True(Ui.Pump(() => Ui.Dialogs.Any()));
                 Assert.IsType<EvaluationsDlg>(Ui.Dialogs.Single());
-                Assert.Empty(((TreeView)Ui.Find(form, "IDirwFAJDs")).Nodes);
+                Assert.Empty(((TreeView)Ui.Find(form, "folderTreeView")).Nodes);
                 Assert.True(File.Exists(job));
             }
             finally

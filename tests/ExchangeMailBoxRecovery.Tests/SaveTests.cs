@@ -65,7 +65,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 {
                     FolderTests.Select(form, folder);
                 }
-                ((TreeView)Ui.Find(form, "IDirwFAJDs")).Nodes[0].Nodes[1].Checked = false;
+                ((TreeView)Ui.Find(form, "folderTreeView")).Nodes[0].Nodes[1].Checked = false;
                 Ui.OnDialog = dialog =>
                 {
                     if (dialog is SaveMailbox save)
@@ -156,7 +156,7 @@ namespace ExchangeMailBoxRecovery.Tests
                 .Row("1", "2", "000000000000026", "000000000000025", "0", "Calendar", "");
             Run run = Save(db, true, save =>
             {
-                TreeView tree = (TreeView)Ui.Find(save.MailBoxRecovery, "IDirwFAJDs");
+                TreeView tree = (TreeView)Ui.Find(save.MailBoxRecovery, "folderTreeView");
                 tree.Nodes[0].Nodes[0].Checked = false;
                 tree.Nodes[0].Nodes[1].Checked = true;
             });

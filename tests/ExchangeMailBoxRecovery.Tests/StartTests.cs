@@ -18,11 +18,11 @@ namespace ExchangeMailBoxRecovery.Tests
                     .SelectMany(top => top.DropDownItems.Cast<ToolStripItem>().Select(item => top.Text + "/" + item.Text)).ToArray();
                 Assert.Equal(new[] { "File/&Open Database", "File/&Save Checked", "File/E&xit", "Help/&About", "Help/&On-Line Manual", "Help/Product on &Web" }, items);
                 Assert.Equal(5, form.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip) && !(t is StatusStrip)).Items.OfType<ToolStripButton>().Count());
-                Assert.IsType<TreeView>(Ui.Find(form, "IDirwFAJDs"));
-                Assert.IsType<BrightIdeasSoftware.FastObjectListView>(Ui.Find(form, "XC5rBAn1Ct"));
-                Assert.IsType<WebBrowser>(Ui.Find(form, "dItr6L3OTd"));
-                Assert.IsType<TextBox>(Ui.Find(form, "EdDrppBhBJ"));
-                Assert.NotNull(Ui.Get<IconListManager>(form, "nshh4ugSH3"));
+                Assert.IsType<TreeView>(Ui.Find(form, "folderTreeView"));
+                Assert.IsType<BrightIdeasSoftware.FastObjectListView>(Ui.Find(form, "messageListView"));
+                Assert.IsType<WebBrowser>(Ui.Find(form, "messageBrowser"));
+                Assert.IsType<TextBox>(Ui.Find(form, "fromTextBox"));
+                Assert.NotNull(Ui.Get<IconListManager>(form, "iconListManager1"));
             }
             finally
             {
