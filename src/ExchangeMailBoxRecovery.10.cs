@@ -406,7 +406,7 @@ namespace ExchangeMailBoxRecovery
             string attIDs = string.Empty;
             List<string> valuesAttachmentTable = new List<string>();
             List<ExMessageAttachment> attList = new List<ExMessageAttachment>();
-            valuesAttachmentTable = Ry7VfjDk6Z(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
+            valuesAttachmentTable = SplitOnSeparator(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
             ExMessageAttachment messageAttachment = null;
             try
             {
@@ -565,44 +565,44 @@ namespace ExchangeMailBoxRecovery
                 if (sVersion == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203228) || sVersion == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203240))
                 {
                     string bodyString = "";
-                    ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                    ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                     if (!string.IsNullOrEmpty(bodyString))
                     {
                         string bodyTableName = attachmentTableName2003;
-                        egXVckF6db(bodyString, bodyTableName, true, messageHeader);
+                        ExtractAttachmentsFromKeys(bodyString, bodyTableName, true, messageHeader);
                     }
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))
                     {
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554))
                         {
-                            ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                             messageHeader.JournalItems = itemTable;
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212216))
                         {
-                            ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212216), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212216), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                             messageHeader.TasksItems = itemTable;
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207718))
                         {
-                            ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207718), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207718), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                             messageHeader.CalendarItems = itemTable;
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213572))
                         {
-                            ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213572), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213572), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                             messageHeader.ContactItems = itemTable;
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213592))
                         {
-                            ExtractMessagePropertyData(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213592), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                            ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213592), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                             messageHeader.distlist = itemTable;
                         }
                     }
                 }
                 if (sVersion == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203432))
                 {
-                    h8TV4yKXuS(sVersion, sBodyTableName, sSeekKey, false, ref itemTable, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
+                    ExtractMessageBodyAndAttachments(sVersion, sBodyTableName, sSeekKey, false, ref itemTable, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))
                     {
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213554))
@@ -642,7 +642,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207718))
                         {
-                            iZAVKekbCd(sSeekKey, sBodyTableName, messageHeader.szSentDate, messageHeader.szDate, ref itemTable, messageHeader);
+                            ExtractCalendarItemData(sSeekKey, sBodyTableName, messageHeader.szSentDate, messageHeader.szDate, ref itemTable, messageHeader);
                         }
                         else if (itemType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213572))
                         {

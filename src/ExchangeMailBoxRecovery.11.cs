@@ -14,7 +14,7 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)] private void ExtractRecipientEntries(List<HashGeyTable> entries, ref Hashtable table, string key)
         {
             // Any exception, including an empty list (entries[0] throws), ends the whole method
-            // silently; nothing is passed on to fO6qgrk4d7 in that case.
+            // silently; nothing is passed on to FillFieldsFromFragments in that case.
             string text = string.Empty; try
             {
                 // The second entry's value is preferred whenever there are at least two; the first
@@ -30,7 +30,7 @@ namespace ExchangeMailBoxRecovery
 
                 // The StringBuilder is given twice the text length as capacity so replacements
                 // that grow the text do not force repeated reallocation.
-                text = rXGAvJu9mA(new StringBuilder(text, (text.Length * 2)), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                text = ReplaceText(new StringBuilder(text, (text.Length * 2)), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                 string[] lines = text.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 // Iterates over a copy of the line list, so the list itself is not enumerated
                 // while it is in use.
@@ -62,13 +62,13 @@ namespace ExchangeMailBoxRecovery
                                     // there, and trailing 'H' and 'Q' characters are stripped
                                     // first. If no piece qualifies, the last piece's cleaned value
                                     // is kept, even if it is short or empty.
-                                    name = part; D6hA4g5q6s(ref name, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); name = name.Trim(); name = name.TrimEnd('H', 'Q'); int qIndex = name.IndexOf('Q'); if (qIndex > 3) { name = name.Substring(0, qIndex); } if (name.Length > 2) { break; }
+                                    name = part; CleanSpecialCharacters(ref name, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); name = name.Trim(); name = name.TrimEnd('H', 'Q'); int qIndex = name.IndexOf('Q'); if (qIndex > 3) { name = name.Substring(0, qIndex); } if (name.Length > 2) { break; }
                                 }
                                 {
                                     // A name is dropped when the text before the first separator,
-                                    // trimmed of spaces and dots, passes rEqAgnPAy0. A separator
+                                    // trimmed of spaces and dots, passes IsEncodedText. A separator
                                     // at index 0 gives no prefix, so the name is kept.
-                                    bool skip = false; if (name.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)) >= 0) { int separatorIndex = name.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)); if (separatorIndex > 0) { string prefix = name.Substring(0, separatorIndex); if (rEqAgnPAy0(prefix.Trim().Trim('.'))) { skip = true; } } }; if (skip == false) { names.Add(name); }
+                                    bool skip = false; if (name.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)) >= 0) { int separatorIndex = name.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)); if (separatorIndex > 0) { string prefix = name.Substring(0, separatorIndex); if (IsEncodedText(prefix.Trim().Trim('.'))) { skip = true; } } }; if (skip == false) { names.Add(name); }
                                 }
                             }
                         }
@@ -76,7 +76,7 @@ namespace ExchangeMailBoxRecovery
                 }
 
                 // Names are handed over in line order, and duplicates are not removed here.
-                getpstdatamy1(names, ref table, key); names.Clear(); lineList.Clear();
+                FillFieldsFromFragments(names, ref table, key); names.Clear(); lineList.Clear();
             }
             catch { }
         }
@@ -97,7 +97,7 @@ namespace ExchangeMailBoxRecovery
             {
                 // The length check below measures the cleaned copy, but the marker search and the
                 // splitting use the raw text.
-                string work = ""; string marker = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412); string blockSeparator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842); work = text; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                string work = ""; string marker = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412); string blockSeparator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842); work = text; CleanSpecialCharacters(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                 if (work.Length > 10)
                 {
                     // With no marker in the text, the marker becomes empty. Every Contains(marker)
@@ -109,7 +109,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         string[] blocks = text.Split(new string[] { blockSeparator }, StringSplitOptions.None); for (int i = 0; i < blocks.Length; i++)
                         {
-                            work = blocks[i]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                            work = blocks[i]; CleanSpecialCharacters(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                                  (work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Length > 5 && work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Contains(marker))
                             {
                                 // Each level re-splits the raw block, not the cleaned copy, so the
@@ -117,11 +117,11 @@ namespace ExchangeMailBoxRecovery
                                 // further.
                                 work = blocks[i]; string[] segments = work.Split('\u0003'); for (int j = 0; j < segments.Length; j++)
                                 {
-                                    work = segments[j]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                    work = segments[j]; CleanSpecialCharacters(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                     {
                                         string[] pieces = segments[j].Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213850) }, StringSplitOptions.None); for (int k = 0; k < pieces.Length; k++)
                                         {
-                                            work = pieces[k]; D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                            work = pieces[k]; CleanSpecialCharacters(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                             {
                                                 // If the primary token separator does not occur, the
                                                 // lowercased piece is split by GetAddressSeparator's
@@ -138,7 +138,7 @@ namespace ExchangeMailBoxRecovery
                                                     // unchanged.
                                                     work = tokens[m]; if (trimToMarker) { position = work.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136)); if (position > 0) { work = work.Substring(position); } };
 
-                                                    D6hA4g5q6s(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
+                                                    CleanSpecialCharacters(ref work, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); work = work.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), ""); if (work.Length > 8 && work.Contains(marker))
                                                     {
                                                         // A candidate is appended only when it is not
                                                         // already one of the accumulated entries. Candidates
@@ -171,9 +171,9 @@ namespace ExchangeMailBoxRecovery
             {
                 // If fields[1] is blank and a third entry exists, the third is decoded instead.
                 string path = ""; if (string.IsNullOrEmpty(fields[1].ToString().Trim()) && fields.Length > 2)
-                { eDHAbKP1T6(fields[2], ref path, false); }
+                { DecodeText(fields[2], ref path, false); }
                 else
-                { eDHAbKP1T6(fields[1], ref path, false); } string cleanName = displayName.ToString(); D6hA4g5q6s(ref cleanName, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                { DecodeText(fields[1], ref path, false); } string cleanName = displayName.ToString(); CleanSpecialCharacters(ref cleanName, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                      (cleanName.Length < 3)
                 { cleanName = ""; }; resolvedName = cleanName; string pathText = path; char[] separators = new char[] { '\0' }; string[] pathParts = pathText.Split(separators, StringSplitOptions.RemoveEmptyEntries); if
                      (pathParts.Length >= 3)
@@ -182,7 +182,7 @@ namespace ExchangeMailBoxRecovery
                     // lacks the marker.
                     if (string.IsNullOrEmpty(displayName.ToString()) && displayName.ToString().Length < 2 || !displayName.ToString().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                     {
-                        string candidate = pathParts[pathParts.Length - 1].ToString(); D6hA4g5q6s(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                        string candidate = pathParts[pathParts.Length - 1].ToString(); CleanSpecialCharacters(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                              (!candidate.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                         {
                             // Walks backwards from the second-to-last piece to the first. A later
@@ -190,7 +190,7 @@ namespace ExchangeMailBoxRecovery
                             // the path wins.
                             for (int k = 2; k <= pathParts.Length; k++)
                             {
-                                string part = pathParts[pathParts.Length - k].ToString(); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                                string part = pathParts[pathParts.Length - k].ToString(); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                                  ((part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && part.Length >= 3)
                                 {
                                     // Four delimiters are tried in order, and only the first one
@@ -200,41 +200,41 @@ namespace ExchangeMailBoxRecovery
                                     int index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
                                     if (index >= 0)
                                     {
-                                        part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                        part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                     }
                                     else
                                     {
                                         index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
                                         if (index >= 0)
                                         {
-                                            part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                            part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                         }
                                         else
                                         {
                                             index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
                                             if (index >= 0)
                                             {
-                                                part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                             }
                                             else
                                             {
                                                 index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
                                                 if (index >= 0)
                                                 {
-                                                    part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                    part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                                 }
                                                 else if (candidate.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)))
                                                 {
                                                     // This branch splits the current candidate rather
                                                     // than the path piece, keeping what follows the last
                                                     // occurrence.
-                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.ToString().Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
+                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.ToString().Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
                                                 }
                                                 else if (part.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                                                 {
                                                     // Here the cleaned piece is taken whole, and only
                                                     // when the marker sits at index 3 or later.
-                                                    index = part.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)); if (index >= 3) { D6hA4g5q6s(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
+                                                    index = part.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)); if (index >= 3) { CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
                                                 }
                                             }
                                         }
@@ -248,7 +248,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     // An empty address is replaced by the second path piece (index 1), cleaned.
                     if (string.IsNullOrEmpty(address.ToString()) && address.ToString().Length < 2)
-                    { string firstPart = pathParts[1].ToString(); D6hA4g5q6s(ref firstPart, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
+                    { string firstPart = pathParts[1].ToString(); CleanSpecialCharacters(ref firstPart, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
                 }
             }
             catch { }

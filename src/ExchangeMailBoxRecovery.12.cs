@@ -138,7 +138,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                 ht.Clear();
                             }
-                            RetriveColumnNames(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
+                            BuildColumnReaders(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
 
                             strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, bSeekkey);
                         }
@@ -151,7 +151,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                 ht.Clear();
                             }
-                            RetriveColumnNames(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
+                            BuildColumnReaders(sid, dbid, tableName, szColumnid, ref lszColumn, ref columnidobject, ref ht, false);
                             byte[] ByteArrayAfterSerialize = TextParsing.HexToBytes(strValue);
                             strBufferData = mJet_GetMailBody(sid, dbid, tableName, lszColumn, ByteArrayAfterSerialize);
                         }
@@ -388,7 +388,7 @@ namespace ExchangeMailBoxRecovery
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string AnalyzingTNEFBody(string strText)
+        private static string DecodeMimeEncodedWord(string strText)
         {
             StringBuilder buffer = new StringBuilder();
             if (! strText.StartsWith("=?"))

@@ -15,8 +15,8 @@ namespace ExchangeMailBoxRecovery
         private void DecodeWithCharset(string encodedText, ref string decodedText)
         {
             byte[] bytes = Encoding.UTF8.GetBytes(encodedText);
-            Encoding encoding = this.cBdATRayh6(messageCodePage);
-            // The encoding is resolved before the emptiness check, so cBdATRayh6 also runs when
+            Encoding encoding = this.GetEncodingByName(messageCodePage);
+            // The encoding is resolved before the emptiness check, so GetEncodingByName also runs when
             // the field is empty.
             if (!encoding.HeaderName.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214830).ToLower()) && !string.IsNullOrEmpty(messageCodePage))
             {
@@ -96,7 +96,7 @@ namespace ExchangeMailBoxRecovery
                     // firstPart and secondPart share one line, joined by the string from 213884.
                     builder.AppendLine(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(215112) + firstPart + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) + secondPart);
                     builder.AppendLine(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(215146));
-                    this.uTVVYCBnTy(filePath, builder.ToString());
+                    this.WriteFileText(filePath, builder.ToString());
                 }
             }
             catch (Exception ex)
@@ -117,11 +117,11 @@ namespace ExchangeMailBoxRecovery
                     // forcedEncodingName takes priority over messageCodePage when it is set.
                     if (!string.IsNullOrEmpty(forcedEncodingName))
                     {
-                        encoding = this.cBdATRayh6(forcedEncodingName);
+                        encoding = this.GetEncodingByName(forcedEncodingName);
                     }
                     else
                     {
-                        encoding = this.cBdATRayh6(messageCodePage);
+                        encoding = this.GetEncodingByName(messageCodePage);
                     }
                     using (StreamReader streamReader = new StreamReader(filePath, encoding))
                     {
@@ -149,11 +149,11 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 // This runs before anything is written.
-                this.s3lVReuFSH(filePath);
+                IO_FileDelete(filePath);
                 string text = string.Empty;
-                this.aLlVH1IeFs(content, ref text);
+                ConvetStrToWrite(content, ref text);
                 // Writing always uses messageCodePage, even when reading would use forcedEncodingName.
-                Encoding encoding = this.cBdATRayh6(messageCodePage);
+                Encoding encoding = this.GetEncodingByName(messageCodePage);
                 // Passing false replaces any existing file content. A failure is shown in a
                 // message box.
                 using (StreamWriter streamWriter = new StreamWriter(filePath, false, encoding))

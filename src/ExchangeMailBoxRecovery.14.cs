@@ -39,20 +39,20 @@ namespace ExchangeMailBoxRecovery
                 JET_SESID sesid = jetSessionId;
                 object listPropertyRecordNumber = null;
                 Hashtable htPRRecordNumber = new Hashtable();
-                // RetriveColumnNames fills htPRRecordNumber with the index of each property
+                // BuildColumnReaders fills htPRRecordNumber with the index of each property
                 // column. ReadColumnValue then joins those columns into one string that
-                // Ry7VfjDk6Z breaks back apart. The indexes in the map therefore assume the same
+                // SplitOnSeparator breaks back apart. The indexes in the map therefore assume the same
                 // column order in both steps.
-                RetriveColumnNames(sesid, jetDatabaseId, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
+                BuildColumnReaders(sesid, jetDatabaseId, strTemp1, pPropertyColumns, ref columnReaders, ref listPropertyRecordNumber, ref htPRRecordNumber, false);
                 Content = ReadColumnValue(sesid, jetDatabaseId, strTemp1, columnReaders, bookmark);
                 List<string> values = new List<string>();
                 // From here on, values[i] is the text of column i. Every index looked up through
                 // htPRRecordNumber points into this list.
-                values = Ry7VfjDk6Z(Content, EncodedStrings.Get(207644), false);
+                values = SplitOnSeparator(Content, EncodedStrings.Get(207644), false);
                 if (object_type.ToLower() == EncodedStrings.Get(208040).ToLower())
                 {
                     // Only this branch re-maps property keys to value indexes before lookup. The
-                    // other branches rely on the map as RetriveColumnNames left it.
+                    // other branches rely on the map as BuildColumnReaders left it.
                     DecodeColumnValues(htPRRecordNumber, values);
                     bool isUnicode = false;
                     if (htPRRecordNumber[EncodedStrings.Get(208130)] != null)
@@ -69,10 +69,10 @@ namespace ExchangeMailBoxRecovery
                         if (!string.IsNullOrEmpty(Content))
                         {
                             string content = string.Empty;
-                            // CleanValue writes its result into the ref argument. content is
+                            // DecodeText writes its result into the ref argument. content is
                             // cleared right after each use so that text from one source never
                             // carries into the next.
-                            CleanValue(Content, ref content, true);
+                            DecodeText(Content, ref content, true);
                             Content = content;
                             content = string.Empty;
                             // The cleaned text is turned back into bytes so the HTML decoder can
@@ -96,14 +96,14 @@ namespace ExchangeMailBoxRecovery
                         if (!string.IsNullOrEmpty(Content))
                         {
                             string content = string.Empty;
-                            CleanValue(Content, ref content, true);
+                            DecodeText(Content, ref content, true);
                             Content = content;
                             content = string.Empty;
                             byte[] plain_text = TextParsing.HexToBytes(Content);
                             // This source is read as UTF-8 and then cleaned a second time, because
                             // decoding can produce characters that the first pass never saw.
                             string decodedText = System.Text.Encoding.UTF8.GetString(plain_text);
-                            CleanValue(decodedText, ref content, true);
+                            DecodeText(decodedText, ref content, true);
                             Content = content;
                             ExMailBodyClass body = new ExMailBodyClass();
                             body.MessageBody = Content;
@@ -125,7 +125,7 @@ namespace ExchangeMailBoxRecovery
                         if (!string.IsNullOrEmpty(Content))
                         {
                             string content = string.Empty;
-                            CleanValue(Content, ref content, true);
+                            DecodeText(Content, ref content, true);
                             Content = content;
                             content = string.Empty;
                             // Encoded bodies go through byte decoding; anything else goes through
@@ -142,7 +142,7 @@ namespace ExchangeMailBoxRecovery
                                     // stmAttachmentNames is passed by ref and is reset first, so
                                     // output from a previous record does not remain in it.
                                     stmAttachmentNames = "";
-                                    plain_text = UplAioGxXD(plain_text, currentStmFilePath, ref stmAttachmentNames);
+                                    plain_text = ReadStreamFileContent(plain_text, currentStmFilePath, ref stmAttachmentNames);
                                 }
                                 if (isUnicode)
                                 {
@@ -150,7 +150,7 @@ namespace ExchangeMailBoxRecovery
                                     // For example, 6 bytes give 3 characters, and an odd trailing
                                     // byte does not form a full character.
                                     Content = System.Text.Encoding.Unicode.GetString(plain_text);
-                                    CleanValue(Content, ref content, true);
+                                    DecodeText(Content, ref content, true);
                                     Content = content;
                                     content = string.Empty;
                                 }
@@ -208,7 +208,7 @@ namespace ExchangeMailBoxRecovery
                     Content = values[0];
                     Content = Content.Replace(EncodedStrings.Get(206136), "");
                     content = Content;
-                    CleanValue(Content, ref content, true);
+                    DecodeText(Content, ref content, true);
                     // CleanSpecialCharacters rewrites content in place through specialCharacters. Copying content
                     // into Content right after this captures the text before the final marker
                     // removal and trim, so the return value differs from the stored field.
@@ -225,98 +225,98 @@ namespace ExchangeMailBoxRecovery
                     // stores it in htAllMailsRecords under its second key. Several sources share
                     // one target, so the order of these calls is the order in which the sources
                     // are tried for that target.
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208200), ref htAllMailsRecords, EncodedStrings.Get(208214), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208236), ref htAllMailsRecords, EncodedStrings.Get(208250), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208274), ref htAllMailsRecords, EncodedStrings.Get(208288), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208310), ref htAllMailsRecords, EncodedStrings.Get(6042), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208324), ref htAllMailsRecords, EncodedStrings.Get(208338), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208360), ref htAllMailsRecords, EncodedStrings.Get(208374), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208400), ref htAllMailsRecords, EncodedStrings.Get(208414), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208428), ref htAllMailsRecords, EncodedStrings.Get(208442), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208458), ref htAllMailsRecords, EncodedStrings.Get(208472), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208496), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208526), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208554), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208568), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208582), ref htAllMailsRecords, EncodedStrings.Get(208596), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208622), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208636), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208496), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208526), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208650), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208664), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208694), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208708), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208722), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208736), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208750), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208764), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208778), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208792), ref htAllMailsRecords, EncodedStrings.Get(208806), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208834), ref htAllMailsRecords, EncodedStrings.Get(208848), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208880), ref htAllMailsRecords, EncodedStrings.Get(208894), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208928), ref htAllMailsRecords, EncodedStrings.Get(208942), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208952), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208984), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208998), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209012), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209026), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209040), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209054), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209068), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209082), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209096), ref htAllMailsRecords, EncodedStrings.Get(209110), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208998), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209012), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209026), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209160), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209174), ref htAllMailsRecords, EncodedStrings.Get(209188), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209218), ref htAllMailsRecords, EncodedStrings.Get(209188), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209232), ref htAllMailsRecords, EncodedStrings.Get(209246), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209278), ref htAllMailsRecords, EncodedStrings.Get(209246), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209292), ref htAllMailsRecords, EncodedStrings.Get(209306), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209350), ref htAllMailsRecords, EncodedStrings.Get(209306), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209364), ref htAllMailsRecords, EncodedStrings.Get(209378), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209414), ref htAllMailsRecords, EncodedStrings.Get(209428), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209450), ref htAllMailsRecords, EncodedStrings.Get(209464), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209488), ref htAllMailsRecords, EncodedStrings.Get(209502), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209516), ref htAllMailsRecords, EncodedStrings.Get(209530), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209550), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209054), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209590), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209604), ref htAllMailsRecords, EncodedStrings.Get(209618), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209640), ref htAllMailsRecords, EncodedStrings.Get(209654), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209678), ref htAllMailsRecords, EncodedStrings.Get(209692), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209728), ref htAllMailsRecords, EncodedStrings.Get(209742), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209770), ref htAllMailsRecords, EncodedStrings.Get(209742), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209784), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209824), ref htAllMailsRecords, EncodedStrings.Get(209840), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209864), ref htAllMailsRecords, EncodedStrings.Get(209840), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208200), ref htAllMailsRecords, EncodedStrings.Get(209880), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209902), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209940), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209954), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209968), ref htAllMailsRecords, EncodedStrings.Get(209982), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210000), ref htAllMailsRecords, EncodedStrings.Get(210010), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210030), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210044), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210058), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210072), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210086), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210100), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210114), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210128), ref htAllMailsRecords, EncodedStrings.Get(210142), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210180), ref htAllMailsRecords, EncodedStrings.Get(210194), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210232), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210268), ref htAllMailsRecords, EncodedStrings.Get(210282), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210316), ref htAllMailsRecords, EncodedStrings.Get(210330), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210354), ref htAllMailsRecords, EncodedStrings.Get(210368), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210392), ref htAllMailsRecords, EncodedStrings.Get(210406), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210432), ref htAllMailsRecords, EncodedStrings.Get(210446), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210468), ref htAllMailsRecords, EncodedStrings.Get(210482), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210508), ref htAllMailsRecords, EncodedStrings.Get(210522), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210554), ref htAllMailsRecords, EncodedStrings.Get(210568), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210584), ref htAllMailsRecords, EncodedStrings.Get(210598), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208200), ref htAllMailsRecords, EncodedStrings.Get(208214), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208236), ref htAllMailsRecords, EncodedStrings.Get(208250), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208274), ref htAllMailsRecords, EncodedStrings.Get(208288), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208310), ref htAllMailsRecords, EncodedStrings.Get(6042), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208324), ref htAllMailsRecords, EncodedStrings.Get(208338), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208360), ref htAllMailsRecords, EncodedStrings.Get(208374), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208400), ref htAllMailsRecords, EncodedStrings.Get(208414), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208428), ref htAllMailsRecords, EncodedStrings.Get(208442), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208458), ref htAllMailsRecords, EncodedStrings.Get(208472), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208496), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208526), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208554), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208568), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208582), ref htAllMailsRecords, EncodedStrings.Get(208596), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208622), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208636), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208496), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208526), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208650), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208664), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208694), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208708), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208722), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208736), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208750), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208764), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208778), ref htAllMailsRecords, EncodedStrings.Get(208540), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208792), ref htAllMailsRecords, EncodedStrings.Get(208806), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208834), ref htAllMailsRecords, EncodedStrings.Get(208848), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208880), ref htAllMailsRecords, EncodedStrings.Get(208894), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208928), ref htAllMailsRecords, EncodedStrings.Get(208942), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208952), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208984), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208998), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209012), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209026), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209040), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209054), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209068), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209082), ref htAllMailsRecords, EncodedStrings.Get(208966), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209096), ref htAllMailsRecords, EncodedStrings.Get(209110), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208998), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209012), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209026), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209160), ref htAllMailsRecords, EncodedStrings.Get(209126), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209174), ref htAllMailsRecords, EncodedStrings.Get(209188), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209218), ref htAllMailsRecords, EncodedStrings.Get(209188), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209232), ref htAllMailsRecords, EncodedStrings.Get(209246), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209278), ref htAllMailsRecords, EncodedStrings.Get(209246), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209292), ref htAllMailsRecords, EncodedStrings.Get(209306), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209350), ref htAllMailsRecords, EncodedStrings.Get(209306), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209364), ref htAllMailsRecords, EncodedStrings.Get(209378), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209414), ref htAllMailsRecords, EncodedStrings.Get(209428), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209450), ref htAllMailsRecords, EncodedStrings.Get(209464), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209488), ref htAllMailsRecords, EncodedStrings.Get(209502), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209516), ref htAllMailsRecords, EncodedStrings.Get(209530), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209550), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209054), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209590), ref htAllMailsRecords, EncodedStrings.Get(209564), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209604), ref htAllMailsRecords, EncodedStrings.Get(209618), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209640), ref htAllMailsRecords, EncodedStrings.Get(209654), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209678), ref htAllMailsRecords, EncodedStrings.Get(209692), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209728), ref htAllMailsRecords, EncodedStrings.Get(209742), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209770), ref htAllMailsRecords, EncodedStrings.Get(209742), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209784), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209824), ref htAllMailsRecords, EncodedStrings.Get(209840), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209864), ref htAllMailsRecords, EncodedStrings.Get(209840), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208200), ref htAllMailsRecords, EncodedStrings.Get(209880), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209902), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209940), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209954), ref htAllMailsRecords, EncodedStrings.Get(209916), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209968), ref htAllMailsRecords, EncodedStrings.Get(209982), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210000), ref htAllMailsRecords, EncodedStrings.Get(210010), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210030), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210044), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210058), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210072), ref htAllMailsRecords, EncodedStrings.Get(208510), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210086), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210100), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210114), ref htAllMailsRecords, EncodedStrings.Get(208678), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210128), ref htAllMailsRecords, EncodedStrings.Get(210142), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210180), ref htAllMailsRecords, EncodedStrings.Get(210194), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210232), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210268), ref htAllMailsRecords, EncodedStrings.Get(210282), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210316), ref htAllMailsRecords, EncodedStrings.Get(210330), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210354), ref htAllMailsRecords, EncodedStrings.Get(210368), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210392), ref htAllMailsRecords, EncodedStrings.Get(210406), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210432), ref htAllMailsRecords, EncodedStrings.Get(210446), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210468), ref htAllMailsRecords, EncodedStrings.Get(210482), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210508), ref htAllMailsRecords, EncodedStrings.Get(210522), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210554), ref htAllMailsRecords, EncodedStrings.Get(210568), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210584), ref htAllMailsRecords, EncodedStrings.Get(210598), false);
                     bool hasValue = false;
                     // The fallback below runs only when this target is missing or has an empty
                     // value after the list above.
@@ -332,45 +332,45 @@ namespace ExchangeMailBoxRecovery
                     {
                         // These retries pass true as the last argument, unlike every other call in
                         // this branch, and all of them target the same field.
-                        ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209728), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
-                        ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209678), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
-                        ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209640), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
-                        ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210624), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
-                        ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209604), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
+                        CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209728), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
+                        CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209678), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
+                        CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209640), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
+                        CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210624), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
+                        CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209604), ref htAllMailsRecords, EncodedStrings.Get(208966), true);
                     }
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210638), ref htAllMailsRecords, EncodedStrings.Get(210652), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210638), ref htAllMailsRecords, EncodedStrings.Get(210652), false);
                     // Each target field is cleaned once its sources have been read. Some fields
                     // are cleaned again after later steps change them.
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208966));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210652));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208966));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208250));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208288));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(6042));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208374));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208414));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208442));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208806));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208848));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208472));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(208942));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210680));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209126));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209188));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209246));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209306));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209378));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209428));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209464));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209502));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209530));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209564));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209618));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210694));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209692));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209742));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209798));
-                    // The address trimming runs after CleanRecordField so that it works on text
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208966));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210652));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208966));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208250));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208288));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(6042));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208374));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208414));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208442));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208806));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208848));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208472));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208942));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210680));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209126));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209188));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209246));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209306));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209378));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209428));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209464));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209502));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209530));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209564));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209618));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210694));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209692));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209742));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209798));
+                    // The address trimming runs after DecodeTextHashtableValue so that it works on text
                     // that has already been cleaned.
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(210680)))
                     {
@@ -388,12 +388,12 @@ namespace ExchangeMailBoxRecovery
                     }
                     // These fields are finalized only after all cleaning and trimming above, so
                     // the final step sees their settled text.
-                    FinalizeRecordField(ref htAllMailsRecords, EncodedStrings.Get(208806));
-                    FinalizeRecordField(ref htAllMailsRecords, EncodedStrings.Get(208848));
-                    FinalizeRecordField(ref htAllMailsRecords, EncodedStrings.Get(208472));
-                    FinalizeRecordField(ref htAllMailsRecords, EncodedStrings.Get(208942));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210732));
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(209110));
+                    DecodeHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208806));
+                    DecodeHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208848));
+                    DecodeHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208472));
+                    DecodeHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(208942));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210732));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(209110));
                 }
                 else if (object_type.ToLower() == EncodedStrings.Get(207718).ToLower())
                 {
@@ -404,266 +404,266 @@ namespace ExchangeMailBoxRecovery
                     // Each field in this branch is filled by a chain of sources. The next source
                     // is tried only while the previous call returned null or empty, so the first
                     // non-empty source wins. Keep the order when adding sources.
-                    value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210756), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                    value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210756), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210790), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210790), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210804), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210804), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210818), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210818), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210832), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210832), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210846), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210846), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210860), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210860), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210874), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210874), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210888), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210888), ref htAllMailsRecords, EncodedStrings.Get(210770), false);
                     }
                     // The field is cleaned once, after its whole chain has run, no matter which
                     // source supplied it.
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210770));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210770));
                     // This chain fills the submit time field, which is parsed and converted
                     // further down.
-                    value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210902), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                    value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210902), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210936), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210936), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210950), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210950), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210978), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210978), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210992), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210992), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211006), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211006), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211020), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211020), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211034), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211034), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211048), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211048), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211062), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211062), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211076), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211076), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211090), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211090), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211104), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211104), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211118), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211118), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211132), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211132), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211062), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211062), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211146), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211146), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211160), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211160), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211174), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211174), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211188), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211188), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211202), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211202), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211216), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211216), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211230), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211230), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211244), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211244), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211258), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211258), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211272), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211272), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211286), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211286), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211300), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211300), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211314), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211314), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211328), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211328), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     // This chain fills the received time field, which is parsed and converted
                     // further down.
-                    value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211342), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                    value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211342), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211372), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211372), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211386), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211386), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211400), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211400), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211414), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211414), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211428), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211428), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211442), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211442), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211456), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211456), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211470), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211470), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211484), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211484), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211498), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211498), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211512), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211512), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211526), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211526), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211020), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211020), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211540), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211540), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211554), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211554), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211568), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211568), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211582), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211582), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211596), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211596), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211610), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211610), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211624), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211624), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211638), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211638), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211652), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211652), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211666), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211666), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
                     if (string.IsNullOrEmpty(value8000E))
                     {
-                        value8000E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211680), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
+                        value8000E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211680), ref htAllMailsRecords, EncodedStrings.Get(211352), false);
                     }
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211694), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210248));
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211694), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210248));
                     // The locals are reset here, so the first lookup in each of the chains below
                     // always runs. The values read above stay only in htAllMailsRecords.
                     value8001047 = "";
@@ -674,118 +674,118 @@ namespace ExchangeMailBoxRecovery
                     value7001B = string.Empty;
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211710), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211710), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211748), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211748), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211762), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211762), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211776), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211776), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211790), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211790), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
                     if (string.IsNullOrEmpty(value7301F))
                     {
-                        value7301F = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211804), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
+                        value7301F = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211804), ref htAllMailsRecords, EncodedStrings.Get(211724), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(211724));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(211724));
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211818), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
-                    }
-                    if (string.IsNullOrEmpty(value73038))
-                    {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211868), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211818), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211882), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211868), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211896), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211882), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211910), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211896), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
                     }
                     if (string.IsNullOrEmpty(value73038))
                     {
-                        value73038 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211924), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211910), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(211832));
+                    if (string.IsNullOrEmpty(value73038))
+                    {
+                        value73038 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211924), ref htAllMailsRecords, EncodedStrings.Get(211832), false);
+                    }
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(211832));
                     // value7001A is later taken from the stored field rather than from these
                     // returns, and it is passed to every date conversion in this branch.
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211938), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211938), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211974), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211974), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211988), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211988), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212002), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212002), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212016), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212016), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001A))
                     {
-                        value7001A = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212030), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
+                        value7001A = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212030), ref htAllMailsRecords, EncodedStrings.Get(211952), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212044), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212044), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212058), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212058), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212072), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212072), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212086), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212086), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212100), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212100), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212114), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212114), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212128), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212128), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212142), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212142), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
                     if (string.IsNullOrEmpty(value7001B))
                     {
-                        value7001B = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212156), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
+                        value7001B = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212156), ref htAllMailsRecords, EncodedStrings.Get(209798), false);
                     }
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212170), ref htAllMailsRecords, EncodedStrings.Get(212184), false);
-                    ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212202), ref htAllMailsRecords, EncodedStrings.Get(212184), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212170), ref htAllMailsRecords, EncodedStrings.Get(212184), false);
+                    CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212202), ref htAllMailsRecords, EncodedStrings.Get(212184), false);
                     // A missing field gives an empty value7001A, which the conversions below then
                     // receive.
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(211952)))
@@ -796,7 +796,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         value7001A = "";
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(211952));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(211952));
                     long submitTime = 0;
                     long receivedTime = 0;
                     // Non-numeric or empty received text parses as 0, so an unreadable value and a
@@ -857,15 +857,15 @@ namespace ExchangeMailBoxRecovery
                         htAllMailsRecords[EncodedStrings.Get(210912)] = receivedTime.ToString();
                         htAllMailsRecords[EncodedStrings.Get(211352)] = submitTime.ToString();
                     }
-                    // Only values that IsRawDateValue accepts are converted. Anything else is
+                    // Only values that IsAllDigits accepts are converted. Anything else is
                     // stored back unchanged.
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(211352)))
                     {
                         value80001006 = htAllMailsRecords[EncodedStrings.Get(211352)].ToString();
                         value8001047 = htAllMailsRecords[EncodedStrings.Get(211352)].ToString();
-                        if (IsRawDateValue(value8001047))
+                        if (IsAllDigits(value8001047))
                         {
-                            value8001047 = ConvertDateValue(value8001047, value7001A);
+                            value8001047 = FileTimeToString(value8001047, value7001A);
                         }
                         htAllMailsRecords[EncodedStrings.Get(211352)] = value8001047;
                     }
@@ -874,9 +874,9 @@ namespace ExchangeMailBoxRecovery
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(210912)))
                     {
                         value80001016 = htAllMailsRecords[EncodedStrings.Get(210912)].ToString();
-                        if (IsRawDateValue(value80001016))
+                        if (IsAllDigits(value80001016))
                         {
-                            value80001016 = ConvertDateValue(value80001016, value7001A);
+                            value80001016 = FileTimeToString(value80001016, value7001A);
                         }
                         htAllMailsRecords[EncodedStrings.Get(210912)] = value80001016;
                     }
@@ -886,9 +886,9 @@ namespace ExchangeMailBoxRecovery
                         // still holds the stored text of the received field. That text is
                         // converted here, not the converted copy.
                         value80001016 = value80001006;
-                        if (!string.IsNullOrEmpty(value80001016) && IsRawDateValue(value80001016))
+                        if (!string.IsNullOrEmpty(value80001016) && IsAllDigits(value80001016))
                         {
-                            value80001016 = ConvertDateValue(value80001016, value7001A);
+                            value80001016 = FileTimeToString(value80001016, value7001A);
                             try
                             {
                                 DateTime dateTime = Convert.ToDateTime(value80001016);
@@ -912,255 +912,255 @@ namespace ExchangeMailBoxRecovery
                     // The task branch fills its fields with the same first-non-empty chains as the
                     // branch above. Several source keys appear in more than one chain, so one
                     // property can fill several fields.
-                    value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212230), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                    value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212230), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212266), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212266), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212280), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212280), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212294), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212294), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212308), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212308), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212322), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212322), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212336), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212336), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212350), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212350), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212364), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212364), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211090), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211090), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211554), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211554), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212378), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212378), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212392), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212392), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     if (string.IsNullOrEmpty(value8000D))
                     {
-                        value8000D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212406), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
+                        value8000D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212406), ref htAllMailsRecords, EncodedStrings.Get(210912), false);
                     }
                     // This chain's target field is one of the four date fields converted at the
                     // end of this branch.
-                    value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212420), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                    value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212420), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212452), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212452), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212466), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212466), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212480), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212480), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211610), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211610), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212494), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212494), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212508), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212508), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212522), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212522), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211160), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211160), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212536), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212536), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212550), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212550), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212406), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212406), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     if (string.IsNullOrEmpty(value8005E))
                     {
-                        value8005E = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212564), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
+                        value8005E = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212564), ref htAllMailsRecords, EncodedStrings.Get(215212), false);
                     }
                     string content = string.Empty;
-                    content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212578), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                    content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212578), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212606), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212606), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(208310), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(208310), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212620), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212620), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(215246), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(215246), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(215260), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(215260), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
                     if (string.IsNullOrEmpty(content))
                     {
-                        content = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209784), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
+                        content = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209784), ref htAllMailsRecords, EncodedStrings.Get(215232), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(212592));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(212592));
                     // content3, content4, dateValue, linkedValue, value8007C and value8004D all
                     // start empty, so the first lookup in each of their chains always runs.
                     string content3 = string.Empty;
                     if (string.IsNullOrEmpty(content3))
                     {
-                        content3 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210000), ref htAllMailsRecords, EncodedStrings.Get(4766), false);
+                        content3 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210000), ref htAllMailsRecords, EncodedStrings.Get(4766), false);
                     }
                     if (string.IsNullOrEmpty(content3))
                     {
-                        content3 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212652), ref htAllMailsRecords, EncodedStrings.Get(4766), false);
+                        content3 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212652), ref htAllMailsRecords, EncodedStrings.Get(4766), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(4766));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(4766));
                     string content4 = string.Empty;
                     string linkedValue = string.Empty;
                     string dateValue = string.Empty;
                     string value8007C = string.Empty;
                     if (string.IsNullOrEmpty(content4))
                     {
-                        content4 = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212666), ref htAllMailsRecords, EncodedStrings.Get(215274), false);
+                        content4 = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212666), ref htAllMailsRecords, EncodedStrings.Get(215274), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(215274));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(215274));
                     string value8004D = string.Empty;
                     if (string.IsNullOrEmpty(value8004D))
                     {
-                        value8004D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212700), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
+                        value8004D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212700), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
                     }
                     if (string.IsNullOrEmpty(value8004D))
                     {
-                        value8004D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212744), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
+                        value8004D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212744), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
                     }
                     if (string.IsNullOrEmpty(value8004D))
                     {
-                        value8004D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212364), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
+                        value8004D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212364), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
                     }
                     if (string.IsNullOrEmpty(value8004D))
                     {
-                        value8004D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212758), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
+                        value8004D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212758), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
                     }
                     if (string.IsNullOrEmpty(value8004D))
                     {
-                        value8004D = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212772), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
+                        value8004D = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212772), ref htAllMailsRecords, EncodedStrings.Get(215294), false);
                     }
                     if (string.IsNullOrEmpty(dateValue))
                     {
-                        dateValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
+                        dateValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210964), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
                     }
                     if (string.IsNullOrEmpty(dateValue))
                     {
-                        dateValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212466), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
+                        dateValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212466), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
                     }
                     if (string.IsNullOrEmpty(dateValue))
                     {
-                        dateValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211174), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
+                        dateValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211174), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
                     }
                     if (string.IsNullOrEmpty(dateValue))
                     {
-                        dateValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212816), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
+                        dateValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212816), ref htAllMailsRecords, EncodedStrings.Get(215326), false);
                     }
                     // This fills the same target field as the single read near the end of the
                     // previous branch, but here four sources are tried in turn.
                     if (string.IsNullOrEmpty(linkedValue))
                     {
-                        linkedValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(210232), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                        linkedValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(210232), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
                     }
                     if (string.IsNullOrEmpty(linkedValue))
                     {
-                        linkedValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(209824), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                        linkedValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(209824), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
                     }
                     if (string.IsNullOrEmpty(linkedValue))
                     {
-                        linkedValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(211694), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                        linkedValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(211694), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
                     }
                     if (string.IsNullOrEmpty(linkedValue))
                     {
-                        linkedValue = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212850), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
+                        linkedValue = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212850), ref htAllMailsRecords, EncodedStrings.Get(210248), false);
                     }
-                    CleanRecordField(ref htAllMailsRecords, EncodedStrings.Get(210248));
+                    DecodeTextHashtableValue(ref htAllMailsRecords, EncodedStrings.Get(210248));
                     // This chain fills the progress field that decides which status entries are
                     // added below.
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212866), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212866), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212900), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212900), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212914), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212914), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212928), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212928), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212942), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212942), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212956), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212956), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212970), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212970), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212984), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212984), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     if (string.IsNullOrEmpty(value8007C))
                     {
-                        value8007C = ReadProperty(ref values, ref htPRRecordNumber, EncodedStrings.Get(212996), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
+                        value8007C = CopyColumnValue(ref values, ref htPRRecordNumber, EncodedStrings.Get(212996), ref htAllMailsRecords, EncodedStrings.Get(215356), false);
                     }
                     // The status entries below are written with Add, not with the indexer. Each
                     // one is added exactly once on every path that completes.
@@ -1201,43 +1201,43 @@ namespace ExchangeMailBoxRecovery
                         htAllMailsRecords.Add(EncodedStrings.Get(1862), EncodedStrings.Get(213042));
                         htAllMailsRecords.Add(EncodedStrings.Get(215386), EncodedStrings.Get(213036));
                     }
-                    // Each of the four date fields is converted only if IsRawDateValue accepts it,
+                    // Each of the four date fields is converted only if IsAllDigits accepts it,
                     // and with an empty second argument, unlike the branch above. Fields that are
                     // already readable are written back unchanged.
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(215212)))
                     {
                         htAllMailsRecords[EncodedStrings.Get(215212)].ToString();
                         string timeValue = htAllMailsRecords[EncodedStrings.Get(215212)].ToString();
-                        if (IsRawDateValue(timeValue))
+                        if (IsAllDigits(timeValue))
                         {
-                            timeValue = ConvertDateValue(timeValue, "");
+                            timeValue = FileTimeToString(timeValue, "");
                         }
                         htAllMailsRecords[EncodedStrings.Get(215212)] = timeValue;
                     }
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(210912)))
                     {
                         string timeValue = htAllMailsRecords[EncodedStrings.Get(210912)].ToString();
-                        if (IsRawDateValue(timeValue))
+                        if (IsAllDigits(timeValue))
                         {
-                            timeValue = ConvertDateValue(timeValue, "");
+                            timeValue = FileTimeToString(timeValue, "");
                         }
                         htAllMailsRecords[EncodedStrings.Get(210912)] = timeValue;
                     }
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(215294)))
                     {
                         string timeValue = htAllMailsRecords[EncodedStrings.Get(215294)].ToString();
-                        if (IsRawDateValue(timeValue))
+                        if (IsAllDigits(timeValue))
                         {
-                            timeValue = ConvertDateValue(timeValue, "");
+                            timeValue = FileTimeToString(timeValue, "");
                         }
                         htAllMailsRecords[EncodedStrings.Get(215294)] = timeValue;
                     }
                     if (htAllMailsRecords.ContainsKey(EncodedStrings.Get(215326)))
                     {
                         string timeValue = htAllMailsRecords[EncodedStrings.Get(215326)].ToString();
-                        if (IsRawDateValue(timeValue))
+                        if (IsAllDigits(timeValue))
                         {
-                            timeValue = ConvertDateValue(timeValue, "");
+                            timeValue = FileTimeToString(timeValue, "");
                         }
                         htAllMailsRecords[EncodedStrings.Get(215326)] = timeValue;
                     }

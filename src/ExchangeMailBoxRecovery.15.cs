@@ -30,7 +30,7 @@ namespace ExchangeMailBoxRecovery
 				List<Func<JET_SESID, JET_TABLEID, string>> list = new List<Func<JET_SESID, JET_TABLEID, string>>();
 				object state = null;
 				Hashtable values = new Hashtable();
-				this.RetriveColumnNames(this.jetSessionId, this.jetDatabaseId, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
+				this.BuildColumnReaders(this.jetSessionId, this.jetDatabaseId, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
 				string text2 = "";
 				text = text2;
 			}
@@ -132,7 +132,7 @@ namespace ExchangeMailBoxRecovery
 						int.Parse(text3, NumberStyles.HexNumber);
 						string text5 = string.Empty;
 						text5 = GetTopParentString(text2, 2010, "MBXPR06A001");
-						this.B8IVjnVn2S(text5, text, "");
+						this.ReadFolderTable(text5, text, "");
 					}
 				}
 			}
@@ -614,7 +614,7 @@ namespace ExchangeMailBoxRecovery
 													{
 														break;
 													}
-													text5 = this.nx7VGgoJvv(text5, "");
+													text5 = ReadMailAddress(text5, "");
 													from = from + "/" + text5;
 												}
 											}
@@ -628,7 +628,7 @@ namespace ExchangeMailBoxRecovery
 											// Held separately and used for From only if no
 											// ordinary From line is found.
 											text = text3.Replace("else:From:", "").Trim();
-											text = this.nx7VGgoJvv(text, "");
+											text = ReadMailAddress(text, "");
 										}
 									}
 									else if (text3.ToLower().Contains("subject:"))
@@ -637,7 +637,7 @@ namespace ExchangeMailBoxRecovery
 										if (text7.ToLower() == "subject:" && string.IsNullOrEmpty(subject))
 										{
 											subject = text3.Replace("Subject:", "").Trim();
-											subject = this.nx7VGgoJvv(subject, "");
+											subject = ReadMailAddress(subject, "");
 											if (array.Length > num3 + 1)
 											{
 												int num6 = 0;
@@ -660,7 +660,7 @@ namespace ExchangeMailBoxRecovery
 													{
 														break;
 													}
-													text8 = this.nx7VGgoJvv(text8, "");
+													text8 = ReadMailAddress(text8, "");
 													subject = subject + "/" + text8;
 												}
 											}
@@ -672,7 +672,7 @@ namespace ExchangeMailBoxRecovery
 										if (text9.ToLower() == "date:" && string.IsNullOrEmpty(date))
 										{
 											date = text3.Replace("Date:", "").Trim();
-											date = this.nx7VGgoJvv(date, "");
+											date = ReadMailAddress(date, "");
 										}
 									}
 									else if (text3.ToLower().Contains("boundary="))
@@ -698,7 +698,7 @@ namespace ExchangeMailBoxRecovery
 													}
 												}
 											}
-											boundary = this.nx7VGgoJvv(boundary, "");
+											boundary = ReadMailAddress(boundary, "");
 											// Strips punctuation from both ends. For example,
 											// "--abc--" becomes "abc", while inner characters are
 											// kept.

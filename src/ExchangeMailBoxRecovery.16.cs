@@ -31,8 +31,8 @@ namespace ExchangeMailBoxRecovery
                                 string[] blocks = strTmpLine.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842) }, StringSplitOptions.None);
                                 string sIn = strTmpLine.ToString();
                                 // The cleaned copy sIn is not read again, so this call matters
-                                // only for any side effect D6hA4g5q6s may have.
-                                D6hA4g5q6s(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                // only for any side effect CleanSpecialCharacters may have.
+                                CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 foreach (string strTmpM in blocks)
                                 {
                                     if (!strTmpM.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216524)))
@@ -110,7 +110,7 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                 }
                                             }
-                                            D6hA4g5q6s(ref sM, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                            CleanSpecialCharacters(ref sM, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                             // A candidate needs more than 4 characters, and the
                                             // 206280 text must not be in the split piece.
                                             if (!string.IsNullOrEmpty(sM) && sM.Length > 4 && !strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206280)))
@@ -120,7 +120,7 @@ namespace ExchangeMailBoxRecovery
                                                 if (i > 0)
                                                 {
                                                     sD = sM.Substring(0, i);
-                                                    D6hA4g5q6s(ref sD, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                                    CleanSpecialCharacters(ref sD, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                                 }
                                                 // The name is the text before the last ending code,
                                                 // and its cleaned form must be longer than 2
@@ -160,7 +160,7 @@ namespace ExchangeMailBoxRecovery
             {
                 // The 206136 text is removed before splitting. The capacity of twice the source
                 // length is only a buffer size hint.
-                sTmpP = rXGAvJu9mA(new StringBuilder(source, source.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                sTmpP = ReplaceText(new StringBuilder(source, source.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                 string[] blocks = sTmpP.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> listBlocks = new List<string>(blocks);
                 int i = 0;
@@ -205,7 +205,7 @@ namespace ExchangeMailBoxRecovery
                                 if (!blk.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) && !blk.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)) || kind == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558))
                                 {
                                     strBlock = blk;
-                                    D6hA4g5q6s(ref strBlock, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                    CleanSpecialCharacters(ref strBlock, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                     strBlock = strBlock.Trim();
                                     strBlock = strBlock.TrimEnd(new char[] { 'H' });
                                     // The name ends at the first 'Q'. It must start past index 3,
@@ -347,7 +347,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                 string[] blocks = strTmp2.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216614) }, StringSplitOptions.None);
                                 string sIn = strTmp2.ToString();
-                                D6hA4g5q6s(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 foreach (string strTmp in blocks)
                                 {
                                     if (!strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216524)) && strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) && strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
@@ -383,7 +383,7 @@ namespace ExchangeMailBoxRecovery
                                             sB2 = strChar[strChar.Length - 1];
                                             strTmpX = sB2;
                                         }
-                                        D6hA4g5q6s(ref strTmpX, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                        CleanSpecialCharacters(ref strTmpX, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                         if (!string.IsNullOrEmpty(strTmpX) && strTmpX.Length > 4)
                                         {
                                             int i = strTmpX.LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216542));
@@ -391,7 +391,7 @@ namespace ExchangeMailBoxRecovery
                                             if (i > 0)
                                             {
                                                 sD = strTmpX.Substring(0, i);
-                                                D6hA4g5q6s(ref sD, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                                CleanSpecialCharacters(ref sD, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                             }
                                             // The candidate may not begin with the ending code,
                                             // and its cleaned prefix must be longer than 2
@@ -450,7 +450,7 @@ namespace ExchangeMailBoxRecovery
                             if (iInsts > 2)
                             {
                                 string sIn = strTmpF.ToString();
-                                D6hA4g5q6s(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 if (!sIn.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216626)) && sIn.Length >= 3)
                                 {
                                     if (!result.Contains(sIn) && sIn.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)) && sIn.Substring(0, 1) != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412) && sIn.Substring(0, 1) != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213878))

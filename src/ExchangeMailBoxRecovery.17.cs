@@ -19,7 +19,7 @@ namespace ExchangeMailBoxRecovery
     public partial class ExchangeMailBoxRecovery : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void uigV1xwX9t()
+        private void AttachDatabaseAndMapTables()
         {
             bool status = true;
 
@@ -48,7 +48,7 @@ namespace ExchangeMailBoxRecovery
                     if (extension.ToUpper().Trim() == right.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
                         status = true;
-                        c3gVQMRhyn(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
+                        WriteDatabaseHeader(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
                     }
                 }
                 else if (edbPageSize == 4096 || edbPageSize == 8192)
@@ -61,13 +61,13 @@ namespace ExchangeMailBoxRecovery
                         if (edbPageSize == 0x1000)
                         {
                             status = true;
-                            c3gVQMRhyn(edbFilePath, edbHeaderKey4k, 1, edbPageSize, ref status);
-                            c3gVQMRhyn(stmFilePath, stmHeaderKey4k, 1, edbPageSize, ref status);
+                            WriteDatabaseHeader(edbFilePath, edbHeaderKey4k, 1, edbPageSize, ref status);
+                            WriteDatabaseHeader(stmFilePath, stmHeaderKey4k, 1, edbPageSize, ref status);
                         }
                         else if (edbPageSize == 0x2000)
                         {
                             status = true;
-                            c3gVQMRhyn(edbFilePath, edbHeaderKey8k, 1, edbPageSize, ref status);
+                            WriteDatabaseHeader(edbFilePath, edbHeaderKey8k, 1, edbPageSize, ref status);
                         }
                     }
                 }
@@ -77,14 +77,14 @@ namespace ExchangeMailBoxRecovery
                     if (extension.ToUpper().Trim() == right3.ToUpper().Trim() || extension.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217310)))
                     {
                         status = true;
-                        c3gVQMRhyn(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
+                        WriteDatabaseHeader(edbFilePath, edbHeaderKey, 1, edbPageSize, ref status);
                     }
                     is2010Layout = true;
                 }
 
                 Convert.ToString(getOutlookInstallPath()).Trim();
-                // If HDXnKDoYl returns false, lPuLk7t7v runs. The short sleeps with DoEvents let
-                // the form repaint between steps. i09V7uxuAH runs only when writing the header
+                // If AttachEdbDatabase returns false, CloseEdbDatabase runs. The short sleeps with DoEvents let
+                // the form repaint between steps. OnDatabaseHeaderWriteFailed runs only when writing the header
                 // bytes failed.
                 if (!AttachEdbDatabase(edbFilePath, edbPageSize, edbFileSize))
                 {
@@ -93,7 +93,7 @@ namespace ExchangeMailBoxRecovery
                     Application.DoEvents();
                     if (!status)
                     {
-                        i09V7uxuAH(edbFilePath);
+                        OnDatabaseHeaderWriteFailed(edbFilePath);
                     }
                     Thread.Sleep(0x64);
                     Application.DoEvents();
@@ -116,7 +116,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void B8IVjnVn2S(string strTableName, string filePath, string fileName)
+        private void ReadFolderTable(string strTableName, string searchKey, string mailBoxId)
         {
             try
             {
@@ -135,12 +135,12 @@ namespace ExchangeMailBoxRecovery
                 JET_SESID sessionId = jetSessionId;
                 object obj = null;
                 Hashtable columnTable = new Hashtable();
-                U9MAVdvOmN(sessionId, jetDatabaseId, strTableName, columnFilters, ref list, ref obj, ref columnTable, false);
+                BuildColumnReaders(sessionId, jetDatabaseId, strTableName, columnFilters, ref list, ref obj, ref columnTable, false);
 
                 // Rows are read only when at least one column reader was produced.
                 if (list.Count > 0)
                 {
-                    ExtractMappingTableSubFolders(sessionId, jetDatabaseId, strTableName, filePath, fileName, list, columnTable);
+                    ExtractMappingTableSubFolders(sessionId, jetDatabaseId, strTableName, searchKey, mailBoxId, list, columnTable);
                 }
             }
             catch
@@ -150,7 +150,7 @@ namespace ExchangeMailBoxRecovery
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string egXVckF6db(string xmlstring, string tempXmlFilePath, bool isConvertData, ExMailHeaderClass pstMSG)
+        private string ExtractAttachmentsFromKeys(string attachmentKeys, string tableName, bool listOnly, ExMailHeaderClass pstMSG)
         {
             System.Collections.ArrayList unknownNames = new System.Collections.ArrayList();
             List<ExMessageAttachment> attachments = new List<ExMessageAttachment>();
@@ -160,7 +160,7 @@ namespace ExchangeMailBoxRecovery
                 string str = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644);
                 List<string> chunks = new List<string>();
 
-                if (!string.IsNullOrEmpty(xmlstring))
+                if (!string.IsNullOrEmpty(attachmentKeys))
                 {
                     int nStart = 0;
                     string strResult = string.Empty;
@@ -170,9 +170,9 @@ namespace ExchangeMailBoxRecovery
                     // of each are kept as a chunk; the 8 characters after it are read and dropped.
                     // For a 48-character string, chunks start at 0 and 24. A trailing record
                     // shorter than 16 characters is ignored.
-                    while (xmlstring.Length >= (nStart + nLength))
+                    while (attachmentKeys.Length >= (nStart + nLength))
                     {
-                        strResult = xmlstring.Substring(nStart, nLength);
+                        strResult = attachmentKeys.Substring(nStart, nLength);
                         if (nLength == 16)
                         {
                             chunks.Add(strResult);
@@ -210,7 +210,7 @@ namespace ExchangeMailBoxRecovery
                                 atdata = atdata + @"\";
                             }
 
-                            string filepath = PemAL24BLj(tempXmlFilePath, atdata.ToString());
+                            string filepath = ReadAttachmentRecord(tableName, atdata.ToString());
                             
                             // If the first lookup finds nothing, the lookup is retried with
                             // leading 'f' characters trimmed. A result shorter than 16 characters
@@ -223,11 +223,11 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     atdata = atdata + @"\";
                                 }
-                                filepath = PemAL24BLj(tempXmlFilePath, atdata.ToString());
+                                filepath = ReadAttachmentRecord(tableName, atdata.ToString());
                             }
                             
                             List<string> parts = new List<string>();
-                            parts = Ry7VfjDk6Z(filepath, str, false);
+                            parts = SplitOnSeparator(filepath, str, false);
                             // At least two parts are needed: parts[0] holds the data and parts[1]
                             // holds the file name.
                             if (parts.Count >= 2)
@@ -273,18 +273,18 @@ namespace ExchangeMailBoxRecovery
                                     attachments.Add(email);
                                 }
                                 
-                                // With isConvertData true, only the attachment entry is recorded;
+                                // With listOnly true, only the attachment entry is recorded;
                                 // the file content is not written.
-                                if (!isConvertData)
+                                if (!listOnly)
                                 {
                                     var data = TextParsing.HexToBytes(parts[0]);
 
-                                    mimex = LZMABSVnPg(mimex);                                
+                                    mimex = RemoveInvalidFileNameChars(mimex);                                
                                     if (!string.IsNullOrEmpty(mimex) && data != null)
                                     {                                    
                                         try
                                         {
-                                            P2TqwHyQMy(mimetypeex, data, pstMSG.CodePageValue);
+                                            SaveAttachment(mimetypeex, data, pstMSG.CodePageValue);
                                         }
                                         catch
                                         {
@@ -314,7 +314,7 @@ namespace ExchangeMailBoxRecovery
                         if (!string.IsNullOrEmpty(values.Trim()))
                         {
                             if (!string.IsNullOrEmpty(names)) names += cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786);
-                            names += LZMABSVnPg(values);
+                            names += RemoveInvalidFileNameChars(values);
                         }
                     }
                 }
@@ -353,7 +353,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static List<string> Ry7VfjDk6Z(string input, string pattern, bool removeEmptyEntries)
+        private static List<string> SplitOnSeparator(string input, string pattern, bool removeEmptyEntries)
         {
             List<string> items = new List<string>();
             try 
@@ -433,7 +433,7 @@ namespace ExchangeMailBoxRecovery
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string dUxV0B0T8o(string strString, string filePath, bool IsData, ExMailHeaderClass pstMSG)
+        private string ExtractAttachmentContentFromKeys(string attachmentKeys, string tableName, bool writeFiles, ExMailHeaderClass pstMSG)
         {
             System.Collections.ArrayList unknownNames = new System.Collections.ArrayList();
             List<ExMessageAttachment> attachments = new List<ExMessageAttachment>();
@@ -442,17 +442,17 @@ namespace ExchangeMailBoxRecovery
             {
                 List<string> chunks = new List<string>();
 
-                if (!string.IsNullOrEmpty(strString))
+                if (!string.IsNullOrEmpty(attachmentKeys))
                 {
                     int nStart = 0;
                     string strResult = string.Empty;
                     int nLength = 16;
                     int alt = 1;
-                    // This uses the same 24-character record layout as egXVckF6db: 16 characters
+                    // This uses the same 24-character record layout as ExtractAttachmentsFromKeys: 16 characters
                     // are kept as a chunk, then 8 are skipped.
-                    while (strString.Length >= (nStart + nLength))
+                    while (attachmentKeys.Length >= (nStart + nLength))
                     {
-                        strResult = strString.Substring(nStart, nLength);
+                        strResult = attachmentKeys.Substring(nStart, nLength);
                         if (nLength == 16)
                         {
                             chunks.Add(strResult);
@@ -488,7 +488,7 @@ namespace ExchangeMailBoxRecovery
                             }
 
                             string attachmentName = "";
-                            byte[] dataBytes = FD1Aw8Ntko(filePath, atdata.ToString(), ref attachmentName);
+                            byte[] dataBytes = ReadAttachmentContent(tableName, atdata.ToString(), ref attachmentName);
                             // A null result means nothing was found, so the lookup is retried with
                             // leading 'f' characters stripped. A key shortened below 16 characters
                             // gets a trailing backslash, as in the first attempt.
@@ -501,7 +501,7 @@ namespace ExchangeMailBoxRecovery
                                     atdata = atdata + @"\";
                                 }
                                 attachmentName = "";
-                                dataBytes = FD1Aw8Ntko(filePath, atdata.ToString(), ref attachmentName);
+                                dataBytes = ReadAttachmentContent(tableName, atdata.ToString(), ref attachmentName);
                             }
 
                             if (!string.IsNullOrEmpty(attachmentName))
@@ -542,17 +542,17 @@ namespace ExchangeMailBoxRecovery
                                     attachments.Add(email);
                                 }
                                 
-                                // Here the flag has the opposite sense from egXVckF6db: the
-                                // content is written only when IsData is true.
-                                if (IsData)
+                                // Here the flag has the opposite sense from ExtractAttachmentsFromKeys: the
+                                // content is written only when writeFiles is true.
+                                if (writeFiles)
                                 {
-                                    attachmentName = LZMABSVnPg(attachmentName);
+                                    attachmentName = RemoveInvalidFileNameChars(attachmentName);
 
                                     if (!string.IsNullOrEmpty(attachmentName) && dataBytes != null)
                                     {
                                         try
                                         {
-                                            P2TqwHyQMy(mimetypeex, dataBytes, pstMSG.CodePageValue);
+                                            SaveAttachment(mimetypeex, dataBytes, pstMSG.CodePageValue);
                                         }
                                         catch
                                         {
@@ -580,7 +580,7 @@ namespace ExchangeMailBoxRecovery
                         if (!string.IsNullOrEmpty(values.Trim()))
                         {
                             if (!string.IsNullOrEmpty(names)) names += cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786);
-                            names += LZMABSVnPg(values);
+                            names += RemoveInvalidFileNameChars(values);
                         }
                     }
                 }
@@ -598,12 +598,12 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void iZAVKekbCd(string source, string strStartPattern, string strStartPattern1, string strStartPattern2, ref Hashtable propertyTable, ExMailHeaderClass pstMSG)
+        private void ExtractCalendarItemData(string recordId, string tableName, string sentDate, string receivedDate, ref Hashtable propertyTable, ExMailHeaderClass pstMSG)
         {
             // First pass: the location is taken from the decoded text, scanning segments from the
             // end. The second-to-last segment is checked first, down to index 3.
-            string strXML = ReadColumnValue(strStartPattern, source, false, strStartPattern1, strStartPattern2, pstMSG);
-            string estimatedEndTime = "";
+            string strXML = ReadColumnValue(tableName, recordId, false, sentDate, receivedDate, pstMSG);
+            string location = "";
             string endDate = "";
             string startDate = "";
             
@@ -618,7 +618,7 @@ namespace ExchangeMailBoxRecovery
                     segmentData = segments[x];
                     var tempSegment = segmentData;
 
-                    D6hA4g5q6s(ref tempSegment, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                    CleanSpecialCharacters(ref tempSegment, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                     tempSegment = tempSegment.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 
                     if (tempSegment.Length > 3 && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217344)) && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217360)) && !segmentData.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217370)))
@@ -658,7 +658,7 @@ namespace ExchangeMailBoxRecovery
                             if (!s.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213768)) || !s.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) || !s.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                             {
                                 temp1 = s;
-                                D6hA4g5q6s(ref temp1, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                CleanSpecialCharacters(ref temp1, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 temp1 = temp1.Trim();
                                 temp1 = temp1.TrimEnd('H');
 
@@ -690,13 +690,13 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         if (!temp1.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206370)) && !temp1.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2350)) && !temp1.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217412)))
                                         {
-                                            estimatedEndTime = temp1;
+                                            location = temp1;
 
-                                            estimatedEndTime = estimatedEndTime.Trim(
+                                            location = location.Trim(
                                                 new Char[] { '=', '&', '*', '%', '$', '#', '@', '!', '^', '(', ')', '-', '_', '+', ':', ';', ',', '.', '?', '/', '\\' }
                                             );
-                                            estimatedEndTime = estimatedEndTime.TrimEnd('8');
-                                            estimatedEndTime = estimatedEndTime.TrimEnd('Q');
+                                            location = location.TrimEnd('8');
+                                            location = location.TrimEnd('Q');
                                         }
                                     }
 
@@ -709,7 +709,7 @@ namespace ExchangeMailBoxRecovery
             }
             catch {}
 
-            string strXML1 = ReadColumnValue(strStartPattern, source, true, strStartPattern1, strStartPattern2, pstMSG);
+            string strXML1 = ReadColumnValue(tableName, recordId, true, sentDate, receivedDate, pstMSG);
             string sentTime = "";
             int bareChunkLength = strXML1.Length;
             int hexLineCurPos = 0;
@@ -735,7 +735,7 @@ namespace ExchangeMailBoxRecovery
 
                         if (string.IsNullOrEmpty(startDate))
                         {
-                            startDate = OXFVr7XkTD(hexLine, true, ref lsttm);
+                            startDate = GetYearTime(hexLine, true, ref lsttm);
                             if (lsttm <= 2000 || lsttm > DateTime.Now.Year)
                             {
                                 startDate = "";
@@ -750,7 +750,7 @@ namespace ExchangeMailBoxRecovery
                             }
                             else
                             {
-                                endDate = OXFVr7XkTD(hexLine, true, ref lettm);
+                                endDate = GetYearTime(hexLine, true, ref lettm);
                                 if (lettm <= 2000 || lettm > DateTime.Now.Year)
                                 {
                                     endDate = "";
@@ -762,20 +762,20 @@ namespace ExchangeMailBoxRecovery
                     catch 
                     {
                         // If any step throws, both dates fall back to the supplied patterns.
-                        startDate = strStartPattern1;
-                        endDate = strStartPattern2;                              
+                        startDate = sentDate;
+                        endDate = receivedDate;                              
                     }
                 }
             }
                                              
             if (string.IsNullOrEmpty(sentTime))
             {
-                // sentTime has no other source, so it is always strStartPattern1 here.
-                sentTime = strStartPattern1;
+                // sentTime has no other source, so it is always sentDate here.
+                sentTime = sentDate;
             }
             if (string.IsNullOrEmpty(endDate))
             {
-                endDate = strStartPattern2;
+                endDate = receivedDate;
             }
 
             try
@@ -784,7 +784,7 @@ namespace ExchangeMailBoxRecovery
                 DateTime d2 = Convert.ToDateTime(endDate);
 
                 int result = DateTime.Compare(d1, d2);
-                // If strStartPattern1 is later than the end date, the end date is raised to it so
+                // If sentDate is later than the end date, the end date is raised to it so
                 // that start is never after end. If either value cannot be parsed, the dates are
                 // left as they are.
                 if (result > 0)
@@ -799,12 +799,12 @@ namespace ExchangeMailBoxRecovery
             // The same three values are stored both as a hashtable and as typed calendar data on
             // pstMSG.
             Hashtable hashtable = new Hashtable();
-            hashtable.Add(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210770), estimatedEndTime);
+            hashtable.Add(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210770), location);
             hashtable.Add(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(210912), startDate);
             hashtable.Add(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(211352), endDate);
 
             ExMessageCalenderData val = new ExMessageCalenderData();
-            val.Location = estimatedEndTime;
+            val.Location = location;
             val.startdate = startDate;
             val.enddate = endDate;
             pstMSG.CalCData = val;
@@ -812,26 +812,26 @@ namespace ExchangeMailBoxRecovery
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private string h8TV4yKXuS(string tempFilePath, string tempXmlFilePath, string fileName, bool isSaveConvertData, ref Hashtable propertyTable, string pstLocation, string folderName, ExMailHeaderClass pstMSG)
+        private string ExtractMessageBodyAndAttachments(string version, string tableName, string recordKey, bool listOnly, ref Hashtable propertyTable, string sentDate, string receivedDate, ExMailHeaderClass pstMSG)
         {
             string emailBodyData = string.Empty;
             string timePart = string.Empty;
             
             try
             {   
-                emailBodyData = ereAp2oEM6(tempXmlFilePath, fileName, tempFilePath, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207002), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref propertyTable, pstLocation, folderName, pstMSG);
+                emailBodyData = ExtractItemTableData(tableName, recordKey, version, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207002), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref propertyTable, sentDate, receivedDate, pstMSG);
                 // The attachment scan uses the second extracted value. The body is the first
                 // extracted value up to its first separator.
-                timePart = ereAp2oEM6(tempXmlFilePath, fileName, tempFilePath, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208024), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(4676), ref propertyTable, pstLocation, folderName, pstMSG);
+                timePart = ExtractItemTableData(tableName, recordKey, version, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208024), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(4676), ref propertyTable, sentDate, receivedDate, pstMSG);
                 
-                egXVckF6db(timePart, tempXmlFilePath, isSaveConvertData, pstMSG);
+                ExtractAttachmentsFromKeys(timePart, tableName, listOnly, pstMSG);
                 string bodyText = "";
 
                 if (emailBodyData.Length > 0)
                 {
                     string separator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644);
                     List<string> cachedeleted = new List<string>();
-                    cachedeleted = Ry7VfjDk6Z(emailBodyData, separator, false);
+                    cachedeleted = SplitOnSeparator(emailBodyData, separator, false);
 
                     if (cachedeleted.Count > 0)
                     {
@@ -852,7 +852,7 @@ namespace ExchangeMailBoxRecovery
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static byte[] jWiVDpQZEr(string hexText, int length)
+        private static byte[] HexPairsToBytes(string hexText, int length)
         {
             Dictionary<string, byte> ids = new Dictionary<string, byte>();
             for (int i = 0; i <= 255; i++)
@@ -870,11 +870,11 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void c3gVQMRhyn(string filePath, string hexKey, int keyFlag, int keyValue, ref bool status)
+        private void WriteDatabaseHeader(string filePath, string hexKey, int keyFlag, int keyValue, ref bool status)
         {
             try
             {
-                byte[] first = jWiVDpQZEr(hexKey, keyValue);
+                byte[] first = HexPairsToBytes(hexKey, keyValue);
                 byte[] second = new byte[keyValue];
                 // This throws if hexKey decodes to fewer than keyValue bytes. The catch then
                 // reports that case through status = false.
@@ -922,7 +922,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private int AjsVXQilJJ(string instanceName)
+        private int ReadDatabasePageSize(string databasePath)
         {
             int result = 0;
             try
@@ -932,7 +932,7 @@ namespace ExchangeMailBoxRecovery
                 processStartInfo.WorkingDirectory = Environment.SystemDirectory;
                 // Quotes are removed from the instance name so that it cannot end or add quoted
                 // arguments.
-                processStartInfo.Arguments = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217450) + (instanceName ?? "").Replace("\"", "") + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2030);
+                processStartInfo.Arguments = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217450) + (databasePath ?? "").Replace("\"", "") + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2030);
                 processStartInfo.UseShellExecute = false;
                 processStartInfo.ErrorDialog = false;
                 processStartInfo.CreateNoWindow = true;
@@ -988,7 +988,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void J0VVd9R1rE(object sender, TreeViewEventArgs e)
+        private void FolderTreeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (databaseLoaded)
             {
@@ -1002,7 +1002,7 @@ namespace ExchangeMailBoxRecovery
                 // A new worker is created on every selection, and the previous one is not
                 // cancelled.
                 folderLoadWorker = new BackgroundWorker();
-                folderLoadWorker.DoWork += LoadFolderTreeThread;
+                folderLoadWorker.DoWork += FolderMessagesWorker_DoWork;
                 folderLoadWorker.RunWorkerAsync();
             }
         }

@@ -23,7 +23,7 @@ namespace ExchangeMailBoxRecovery
         #region Methods
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadFolderTreeThread(object sender, DoWorkEventArgs e)
+        private void FolderMessagesWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // A failure while loading is shown in a message, and the tree and list are enabled
             // again with the busy indicator hidden.
@@ -85,7 +85,7 @@ namespace ExchangeMailBoxRecovery
                         // the database.
                         if (objLocTree.MessageHeaderList == null)
                         {
-                            RecurseTraverseFolder(objLocTree);
+                            LoadFolderMessageHeaders(objLocTree);
                         }
                         else
                         {
@@ -126,7 +126,7 @@ namespace ExchangeMailBoxRecovery
                         messageListView.ClearObjects();
                         if (objLocTree.MessageHeaderList == null)
                         {
-                            RecurseTraverseFolder(objLocTree);
+                            LoadFolderMessageHeaders(objLocTree);
                         }
                         else
                         {
@@ -234,7 +234,7 @@ namespace ExchangeMailBoxRecovery
         /// as 2003. The filter is always the "ipf.note" one, whatever the folder's own class is.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RecurseTraverseFolder(ExMailBoxFolderTreeClass s)
+        private void LoadFolderMessageHeaders(ExMailBoxFolderTreeClass s)
         {
 
             try
@@ -501,7 +501,7 @@ namespace ExchangeMailBoxRecovery
                 if (MBXVersion == MagicNumbers.RootFolderId)
                 {
                     string[] primaryCol = messageColumns2013;
-                    RetriveColumnNames(sesid, jetDatabaseId, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
+                    BuildColumnReaders(sesid, jetDatabaseId, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
                         // A new list is made for every folder, so a list already cached on
@@ -515,7 +515,7 @@ namespace ExchangeMailBoxRecovery
                 else
                 {
                     string[] primary_Col_para = this.TypeBasedColumn(MBXVersion);
-                    RetriveColumnNames(sesid, jetDatabaseId, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
+                    BuildColumnReaders(sesid, jetDatabaseId, sFolderIdColumn, primary_Col_para, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
                         if (shownMessageHeaders.Count > 0)
@@ -539,7 +539,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExportMailFileThread(object sender, DoWorkEventArgs e)
+        private void MessagePreviewWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             string msgnum = e.Argument.ToString();
             ShowMessagePreview(msgnum);
@@ -565,7 +565,7 @@ namespace ExchangeMailBoxRecovery
             // The form keeps a reference to itself here, after settings are initialised and before
             // the list columns are set up.
             mainForm = this;
-            OLVList();
+            BindMessageListColumns();
             this.MaximizeBox = true;
         }
         #endregion
@@ -579,17 +579,17 @@ namespace ExchangeMailBoxRecovery
             {
                 string s = Convert.ToString(getOutlookInstallPath()).Trim();
                 // Only paths that contain "Common Files" are redirected. The local "temp_outlook"
-                // folder is used only when both KillAllApplicationProc calls for the MAPI file
+                // folder is used only when both IO_FileRename calls for the MAPI file
                 // that is present succeed. In every other case the path is returned unchanged, and
                 // any exception gives an empty string.
                 if (path.Contains("Common Files"))
                 {
                     if (File.Exists(replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll"))
                     {
-                        bool t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll");
+                        bool t = IO_FileRename(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll");
                         if (t)
                         {
-                            t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
+                            t = IO_FileRename(replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
                         }
                         if (t)
                         {
@@ -598,10 +598,10 @@ namespace ExchangeMailBoxRecovery
                     }
                     else if (File.Exists(replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll"))
                     {
-                        bool t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll");
+                        bool t = IO_FileRename(replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll", replacePath(Application.StartupPath) + @"temp_outlook\Mapi32.dll");
                         if (t)
                         {
-                            t = KillAllApplicationProc(replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
+                            t = IO_FileRename(replacePath(Application.StartupPath) + @"temp_outlook\Mapi64.dll", replacePath(Application.StartupPath) + @"Outlook32Files\Mapi32.dll");
                         }
                         if (t)
                         {
@@ -618,7 +618,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void tvFolders_AfterSelect(object sender, EventArgs e)
+        private void MessageListView_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Nothing is exported unless a message row is selected in the list.
             object loca_obj = messageListView.SelectedObject;
@@ -633,7 +633,7 @@ namespace ExchangeMailBoxRecovery
                 // A new worker is created for each selection, so clicking again starts another
                 // export without waiting for the last one. It is given the message's szNo as text.
                 previewWorker = new BackgroundWorker();
-                previewWorker.DoWork += new DoWorkEventHandler(this.ExportMailFileThread);
+                previewWorker.DoWork += new DoWorkEventHandler(this.MessagePreviewWorker_DoWork);
                 previewWorker.RunWorkerAsync(file_num);
             }
         }

@@ -14,7 +14,7 @@ namespace ExchangeMailBoxRecovery
         /// leaves whatever was added up to that point.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void getpstdatamy1(List<string> line, ref Hashtable header, string linemmm)
+        private void FillFieldsFromFragments(List<string> line, ref Hashtable header, string linemmm)
         {
             try
             {

@@ -316,7 +316,7 @@ namespace ExchangeMailBoxRecovery
             this.folderTreeView.Size = new System.Drawing.Size(223, 585);
             this.folderTreeView.TabIndex = 0;
             this.folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvFolders_AfterCheck);
-            this.folderTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.J0VVd9R1rE);
+            this.folderTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTreeView_AfterSelect);
             // 
             // treeImageList
             // 
@@ -417,7 +417,7 @@ namespace ExchangeMailBoxRecovery
             this.messageListView.UseSubItemCheckBoxes = true;
             this.messageListView.View = System.Windows.Forms.View.Details;
             this.messageListView.VirtualMode = true;
-            this.messageListView.SelectedIndexChanged += new System.EventHandler(this.tvFolders_AfterSelect);
+            this.messageListView.SelectedIndexChanged += new System.EventHandler(this.MessageListView_SelectedIndexChanged);
             // 
             // checkColumn
             // 

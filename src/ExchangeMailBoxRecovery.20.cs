@@ -17,11 +17,11 @@ namespace ExchangeMailBoxRecovery
 		{
 			try
 			{
-				// These swaps run before the D6hA4g5q6s cleanup and are reversed inside the length
+				// These swaps run before the CleanSpecialCharacters cleanup and are reversed inside the length
 				// check, so the characters they protect are not stripped with the specialCharacters list.
 				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596));
 				source = source.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612));
-				D6hA4g5q6s(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+				CleanSpecialCharacters(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 				// Text of 6 characters or fewer is left alone and the ref values are not touched.
 				// The length limit for a number is applied further down.
 				if (source.Length > 6)
@@ -86,7 +86,7 @@ namespace ExchangeMailBoxRecovery
 						{
 							source = source.Substring(num);
 						}
-						D6hA4g5q6s(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+						CleanSpecialCharacters(ref source, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 						num = source.IndexOfAny(new char[]
 						{
 							'(',
@@ -292,7 +292,7 @@ namespace ExchangeMailBoxRecovery
 
 								// The fourth '?' followed by '=' ends the word. For example,
 								// "=?utf-8?Q?abc?=" has '?' at count 1, 2, 3 and then 4. The whole
-								// word, including "?=", goes to PjiVARx3AJ, and i moves past both
+								// word, including "?=", goes to DecodeMimeEncodedWord, and i moves past both
 								// characters.
 								bool flag5 = num > 3 && c6 == '=';
 								if (flag5)
@@ -300,7 +300,7 @@ namespace ExchangeMailBoxRecovery
 									flag = false;
 									stringBuilder3.Append(c.ToString());
 									stringBuilder3.Append(c6.ToString());
-									stringBuilder.Append(PjiVARx3AJ(stringBuilder3.ToString()));
+									stringBuilder.Append(DecodeMimeEncodedWord(stringBuilder3.ToString()));
 									stringBuilder3 = new StringBuilder();
 									i += 2;
 									continue;
@@ -597,7 +597,7 @@ namespace ExchangeMailBoxRecovery
 			{
 				// This starts as an empty object so that, when no folder matches the selected
 				// node, the code below still has a target. Its MessageHeaderList then sends it to
-				// zKoqGRYQHr.
+				// LoadFolderMessageHeaders.
 				selectedFolder = new ExMailBoxFolderTreeClass();
 				using (List<ExMailBoxFolderTreeClass>.Enumerator enumerator = mailboxFolderList.GetEnumerator())
 				{
@@ -621,7 +621,7 @@ namespace ExchangeMailBoxRecovery
 				bool flag2 = selectedFolder.MessageHeaderList == null;
 				if (flag2)
 				{
-					RecurseTraverseFolder(selectedFolder);
+					LoadFolderMessageHeaders(selectedFolder);
 				}
 				else
 				{
@@ -699,7 +699,7 @@ namespace ExchangeMailBoxRecovery
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private string ReadBinaryColumn(JET_SESID session, JET_TABLEID table)
 		{
-			// Binary columns are turned into text by H96AA906fg instead of the shared format
+			// Binary columns are turned into text by BytesToHex instead of the shared format
 			// string.
 			return BytesToHex(Api.RetrieveColumn(session, table, readColumnId));
 		}

@@ -386,7 +386,7 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadDatabase()
         {
-            this.edbPageSize = AjsVXQilJJ(this.edbFilePath);
+            this.edbPageSize = ReadDatabasePageSize(this.edbFilePath);
             // Only 8192 and 4096 set the version here. Any other size leaves the previous value in
             // place.
             if (this.edbPageSize == 8192)
@@ -412,7 +412,7 @@ namespace ExchangeMailBoxRecovery
         private void LoadMailboxes()
         {
             this.RCmhDOiL6Q = false;
-            this.uigV1xwX9t();
+            this.AttachDatabaseAndMapTables();
             // 2003 is the default here. Only the 32768 branch and the page-size check below change
             // it.
             this.ExchangeServerVersionNumber = 2003;
@@ -444,23 +444,23 @@ namespace ExchangeMailBoxRecovery
                 {
                     this.ExchangeServerVersionNumber = 2003;
                 }
-                this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
+                this.ReadMailboxTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
 
-                // An empty mailbox result sets isPublicFolderDatabase. On this path B8IVjnVn2S runs whether or
+                // An empty mailbox result sets isPublicFolderDatabase. On this path ReadFolderTable runs whether or
                 // not rows were found.
                 if (this.mailboxDetailsList.Count == 0)
                 {
                     isPublicFolderDatabase = true;
                 }
-                this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
+                this.ReadFolderTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
             }
             else if (is2010Layout)
             {
-                this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
+                this.ReadMailboxTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
                 if (this.mailboxDetailsList.Count == 0)
                 {
                     isPublicFolderDatabase = true;
-                    this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
+                    this.ReadFolderTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206472), "", "");
                 }
                 else
                 {
@@ -469,15 +469,15 @@ namespace ExchangeMailBoxRecovery
             }
             else if (is2013Layout)
             {
-                this.ReadTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
+                this.ReadMailboxTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206454));
                 if (this.mailboxDetailsList.Count == 0)
                 {
                     isPublicFolderDatabase = true;
-                    this.B8IVjnVn2S(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888), "");
+                    this.ReadFolderTable(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888), "");
                 }
                 else
                 {
-                    this.bRVVlePnvC(this.dgmhXHppbU);
+                    this.ProcessMailBoxes2013(this.dgmhXHppbU);
                 }
             }
 
@@ -514,7 +514,7 @@ namespace ExchangeMailBoxRecovery
         /// leaves the result empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ReadTable(string tableName)
+        private void ReadMailboxTable(string tableName)
         {
             try
             {
@@ -536,8 +536,8 @@ namespace ExchangeMailBoxRecovery
                 Hashtable fieldTable = new Hashtable();
                 // The column readers are built first and then used to read the rows. The last
                 // argument is false for this call.
-                this.U9MAVdvOmN(session1, database2, tableName, fieldNames, ref columns, ref stream, ref fieldTable, false);
-                this.kYRVJcMoP7(session1, database2, tableName, columns);
+                this.BuildColumnReaders(session1, database2, tableName, fieldNames, ref columns, ref stream, ref fieldTable, false);
+                this.FillMailboxList(session1, database2, tableName, columns);
 
             }
             catch

@@ -26,7 +26,7 @@ namespace ExchangeMailBoxRecovery
         /// the readers added before the fault.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RetriveColumnNames(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx)
+        private void BuildColumnReaders(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx)
         {
             // Counts matched columns; once it equals columnName.Length no further table columns
             // are scanned. A duplicate entry in columnName can match a table column twice, so the

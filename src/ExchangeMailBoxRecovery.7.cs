@@ -549,7 +549,7 @@ namespace ExchangeMailBoxRecovery
                 JET_SESID sesid = jetSessionId;
                 object tableid = null;
                 Hashtable submittedFields = new Hashtable();
-                U9MAVdvOmN(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, false);
+                BuildColumnReaders(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, false);
                 try
                 {
                     if (recordGetters.Count > 0)
@@ -559,7 +559,7 @@ namespace ExchangeMailBoxRecovery
                         string str3 = "";
                         string str4 = "";
                         List<string> list2 = new List<string>();
-                        list2 = Ry7VfjDk6Z(str, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B1C), false);
+                        list2 = SplitOnSeparator(str, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B1C), false);
                         if (submittedFields[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B30)] != null)
                         {
                             str2 = submittedFields[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B30)].ToString();
@@ -597,11 +597,11 @@ namespace ExchangeMailBoxRecovery
                             // the body came from the first index field.
                             if (!string.IsNullOrEmpty(str2) && (list2.Count > Convert.ToInt32(str2)) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str2)]))
                             {
-                                // Cleared before UplAioGxXD fills it through ref.
+                                // Cleared before ReadStreamFileContent fills it through ref.
                                 stmAttachmentNames = "";
                                 if (encryptedValue != null)
                                 {
-                                    encryptedValue = UplAioGxXD(encryptedValue, currentStmFilePath, ref stmAttachmentNames);
+                                    encryptedValue = ReadStreamFileContent(encryptedValue, currentStmFilePath, ref stmAttachmentNames);
                                 }
                             }
                             else
@@ -737,7 +737,7 @@ namespace ExchangeMailBoxRecovery
                 JET_SESID sesid = jetSessionId;
                 object tableid = null;
                 Hashtable submittedFields = new Hashtable();
-                U9MAVdvOmN(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, flag);
+                BuildColumnReaders(sesid, jetDatabaseId, tableName, columnNames, ref recordGetters, ref tableid, ref submittedFields, flag);
                 try
                 {
                     ReadMessageColumns(sesid, jetDatabaseId, tableName, recordGetters, id, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B66), header);
@@ -851,7 +851,7 @@ namespace ExchangeMailBoxRecovery
                         string str2 = Encoding.UTF8.GetString(src);
                         if (!str2.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x325C8)))
                         {
-                            eDHAbKP1T6(str2, ref plainText, true);
+                            DecodeText(str2, ref plainText, true);
                             text = plainText;
                         }
                         else
@@ -873,7 +873,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HtmlToTextHashtableValue(ref Hashtable table, string key)
+        private void DecodeTextHashtableValue(ref Hashtable table, string key)
         {
             try
             {
@@ -887,7 +887,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     return;
                 }
-                eDHAbKP1T6(bodyType, ref t, true);
+                DecodeText(bodyType, ref t, true);
                 table[key] = t;
             }
             catch
@@ -900,8 +900,8 @@ namespace ExchangeMailBoxRecovery
         private string DecodeBodyText(string text)
         {
             string bodyType = string.Empty;
-            // eDHAbKP1T6 runs first, so the pattern test below sees its output, not the raw text.
-            eDHAbKP1T6(text, ref bodyType, true);
+            // DecodeText runs first, so the pattern test below sees its output, not the raw text.
+            DecodeText(text, ref bodyType, true);
             text = bodyType;
             bodyType = string.Empty;
             if (IsEncodedText(text))
@@ -912,7 +912,7 @@ namespace ExchangeMailBoxRecovery
                     string str2 = Encoding.UTF8.GetString(src);
                     if (!str2.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x325C8)))
                     {
-                        eDHAbKP1T6(str2, ref bodyType, true);
+                        DecodeText(str2, ref bodyType, true);
                         text = bodyType;
                     }
                     else

@@ -56,7 +56,7 @@ namespace ExchangeMailBoxRecovery
                                     constColumnSeperators);
 
                         var list = new List<string>();
-                        list = Ry7VfjDk6Z(output, constColumnSeperators, false);
+                        list = SplitOnSeparator(output, constColumnSeperators, false);
                         var coulmnArrayList = new List<HashGeyTable>();
 
                         foreach (var c in tableColumn)
@@ -216,7 +216,7 @@ namespace ExchangeMailBoxRecovery
                 var session6 = jetSessionId;
                 object pcid = null;
                 Hashtable columnsDict = new Hashtable();
-                PrepareSelectColumns(session6, jetDatabaseId, side, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
+                BuildColumnReaders(session6, jetDatabaseId, side, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                 try
                 {
@@ -445,7 +445,7 @@ namespace ExchangeMailBoxRecovery
                 var session6 = jetSessionId;
                 object pcid = null;
                 Hashtable columnsDict = new Hashtable();
-                PrepareSelectColumns(session6, jetDatabaseId, side, attachmentNameColumns, ref selectColumns, ref pcid, ref columnsDict, false);
+                BuildColumnReaders(session6, jetDatabaseId, side, attachmentNameColumns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                 try
                 {
@@ -465,7 +465,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     // The same selectColumns and pcid are reused for the content columns, so the
                     // pcid passed to ReadColumnBytes is the one set by this second preparation.
-                    PrepareSelectColumns(session6, jetDatabaseId, side, attachmentContentColumns, ref selectColumns, ref pcid, ref columnsDict, false);
+                    BuildColumnReaders(session6, jetDatabaseId, side, attachmentContentColumns, ref selectColumns, ref pcid, ref columnsDict, false);
                     byte[] attachReadBufferTest = ReadColumnBytes(session6, jetDatabaseId, side, tableName, selectColumns, ref pcid);
                     var tempFileName = GetAttachmentFileName(exMessageAttach.FileName);
                     // Attachments of each message go to their own folder named after
@@ -573,7 +573,7 @@ namespace ExchangeMailBoxRecovery
 
                     try
                     {
-                        // pcid must hold a JET_COLUMNID set by PrepareSelectColumns. A null or
+                        // pcid must hold a JET_COLUMNID set by BuildColumnReaders. A null or
                         // other type throws and falls into the null result.
                         JET_COLUMNID jetClumnId = (JET_COLUMNID)pcid;
                         byte[] valuebytes = Api.RetrieveColumn(session, t, jetClumnId);
@@ -614,7 +614,7 @@ namespace ExchangeMailBoxRecovery
                     var session2 = jetSessionId;
                     object pcid = null;
                     Hashtable columnsDict = new Hashtable();
-                    PrepareSelectColumns(session2, jetDatabaseId, TargetTableName, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
+                    BuildColumnReaders(session2, jetDatabaseId, TargetTableName, _columns, ref selectColumns, ref pcid, ref columnsDict, false);
 
                     try
                     {

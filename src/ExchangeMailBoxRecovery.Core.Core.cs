@@ -38,7 +38,7 @@ namespace ExchangeMailBoxRecovery
                     string strContent = "";
                     string strAttachment = row[4];
                     // The last field, when present, takes priority over field 4 as the attachment
-                    // source and is decoded through oeMV8iPUHf.
+                    // source and is decoded through ParseHexEntryList.
                     if (!string.IsNullOrEmpty(row[row.Length - 1]))
                     {
                         strAttachment = ParseHexEntryList(row[row.Length - 1]);
@@ -80,7 +80,7 @@ namespace ExchangeMailBoxRecovery
                         strContent = row[10];
                         if (values[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            ConvertContentIsp(ref strFrom, strContent, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
+                            ExtractNameFromBlocks(ref strFrom, strContent, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
                         }
                         else
                         {
@@ -94,7 +94,7 @@ namespace ExchangeMailBoxRecovery
                         strContent = row[10];
                         if (values[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            ConvertContentIsp(ref strSubject, strContent, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
+                            ExtractNameFromBlocks(ref strSubject, strContent, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
                         }
                         else
                         {
@@ -205,7 +205,7 @@ namespace ExchangeMailBoxRecovery
         /// <param name="signature"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static int getSignatureCount(string item, ref Hashtable signature)
+        private static int GetTableKeyIndex(string item, ref Hashtable signature)
         {
             // The result is -1 when the table is null, the lowercased key is absent, the stored
             // value is empty, or the value cannot be converted to an int. Otherwise it is the
@@ -258,7 +258,7 @@ namespace ExchangeMailBoxRecovery
         private void GetSelectedNodeMailInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject,
                         ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result)
         {
-            // strStatus is both the joiner passed to z05jYQef9 and the separator used to split the
+            // strStatus is both the joiner passed to JoinValues and the separator used to split the
             // row back into fields. Column values must never contain it, or the field indexes
             // shift.
             string strStatus = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216684);
@@ -275,7 +275,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     Api.JetSetTableSequential(sesid, TableObj, SetTableSequentialGrbit.None);
                     // flag becomes true only once the table is open, and it is passed to
-                    // ConvertTime for every date.
+                    // GetTime for every date.
                     flag = true;
                     byte[] seekKey = TextParsing.HexToBytes(NodeID);
                     Api.JetSetCurrentIndex(sesid, TableObj, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216718));
@@ -304,12 +304,12 @@ namespace ExchangeMailBoxRecovery
                         try
                         {
                             // Deferred query: the readers run against the current record only when
-                            // z05jYQef9 enumerates it.
+                            // JoinValues enumerates it.
                             IEnumerable<string> columnValues = getColumnValueResource.Select(func => func(sesid, TableObj));
                             string str3 = string.Empty;
                             try
                             {
-                                str3 = z05jYQef9(columnValues, strStatus);
+                                str3 = JoinValues(columnValues, strStatus);
                             }
                             catch (Exception ex)
                             {
@@ -388,8 +388,8 @@ namespace ExchangeMailBoxRecovery
                             if (szMessageType.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                             {
                                 string str13 = strArray[subjectContentIndex];
-                                ConvertContentIsp(ref szISPMailHeader, str13, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
-                                ConvertContentIsp(ref szSubject, str13, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
+                                ExtractNameFromBlocks(ref szISPMailHeader, str13, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
+                                ExtractNameFromBlocks(ref szSubject, str13, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
                             }
                             else
                             {
@@ -417,27 +417,27 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458)) && (szISPMailHeader == ""))
                                     {
-                                        szISPMailHeader = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458), "").Trim();
+                                        szISPMailHeader = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458), "").Trim();
                                     }
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502)) && (strTo == ""))
                                     {
-                                        strTo = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502), "").Trim();
+                                        strTo = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502), "").Trim();
                                     }
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534)) && (strHeader == ""))
                                     {
-                                        strHeader = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534), "").Trim();
+                                        strHeader = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534), "").Trim();
                                     }
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910)) && (strDistinguishedName == ""))
                                     {
-                                        strDistinguishedName = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910), "").Trim();
+                                        strDistinguishedName = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910), "").Trim();
                                     }
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372)) && (szSubject == ""))
                                     {
-                                        szSubject = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372), "").Trim();
+                                        szSubject = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372), "").Trim();
                                     }
                                     if (str17.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922)) && (strExtra == ""))
                                     {
-                                        strExtra = qjjqT0e9hZ(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922), "").Trim();
+                                        strExtra = ReplaceString(str17, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922), "").Trim();
                                     }
                                 }
                             }
@@ -465,9 +465,9 @@ namespace ExchangeMailBoxRecovery
                                     szFrom = szISPMailHeader,
                                     szFromIsp = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936),
                                     szSubject = szSubject,
-                                    szSentDate = this.ConvertTime(strArray[sentDateIndex], flag),
-                                    szUnKnownDate = this.ConvertTime(strArray[unknownDateIndex], flag),
-                                    szDate = this.ConvertTime(strArray[receivedDateIndex], flag),
+                                    szSentDate = this.GetTime(strArray[sentDateIndex], flag),
+                                    szUnKnownDate = this.GetTime(strArray[unknownDateIndex], flag),
+                                    szDate = this.GetTime(strArray[receivedDateIndex], flag),
                                     szTO = strTo,
                                     szCHARSET = messageCharsetName,
                                     szMailBoxID = strMailBoxID,

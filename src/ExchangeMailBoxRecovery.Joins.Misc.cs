@@ -15,18 +15,6 @@ namespace ExchangeMailBoxRecovery
         private static string messageCodePage;
         private static string headerCodePage;
 
-        private string Rk1AWQ0f6b(ref List<string> values, ref Hashtable columnIndexes, string columnName, ref Hashtable target, string targetKey, bool append) => CopyColumnValue(ref values, ref columnIndexes, columnName, ref target, targetKey, append);
-        private void eaRAIvqONR(ref Hashtable table, string key) => HtmlToTextHashtableValue(ref table, key);
-        private string ereAp2oEM6(string tableName, string recordKey, string folderName, string schemaName, string itemType, ref Hashtable items, string defaultStart, string defaultEnd, ExMailHeaderClass header) => ExtractItemTableData(tableName, recordKey, folderName, schemaName, itemType, ref items, defaultStart, defaultEnd, header);
-        private static int GetTableKeyIndex(string key, ref Hashtable columnIndexes) => getSignatureCount(key, ref columnIndexes);
-        private string ConvertTime(string dataSrc, bool is2007) => GetTime(dataSrc, is2007);
-        private string OXFVr7XkTD(string dataSrc, bool is2007, ref long year) => GetYearTime(dataSrc, is2007, ref year);
-        private void s3lVReuFSH(string filePath) => IO_FileDelete(filePath);
-        private bool aLlVH1IeFs(string source, ref string text) => ConvetStrToWrite(source, ref text);
-        private static bool KillAllApplicationProc(string oldFile, string newFile) => IO_FileRename(oldFile, newFile);
-        private void uTVVYCBnTy(string filePath, string content) => WriteFileText(filePath, content);
-        private string nx7VGgoJvv(string data, string type) => ReadMailAddress(data, type);
-        private static string PjiVARx3AJ(string encodedWord) => AnalyzingTNEFBody(encodedWord);
 
         /// <summary>
         /// Plain (not encoded) body text for display: every line ending becomes lineBreak.

@@ -19,24 +19,6 @@ namespace ExchangeMailBoxRecovery
         private static string[] attachmentNameColumns = new string[] { "Name" };
         private static string[] attachmentContentColumns = new string[] { "Content" };
 
-        private void MsgToPST(string messageNumber) => ShowMessagePreview(messageNumber);
-        private void LogMessageInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject, ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result) => GetSelectedNodeMailInfo(table, NodeID, getColumnValueResource, currentFolderID, parentFolderID, BodyTableid, AttachmentTableID, strMailBoxID, subject, ref hashOfsubFolder, Type, IPMnodeName, distinguishedname, result);
-        private void LogTypedMessageInfo(string table, string NodeID, List<Func<JET_SESID, JET_TABLEID, string>> getColumnValueResource, string currentFolderID, long parentFolderID, string BodyTableid, string AttachmentTableID, string strMailBoxID, string subject, ref Hashtable hashOfsubFolder, string Type, string IPMnodeName, string distinguishedname, ExMailBoxFolderTreeClass result) => GetSelectedNodeMailInfo(table, NodeID, getColumnValueResource, currentFolderID, parentFolderID, BodyTableid, AttachmentTableID, strMailBoxID, subject, ref hashOfsubFolder, Type, IPMnodeName, distinguishedname, result);
-        private string ExtractMessagePropertyData(byte[] bookmark, ref string secondaryValue, string objectType, ref Hashtable records, string tableName, bool resolvedReceivedUser, string submitTime, string receivedTime, ExMailHeaderClass header) => ReadObjectProperties(bookmark, ref secondaryValue, objectType, ref records, tableName, resolvedReceivedUser, submitTime, receivedTime, header);
-        private string ReadProperty(ref List<string> values, ref Hashtable columnIndexes, string columnName, ref Hashtable target, string targetKey, bool append) => CopyColumnValue(ref values, ref columnIndexes, columnName, ref target, targetKey, append);
-        private void CleanRecordField(ref Hashtable table, string key) => HtmlToTextHashtableValue(ref table, key);
-        private void FinalizeRecordField(ref Hashtable table, string key) => DecodeHashtableValue(ref table, key);
-        private void CleanValue(string originalText, ref string text, bool trimNull) => DecodeText(originalText, ref text, trimNull);
-        private void eDHAbKP1T6(string originalText, ref string text, bool trimNull) => DecodeText(originalText, ref text, trimNull);
-        private static bool IsRawDateValue(string value) => IsAllDigits(value);
-        private static string ConvertDateValue(string fileTime, string format) => FileTimeToString(fileTime, format);
-        private string qjjqT0e9hZ(string data, string match, string replacement) => ReplaceString(data, match, replacement);
-        private static string rXGAvJu9mA(StringBuilder builder, string oldValue, string newValue) => ReplaceText(builder, oldValue, newValue);
-        private static bool rEqAgnPAy0(string text) => IsEncodedText(text);
-        private Encoding cBdATRayh6(string encodingName) => GetEncodingByName(encodingName);
-        private string z05jYQef9(IEnumerable<string> values, string separator) => JoinValues(values, separator);
-        private void PrepareSelectColumns(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx) => RetriveColumnNames(sid, dbid, tableName, columnName, ref retrieveColumnFunctions, ref columnId, ref columnhashTable, isidx);
-        private void ConvertContentIsp(ref string result, string source, string kind) => ExtractNameFromBlocks(ref result, source, kind);
 
         /// <summary>
         /// True when the text is Base64: a length that is a multiple of 4, made of the Base64
@@ -76,7 +58,7 @@ namespace ExchangeMailBoxRecovery
         /// 205786 separator.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static byte[] UplAioGxXD(byte[] reference, string streamFile, ref string attachmentNames)
+        private static byte[] ReadStreamFileContent(byte[] reference, string streamFile, ref string attachmentNames)
         {
             const int pageSize = 4096;
             using (MemoryStream content = new MemoryStream())

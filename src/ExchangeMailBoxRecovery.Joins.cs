@@ -17,16 +17,13 @@ namespace ExchangeMailBoxRecovery
     /// </summary>
     public partial class ExchangeMailBoxRecovery : Form
     {
-        private void U9MAVdvOmN(JET_SESID sid, JET_DBID dbid, string tableName, string[] columnName, ref List<Func<JET_SESID, JET_TABLEID, string>> retrieveColumnFunctions, ref object columnId, ref Hashtable columnhashTable, bool isidx) => RetriveColumnNames(sid, dbid, tableName, columnName, ref retrieveColumnFunctions, ref columnId, ref columnhashTable, isidx);
-        private string eLrVb3SKNV(string id, int version, string filter) => GetTopParentString(id, version, filter);
 
-        private void D6hA4g5q6s(ref string text, List<string> replaceList, string replacement, string excludedValue) => CleanSpecialCharacters(ref text, replaceList, replacement, excludedValue);
 
         // The column the Read*Column readers read.
         private JET_COLUMNID readColumnId;
         // Names of the attachments already listed for the message, when set.
         private string stmAttachmentNames;
-        // Header keys c3gVQMRhyn writes into a database file of a known layout.
+        // Header keys WriteDatabaseHeader writes into a database file of a known layout.
         private string edbHeaderKey;
         private string edbHeaderKey4k;
         private string stmHeaderKey4k;
@@ -42,7 +39,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>Runs when the header bytes could not be written: nothing was changed, so nothing is undone.</summary>
-        private void i09V7uxuAH(string filePath)
+        private void OnDatabaseHeaderWriteFailed(string filePath)
         {
         }
 
@@ -50,21 +47,21 @@ namespace ExchangeMailBoxRecovery
         /// The record of an attachment: its row in the table, found by the attachment key, with its
         /// column values joined by the record separator (data first, then name).
         /// </summary>
-        private string PemAL24BLj(string tableName, string key)
+        private string ReadAttachmentRecord(string tableName, string key)
         {
             List<Func<JET_SESID, JET_TABLEID, string>> readers = new List<Func<JET_SESID, JET_TABLEID, string>>();
             object columnId = null;
             Hashtable columns = new Hashtable();
             string[] names = Api.GetTableColumns(jetSessionId, jetDatabaseId, tableName).Select(column => column.Name).ToArray();
-            RetriveColumnNames(jetSessionId, jetDatabaseId, tableName, names, ref readers, ref columnId, ref columns, false);
+            BuildColumnReaders(jetSessionId, jetDatabaseId, tableName, names, ref readers, ref columnId, ref columns, false);
             string record = ReadColumnValue(jetSessionId, jetDatabaseId, tableName, readers, TextParsing.HexToBytes(key.TrimEnd('\\')));
             return record == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644) ? "" : record;
         }
 
         /// <summary>The content of an attachment found by its key, and its name; null when there is none.</summary>
-        private byte[] FD1Aw8Ntko(string tableName, string key, ref string attachmentName)
+        private byte[] ReadAttachmentContent(string tableName, string key, ref string attachmentName)
         {
-            List<string> parts = Ry7VfjDk6Z(PemAL24BLj(tableName, key), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644), false);
+            List<string> parts = SplitOnSeparator(ReadAttachmentRecord(tableName, key), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644), false);
             if (parts.Count < 2)
             {
                 return null;
@@ -74,15 +71,9 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>An attachment name with the characters a file name cannot hold removed.</summary>
-        private static string LZMABSVnPg(string name)
+        private static string RemoveInvalidFileNameChars(string name)
         {
             return new string(name.Where(c => Array.IndexOf(Path.GetInvalidFileNameChars(), c) < 0).ToArray());
-        }
-
-        /// <summary>Writes an attachment's content to its file.</summary>
-        private static void P2TqwHyQMy(string filePath, byte[] data, string codePage)
-        {
-            File.WriteAllBytes(filePath, data);
         }
 
         // Column names of the mailbox table, for 2003 to 2010 and for 2013: an id and a name.
@@ -111,7 +102,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>Binds the message list's text columns to the header fields they show.</summary>
-        private void OLVList()
+        private void BindMessageListColumns()
         {
             this.fromColumn.AspectName = nameof(ExMailHeaderClass.szFrom);
             this.subjectColumn.AspectName = nameof(ExMailHeaderClass.szSubject);
@@ -185,7 +176,7 @@ namespace ExchangeMailBoxRecovery
         private string[] TypeBasedColumn(string version) => HeaderColumns;
 
         /// <summary>Fills the mailbox list from the rows of the mailbox table: id, then name.</summary>
-        private void kYRVJcMoP7(JET_SESID session, JET_DBID database, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> columns)
+        private void FillMailboxList(JET_SESID session, JET_DBID database, string tableName, List<Func<JET_SESID, JET_TABLEID, string>> columns)
         {
             if (columns.Count == 0)
             {
@@ -206,13 +197,13 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>Reads the folders of each mailbox of a 2013 database from the mailbox's own table.</summary>
-        private void bRVVlePnvC(bool option)
+        private void ProcessMailBoxes2013(bool option)
         {
             int num = 1;
             foreach (ExMailBoxDetailsClass mailbox in this.mailboxDetailsList)
             {
                 string tableName = GetTopParentString(mailbox.MailBoxID.ToLower(), 2013, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206490));
-                this.B8IVjnVn2S(tableName, num.ToString(), "");
+                this.ReadFolderTable(tableName, num.ToString(), "");
                 num++;
             }
         }

@@ -33,7 +33,7 @@ namespace ExchangeMailBoxRecovery {
                 // When the split yields two or more parts, only the second is used. An empty
                 // result makes parts[0] throw. The catch below swallows that, and the fields are
                 // still added with whatever was gathered.
-                parts = Ry7VfjDk6Z(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), false);
+                parts = SplitOnSeparator(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), false);
                 if (parts.Count >= 2) {
                     bodyText = parts[1];
                 } else {
@@ -41,7 +41,7 @@ namespace ExchangeMailBoxRecovery {
                 }
                 // The builder gets twice the text length as capacity so the replacement can grow
                 // the text without reallocating.
-                bodyText = rXGAvJu9mA(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                bodyText = ReplaceText(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                 string[] lines = bodyText.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 sender = senderText;
                 int lineCounter = 0;
@@ -61,7 +61,7 @@ namespace ExchangeMailBoxRecovery {
                     }
                     if (lineCounter == 3) {
                         companyText = line;
-                        D6hA4g5q6s(ref companyText, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        CleanSpecialCharacters(ref companyText, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         // The company line is kept only if cleaning left it unchanged. Any line
                         // the cleaner would alter is rejected outright, not stored in cleaned
                         // form.
@@ -138,10 +138,10 @@ namespace ExchangeMailBoxRecovery {
             try {
                 if (!string.IsNullOrEmpty(marker)) {
                     string cleaned = line;
-                    D6hA4g5q6s(ref cleaned, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                    CleanSpecialCharacters(ref cleaned, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                     string[] words = line.Split(TextParsing.WordSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (cleaned == line && cleaned.Length > 4 && words.Length <= 1) {
-                        D6hA4g5q6s(ref line, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        CleanSpecialCharacters(ref line, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         line = line.Trim();
                         if (!string.IsNullOrEmpty(address) && !marker.Contains(line)) {
                             // Trailing commas are trimmed from the address before the separator
@@ -163,13 +163,13 @@ namespace ExchangeMailBoxRecovery {
             try {
 
                 List<string> parts = new List<string>();
-                parts = Ry7VfjDk6Z(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), false);
+                parts = SplitOnSeparator(text, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), false);
                 if (parts.Count >= 2) {
                     bodyText = parts[1];
                 } else {
                     bodyText = parts[0];
                 }
-                bodyText = rXGAvJu9mA(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
+                bodyText = ReplaceText(new System.Text.StringBuilder(bodyText, bodyText.Length * 2), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206136), "");
                 string[] lines = bodyText.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> lineList = new List<string>(lines);
                 List<string> signatureLines = new List<string>();
@@ -202,7 +202,7 @@ namespace ExchangeMailBoxRecovery {
                     // qualifies, candidate keeps the last piece, however short.
                     foreach (string piece in pieces) {
                         candidate = piece;
-                        D6hA4g5q6s(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                        CleanSpecialCharacters(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                         candidate = candidate.Trim();
                         candidate = candidate.TrimEnd(new char[] { 'H', 'Q' });
 
@@ -220,14 +220,14 @@ namespace ExchangeMailBoxRecovery {
 
                     bool skipLine = false;
 
-                    // A line is skipped when the text before the first separator passes rEqAgnPAy0
+                    // A line is skipped when the text before the first separator passes IsEncodedText
                     // once spaces and dots are trimmed. A separator at index 0 never causes a
                     // skip.
                     if (candidate.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)) >= 0) {
                         int separatorIndex = (candidate.IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808)));
                         if (separatorIndex > 0) {
                             string prefix = (candidate.Substring(0, separatorIndex));
-                            if (rEqAgnPAy0(prefix.Trim().Trim(new char[] { '.' }))) {
+                            if (IsEncodedText(prefix.Trim().Trim(new char[] { '.' }))) {
                                 skipLine = true;
                             }
                         }
@@ -237,9 +237,9 @@ namespace ExchangeMailBoxRecovery {
                     if (!skipLine) { signatureLines.Add(candidate); }
                 }
 
-                // The collected lines and the sender text go to fO6qgrk4d7, which fills the field
+                // The collected lines and the sender text go to FillFieldsFromFragments, which fills the field
                 // table.
-                getpstdatamy1(signatureLines, ref fields, senderText);
+                FillFieldsFromFragments(signatureLines, ref fields, senderText);
                 signatureLines.Clear();
                 lineList.Clear();
 
@@ -267,7 +267,7 @@ namespace ExchangeMailBoxRecovery {
                 // the rest.
                 text = text.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219596));
                 text = text.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219612));
-                D6hA4g5q6s(ref text, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                CleanSpecialCharacters(ref text, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                 // Text of 6 characters or fewer after cleaning yields no number. A phone value
                 // passed in is then left untouched.
                 if (text.Length > 6) {

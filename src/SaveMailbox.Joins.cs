@@ -214,7 +214,7 @@ namespace ExchangeMailBoxRecovery
 
     // The save dialog's column readers are the main window's readers under other names:
     // ColumnReader = ColumnNumberObjClass, TextColumnReader = ByteArrayRecovery,
-    // LongTextColumnReader = LongTextRecovery (compare BuildColumnReaders with RetriveColumnNames).
+    // LongTextColumnReader = LongTextRecovery (compare BuildColumnReaders with BuildColumnReaders).
 
     /// <summary>ColumnNumberObjClass under the reader names BuildColumnReaders uses.</summary>
     internal class ColumnReader : ColumnNumberObjClass

@@ -73,7 +73,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             folderId = folderId.Substring(3);
                         }
-                        szBodyEntryID = eLrVb3SKNV(folderId, ExchangeServerVersionNumber, bodyTable);
+                        szBodyEntryID = GetTopParentString(folderId, ExchangeServerVersionNumber, bodyTable);
                     }
                     else if (ExchangeServerVersionNumber == 2013)
                     {
@@ -81,7 +81,7 @@ namespace ExchangeMailBoxRecovery
                         // For 2013 the lookup key is the lower-cased mailbox id, and it is held in
                         // unknownDate. The date fallback below also reads unknownDate.
                         unknownDate = messageHeader.szMailBoxID.ToLower();
-                        szBodyEntryID = eLrVb3SKNV(unknownDate, ExchangeServerVersionNumber, bodyTable);
+                        szBodyEntryID = GetTopParentString(unknownDate, ExchangeServerVersionNumber, bodyTable);
                     }
                     // When both dates are empty they are filled from unknownDate, so the check
                     // that follows can still let extraction go ahead.
@@ -448,7 +448,7 @@ namespace ExchangeMailBoxRecovery
                     // SeekEQ throws when no row matches. The outer catch then returns the default
                     // value.
                     Api.JetSeek(session, table, SeekGrbit.SeekEQ);
-                    // Select is lazy, so the readers run only when z05jYQef9 enumerates values.
+                    // Select is lazy, so the readers run only when JoinValues enumerates values.
                     // That has to happen before the using block disposes the table.
                     IEnumerable<string> values = columnReaders.Select(delegate (Func<JET_SESID, JET_TABLEID, string> reader)
                     {
@@ -457,7 +457,7 @@ namespace ExchangeMailBoxRecovery
                     string str = string.Empty;
                     try
                     {
-                        str = z05jYQef9(values, result);
+                        str = JoinValues(values, result);
                     }
                     catch
                     {
@@ -547,7 +547,7 @@ namespace ExchangeMailBoxRecovery
                         string str = string.Empty;
                         try
                         {
-                            str = z05jYQef9(values, text);
+                            str = JoinValues(values, text);
                         }
                         catch
                         {
