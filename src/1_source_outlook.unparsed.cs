@@ -64,16 +64,16 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void enterMailData(string MessageTableName, string StrHex16Uid, List<Func<JET_SESID, JET_TABLEID, string>> getColumsValueFunc, string SearchFilter, long RecordCountVal, string sBodyTableName, string sAttachmentTableName, string sInternetHeaderTableName, string MessageIDDecrypt, ref Hashtable tblcolumnIDIndex, string sfolderByName, string Point_de_montage, string basefoldername, ExMailBoxFolderTreeClass ExMailBoxCategory_)
+        private void enterMailData(string MessageTableName, string folderIdHex, List<Func<JET_SESID, JET_TABLEID, string>> getColumsValueFunc, string SearchFilter, long RecordCountVal, string sBodyTableName, string sAttachmentTableName, string mailBoxId, string MessageIDDecrypt, ref Hashtable tblcolumnIDIndex, string sfolderByName, string Point_de_montage, string basefoldername, ExMailBoxFolderTreeClass ExMailBoxCategory_)
         {
 
 
 
             string Separator = "|#|";
-            bool isTrue = false;
+            bool binaryDates = false;
             string[] arrColumnValue = new string[16];
-            string[] arrColumnValueOLD1 = new string[16];
-            string FieldValue = "";
+            string[] rawColumnValues = new string[16];
+            string recipientsText = "";
 
             JET_SESID session = EsentdbSesssionID;
             JET_DBID dbid = EsentdbID;
@@ -96,15 +96,15 @@ namespace ExchangeMailBoxRecovery
                             // runs from wherever the cursor stands.
                             if (SearchFilter == "MailScanDownload")
                             {
-                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(StrHex16Uid);
+                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(folderIdHex);
                                 Api.JetSetCurrentIndex(session, table, "Index_PR_SEARCH_KEY");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
                             }
                             else if (SearchFilter == "MailBoxView_L")
                             {
-                                isTrue = true;
-                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(StrHex16Uid);
+                                binaryDates = true;
+                                byte[] ByteArrayFilter1 = TextParsing.HexToBytes(folderIdHex);
                                 Api.JetSetCurrentIndex(session, table, "IMAP_Sequence_number_index");
                                 Api.MakeKey(session, table, ByteArrayFilter1, MakeKeyGrbit.NewKey);
                                 Api.JetSeek(session, table, SeekGrbit.SeekGE);
@@ -116,7 +116,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             logFilePath = szAppData + "\\" + System.Guid.NewGuid().ToString();
 
-                            r43YVifIaw = "";
+                            messageCharset = "";
                             strClientLngCode = "";
                             strClientLngCodeCNT = "";
                             replayExceptionMsg = "";
@@ -125,31 +125,31 @@ namespace ExchangeMailBoxRecovery
                             RecordCountVal++;
                             // The progress count and label are updated through Invoke when called
                             // from a worker thread, otherwise directly.
-                            if (v82knkweja.InvokeRequired)
+                            if (pbarMailBoxMessageList.InvokeRequired)
                             {
-                                v82knkweja.Invoke((MethodInvoker)delegate
+                                pbarMailBoxMessageList.Invoke((MethodInvoker)delegate
                                 {
-                                    if (i5EYtvngUn != null)
+                                    if (objSavingLogProgress != null)
                                     {
-                                        i5EYtvngUn.loaded_message_count = RecordCountVal;
-                                        tHxkmlumCo.RefreshObject(i5EYtvngUn);
+                                        objSavingLogProgress.loaded_message_count = RecordCountVal;
+                                        LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                     }
                                     LBLEDBRecCountData.Text = RecordCountVal.ToString() + " Email.";
                                 });
                             }
                             else
                             {
-                                if (i5EYtvngUn != null)
+                                if (objSavingLogProgress != null)
                                 {
-                                    i5EYtvngUn.loaded_message_count = RecordCountVal;
-                                    tHxkmlumCo.RefreshObject(i5EYtvngUn);
+                                    objSavingLogProgress.loaded_message_count = RecordCountVal;
+                                    LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                 }
                                 LBLEDBRecCountData.Text = RecordCountVal.ToString() + " Email.";
                             }
 
                             // Checked before and after each row so a cancel flag set from the UI
                             // stops the scan within one row.
-                            if (wYMYHfvSrG == true)
+                            if (isClosing == true)
                                 break;
                             try
                             {
@@ -161,50 +161,50 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     System.Windows.Forms.Application.DoEvents();
                                 }
-                                IEnumerable<string> columsValueQrac = (from cl in getColumsValueFunc
+                                IEnumerable<string> columnValues = (from cl in getColumsValueFunc
                                                                        select cl(session, table));
-                                string RowDataQrac = string.Empty;
+                                string rowText = string.Empty;
                                 try
                                 {
-                                    RowDataQrac = JoinStrings(columsValueQrac, Separator);//以某組字元串接陣列value 值
+                                    rowText = JoinStrings(columnValues, Separator);//以某組字元串接陣列value 值
                                 }
                                 catch (Exception er)
                                 {
                                     er.ToString();
                                 }
 
-                                if (string.IsNullOrEmpty(RowDataQrac))
+                                if (string.IsNullOrEmpty(rowText))
                                 {
                                     // A row with no joined values is skipped; continue still goes
                                     // through TryMoveNext in the while condition, and the counter
                                     // has already been raised for it.
                                     continue;
                                 }
-                                int NUM_ = 0;//避免欄位超出
+                                int expectedColumnCount = 0;//避免欄位超出
                                 if (SearchFilter == "MsgKit" || SearchFilter == "MailBoxView_H" || SearchFilter == "MailBoxView_L")
                                 {
-                                    NUM_ = 15;
+                                    expectedColumnCount = 15;
                                 }
                                 else if (SearchFilter == "MailScanDownload")
                                 {
-                                    NUM_ = 15;
+                                    expectedColumnCount = 15;
                                 }
                                 int ColumnCount;
                                 Array.Clear(arrColumnValue, 0, arrColumnValue.Length);
 
                                 if (SearchFilter != "MailBoxView_L")
                                 {
-                                    arrColumnValue = RowDataQrac.Split(new string[] { Separator }, StringSplitOptions.None);
+                                    arrColumnValue = rowText.Split(new string[] { Separator }, StringSplitOptions.None);
                                     ColumnCount = arrColumnValue.Length;
                                 }
                                 else
                                 {
-                                    Array.Clear(arrColumnValueOLD1, 0, arrColumnValueOLD1.Length);
+                                    Array.Clear(rawColumnValues, 0, rawColumnValues.Length);
 
-                                    arrColumnValueOLD1 = RowDataQrac.Split(new string[] { Separator }, StringSplitOptions.None);
+                                    rawColumnValues = rowText.Split(new string[] { Separator }, StringSplitOptions.None);
 
                                     int tbid = GetColumnIndex("message_folder_id", ref tblcolumnIDIndex);
-                                    if (tbid != -1 && arrColumnValueOLD1[tbid] != StrHex16Uid)
+                                    if (tbid != -1 && rawColumnValues[tbid] != folderIdHex)
                                     {
                                         // On the IMAP sequence index the matching rows sit
                                         // together after the seek, so the first row from another
@@ -213,15 +213,15 @@ namespace ExchangeMailBoxRecovery
                                         // end.
                                         break;
                                     }
-                                    FieldValue = ConvertMailBoxViewColumns(arrColumnValueOLD1, ref arrColumnValue, sInternetHeaderTableName);
+                                    recipientsText = ConvertMailBoxViewColumns(rawColumnValues, ref arrColumnValue, mailBoxId);
                                     // For MailBoxView_L the converted array is trusted to have
-                                    // NUM_ slots, and fixed slots 7, 8 and 9 are read below.
-                                    ColumnCount = NUM_;
+                                    // expectedColumnCount slots, and fixed slots 7, 8 and 9 are read below.
+                                    ColumnCount = expectedColumnCount;
                                 }
-                                // A row is handled only when it splits into exactly NUM_ fields.
-                                // NUM_ stays 0 for any other SearchFilter, so no row can match and
+                                // A row is handled only when it splits into exactly expectedColumnCount fields.
+                                // expectedColumnCount stays 0 for any other SearchFilter, so no row can match and
                                 // nothing is collected for them.
-                                if (ColumnCount == NUM_)
+                                if (ColumnCount == expectedColumnCount)
                                 {
                                     bool isBreak = false;
                                     int ColMessageID;
@@ -272,38 +272,38 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         ExMailHeaderClass ExMailHeader1 = null;
 
-                                        string Point_de_montage_folder_id = "";
+                                        string propertyTableName = "";
                                         if (SearchFilter == "MsgKit" || SearchFilter == "MailBoxView_H")
                                         {
-                                            Point_de_montage_folder_id = "";
+                                            propertyTableName = "";
                                         }
                                         else
                                         {
                                             if (SearchFilter == "MailScanDownload")
                                             {
-                                                Point_de_montage_folder_id = MessageTableName;
+                                                propertyTableName = MessageTableName;
                                                 int ColMessageFolderID = GetColumnIndex("message_folder_id", ref tblcolumnIDIndex);
-                                                if (ColMessageFolderID != -1 && arrColumnValue[ColMessageFolderID] != StrHex16Uid)
+                                                if (ColMessageFolderID != -1 && arrColumnValue[ColMessageFolderID] != folderIdHex)
                                                 {
                                                     // Same stopping rule as the MailBoxView_L branch:
                                                     // after a SeekGE on the search key, a row whose
-                                                    // folder id differs from StrHex16Uid ends the loop.
+                                                    // folder id differs from folderIdHex ends the loop.
                                                     break;
                                                 }
                                             }
                                             else if (SearchFilter == "MailBoxView_L")
                                             {
-                                                Point_de_montage_folder_id = MessageTableName;
+                                                propertyTableName = MessageTableName;
                                             }
                                         }
 
-                                        ExMailHeader1 = CreateMailHeader(session, dbid, Point_de_montage_folder_id, arrColumnValue, SearchFilter, isTrue, FieldValue, sInternetHeaderTableName, StrHex16Uid, "", ref tblcolumnIDIndex, ExMailBoxCategory_);
+                                        ExMailHeader1 = CreateMailHeader(session, dbid, propertyTableName, arrColumnValue, SearchFilter, binaryDates, recipientsText, mailBoxId, folderIdHex, "", ref tblcolumnIDIndex, ExMailBoxCategory_);
                                         if (ExMailHeader1 != null)
                                         {
                                             ExMailHeader1.BodyTableName = sBodyTableName;
                                             ExMailHeader1.AttachmentTableName = sAttachmentTableName;
                                             ExMailHeader1.szTempBody = messagebodytext;
-                                            noCkQsFVb8.Add(ExMailHeader1);
+                                            sMessagesHeaderList.Add(ExMailHeader1);
 
                                             // Outside MailBoxView_H the scan stops once more than
                                             // 29 rows have been counted, so at most about thirty
@@ -315,9 +315,9 @@ namespace ExchangeMailBoxRecovery
                                                 break;
                                             }
 
-                                            if (v82knkweja.InvokeRequired)
+                                            if (pbarMailBoxMessageList.InvokeRequired)
                                             {
-                                                v82knkweja.Invoke((MethodInvoker)delegate
+                                                pbarMailBoxMessageList.Invoke((MethodInvoker)delegate
                                                 {
                                                     this.Genstatuslbl.Text = "Collecting Emails " + ExMailHeader1.szSubject;
                                                 });
@@ -329,7 +329,7 @@ namespace ExchangeMailBoxRecovery
                                         }
                                     }
                                 }
-                                if (wYMYHfvSrG == true)
+                                if (isClosing == true)
                                     break;
                             }
                             catch (Exception)
@@ -356,46 +356,46 @@ namespace ExchangeMailBoxRecovery
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private int GetHeaderColumnIndex(string columnName)
         {
-            int IndexVale = 0;
+            int columnIndex = 0;
             foreach (ExSetColumnNameWithIndex ExSetColumnNameWithIndex_ in lstSetColumnName)
             {
                 if (ExSetColumnNameWithIndex_.ColumnName == columnName)
                 {
-                    IndexVale = ExSetColumnNameWithIndex_.Index;
+                    columnIndex = ExSetColumnNameWithIndex_.Index;
                     break;
                 }
             }
-            return IndexVale;
+            return columnIndex;
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private int GetColumnIndex(string Columnfieldname, ref Hashtable tblcolumnIDIndex)
         {
-            int Linkvalue;
+            int columnIndex;
             try
             {
                 if (tblcolumnIDIndex != null && tblcolumnIDIndex[Columnfieldname.ToLower()] != null)
                 {
-                    string Splitgin = tblcolumnIDIndex[Columnfieldname.ToLower()].ToString();
-                    if (!string.IsNullOrEmpty(Splitgin))
+                    string indexText = tblcolumnIDIndex[Columnfieldname.ToLower()].ToString();
+                    if (!string.IsNullOrEmpty(indexText))
                     {
-                        Linkvalue = Convert.ToInt32(Splitgin);
+                        columnIndex = Convert.ToInt32(indexText);
                     }
                     else
                     {
-                        Linkvalue = -1;
+                        columnIndex = -1;
                     }
                 }
                 else
                 {
-                    Linkvalue = -1;
+                    columnIndex = -1;
                 }
 
             }
             catch
             {
-                Linkvalue = -1;
+                columnIndex = -1;
             }
-            return Linkvalue;
+            return columnIndex;
         }
 
 

@@ -63,6 +63,5 @@ namespace ExchangeMailBoxRecovery
     /// <summary>Reads a long text column as its text, in the column's encoding.</summary>
     public class LongTextRecovery : ByteArrayRecovery
     {
-        public Encoding encodinglngtext { get => encoding; set => encoding = value; }
     }
 }

@@ -186,7 +186,7 @@ namespace ExchangeMailBoxRecovery
                                             var getLngTextObj = new LongTextRecovery();
                                             getLngTextObj.GetItemNumberObj = getItemNumberObj;
                                             getColumnObj.type = "Byte[]";
-                                            getLngTextObj.encodinglngtext = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding((int)item.Cp);
+                                            getLngTextObj.encoding = item.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding((int)item.Cp);
                                             if (item.Name == "SubobjectsBin")
                                             {
                                                 retrieveColumnFunctions.Add(getItemNumberObj.RetriveColumnAsByteArray);

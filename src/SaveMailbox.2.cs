@@ -14,7 +14,7 @@ namespace ExchangeMailBoxRecovery
     {
         /// <summary>
         /// Checks that the table exists (case-insensitive) and, for each table column matching a
-        /// requested name, records its name, index and type in NnuYYnoflg. It appends a reader to
+        /// requested name, records its name, index and type in lstSetColumnName. It appends a reader to
         /// columnReaders, chosen from the column type, then from column name, table name and
         /// exchangeVersion.
         /// </summary>
@@ -58,7 +58,7 @@ namespace ExchangeMailBoxRecovery
                                                     if (requestedName == columnName)
                                                     {
                                                         {
-                                                            var reader = new ColumnReader();
+                                                            var reader = new ColumnNumberObjClass();
                                                             {
                                                                 // The map is keyed by the trimmed, lowercased
                                                                 // requested name and holds the index as a string. A
@@ -88,25 +88,25 @@ namespace ExchangeMailBoxRecovery
                                                                     case JET_coltyp.Bit:
                                                                         columnEntry.type = StringDecoder.Decode(206548);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadBit);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsBoolean);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.UnsignedByte:
                                                                         columnEntry.type = StringDecoder.Decode(206558);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadUnsignedByte);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsByte);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.Short:
                                                                         columnEntry.type = StringDecoder.Decode(206586);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadShort);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsInt16);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.Long:
                                                                         columnEntry.type = StringDecoder.Decode(206600);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadLong);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsInt32);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.Currency:
@@ -115,18 +115,18 @@ namespace ExchangeMailBoxRecovery
                                                                     case VistaColtyp.LongLong:
                                                                         columnEntry.type = StringDecoder.Decode(206612);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadLongLong);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsInt64);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.IEEESingle:
                                                                         {
-                                                                            columnReaders.Add(reader.ReadSingle);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsFloat);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.IEEEDouble:
                                                                         columnEntry.type = StringDecoder.Decode(206632);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadDouble);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsDouble);
                                                                             continue;
                                                                         }
                                                                     case JET_coltyp.DateTime:
@@ -135,16 +135,16 @@ namespace ExchangeMailBoxRecovery
                                                                         // other version value uses the general one.
                                                                         if (exchangeVersion == 2013)
                                                                         {
-                                                                            columnReaders.Add(reader.ReadDateTime2013);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsDecimal_New);
                                                                             continue;
                                                                         }
-                                                                        columnReaders.Add(reader.ReadDateTime);
+                                                                        columnReaders.Add(reader.RetrieveColumnAsDateTime);
                                                                         continue;
                                                                     case JET_coltyp.Text:
                                                                         {
-                                                                            var textReader = new TextColumnReader();
+                                                                            var textReader = new ByteArrayRecovery();
                                                                             {
-                                                                                textReader.Parent = reader;
+                                                                                textReader.GetItemNumberObj = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206676);
                                                                                 textReader.encoding = (int)column.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)column.Cp);
                                                                                 // The name comparison here is exact and
@@ -152,33 +152,33 @@ namespace ExchangeMailBoxRecovery
                                                                                 // ignores case and surrounding spaces.
                                                                                 if (column.Name == StringDecoder.Decode(203418))
                                                                                 {
-                                                                                    columnReaders.Add(reader.ReadNamedText);
+                                                                                    columnReaders.Add(reader.RetriveColumnAsByteArray);
                                                                                     continue;
                                                                                 }
-                                                                                columnReaders.Add(textReader.Read);
+                                                                                columnReaders.Add(textReader.RetrieveColumnAsByteArraySecondApproach);
                                                                                 continue;
                                                                             }
                                                                         }
                                                                     case JET_coltyp.LongText:
                                                                         {
-                                                                            var longTextReader = new LongTextColumnReader();
+                                                                            var longTextReader = new LongTextRecovery();
                                                                             {
-                                                                                longTextReader.Parent = reader;
+                                                                                longTextReader.GetItemNumberObj = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206688);
-                                                                                longTextReader.encodinglngtext = (int)column.Cp == 1200 ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding((int)column.Cp);
+                                                                                longTextReader.encoding = (int)column.Cp == 1200 ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding((int)column.Cp);
                                                                                 if (column.Name == StringDecoder.Decode(203418))
                                                                                 {
-                                                                                    columnReaders.Add(reader.ReadNamedLongText);
+                                                                                    columnReaders.Add(reader.RetriveColumnAsByteArray);
                                                                                     continue;
                                                                                 }
-                                                                                columnReaders.Add(longTextReader.Read);
+                                                                                columnReaders.Add(longTextReader.RetrieveColumnAsByteArraySecondApproach);
                                                                                 continue;
                                                                             }
                                                                         }
                                                                     case VistaColtyp.UnsignedLong:
                                                                         columnEntry.type = StringDecoder.Decode(206708);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadUnsignedLong);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsLUID);
                                                                             continue;
                                                                         }
                                                                     case VistaColtyp.GUID:
@@ -187,15 +187,15 @@ namespace ExchangeMailBoxRecovery
                                                                         // GUID columns use the plain one.
                                                                         if (column.Name == StringDecoder.Decode(206724))
                                                                         {
-                                                                            columnReaders.Add(reader.ReadNamedGuid);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsString2013);
                                                                             continue;
                                                                         }
-                                                                        columnReaders.Add(reader.ReadGuid);
+                                                                        columnReaders.Add(reader.RetrieveColumnAsString);
                                                                         continue;
                                                                     case VistaColtyp.UnsignedShort:
                                                                         columnEntry.type = StringDecoder.Decode(206738);
                                                                         {
-                                                                            columnReaders.Add(reader.ReadUnsignedShort);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsString);
                                                                             continue;
                                                                         }
                                                                 }
@@ -203,9 +203,9 @@ namespace ExchangeMailBoxRecovery
                                                                 // rule, so a listed binary column gets the
                                                                 // known-binary reader in every table.
                                                                 if (column.Name == StringDecoder.Decode(6010) || column.Name == StringDecoder.Decode(206746) || column.Name == StringDecoder.Decode(206758) || column.Name == StringDecoder.Decode(206782) || column.Name == StringDecoder.Decode(206796) || column.Name == StringDecoder.Decode(206810) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206838) || column.Name == StringDecoder.Decode(206852))
-                                                                    columnReaders.Add(reader.ReadKnownBinary);
+                                                                    columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                 else if (column.Name == StringDecoder.Decode(206866) || column.Name == StringDecoder.Decode(206894) || column.Name == StringDecoder.Decode(206916) || column.Name == StringDecoder.Decode(206942))
-                                                                    columnReaders.Add(reader.ReadKnownBinaryAlt);
+                                                                    columnReaders.Add(reader.RetrieveColumnAsStringModd);
                                                                 else
                                                                 {
                                                                     // Folder-style readers are chosen only when the
@@ -223,10 +223,10 @@ namespace ExchangeMailBoxRecovery
                                                                                 // reader; the rest get the general folder reader.
                                                                                 if (column.Name == StringDecoder.Decode(207014))
                                                                                 {
-                                                                                    columnReaders.Add(reader.ReadFolderKeyBinary);
+                                                                                    columnReaders.Add(reader.RetrieveColumnAsStringModd);
                                                                                     continue;
                                                                                 }
-                                                                                columnReaders.Add(reader.ReadFolderBinary);
+                                                                                columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                                 continue;
                                                                             }
                                                                         }
@@ -242,29 +242,29 @@ namespace ExchangeMailBoxRecovery
                                                                         // own, and any other value uses the generic one.
                                                                         if (column.Name == StringDecoder.Decode(203298))
                                                                         {
-                                                                            if (exchangeVersion == 2010) columnReaders.Add(reader.ReadMessageBinary2010);
-                                                                            else if (exchangeVersion == 2007) columnReaders.Add(reader.ReadMessageBinary2007);
-                                                                            else columnReaders.Add(reader.ReadMessageBinary);
+                                                                            if (exchangeVersion == 2010) columnReaders.Add(reader.RetrieveColumnAsBigInt);
+                                                                            else if (exchangeVersion == 2007) columnReaders.Add(reader.RetrieveColumnAsBigInt);
+                                                                            else columnReaders.Add(reader.RetrieveColumnAsInt32_New);
                                                                         }
                                                                         else if (column.Name == StringDecoder.Decode(207058) || column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207072) || column.Name == StringDecoder.Decode(5518) || column.Name == StringDecoder.Decode(207086) || column.Name == StringDecoder.Decode(206852) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206810) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206724) || column.Name == StringDecoder.Decode(5740) || column.Name == StringDecoder.Decode(202740) || column.Name == StringDecoder.Decode(207114) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142) || column.Name == StringDecoder.Decode(203326) || column.Name == StringDecoder.Decode(207156) || column.Name == StringDecoder.Decode(207170) || column.Name == StringDecoder.Decode(207180) || column.Name == StringDecoder.Decode(207194) || column.Name == StringDecoder.Decode(203458) || column.Name == StringDecoder.Decode(207208) || column.Name == StringDecoder.Decode(5666) || column.Name == StringDecoder.Decode(5740) || (column.Name == StringDecoder.Decode(5940) && extendedColumns != false))
-                                                                            columnReaders.Add(reader.ReadIdBinary);
-                                                                        else columnReaders.Add(reader.ReadDefaultBinary);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
+                                                                        else columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                     }
                                                                     else if (exchangeVersion == 2010)
                                                                     {
                                                                         if (tableName.ToLower().Contains(StringDecoder.Decode(207002)))
                                                                         {
                                                                             if (column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207114) || column.Name == StringDecoder.Decode(207072) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(203326) || column.Name == StringDecoder.Decode(207156) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(207170) || column.Name == StringDecoder.Decode(207180) || column.Name == StringDecoder.Decode(203298) || column.Name == StringDecoder.Decode(206852) || column.Name == StringDecoder.Decode(206796))
-                                                                                columnReaders.Add(reader.ReadFolderIdBinary2010);
-                                                                            else columnReaders.Add(reader.ReadFolderBinary2010);
+                                                                                columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
+                                                                            else columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                         }
                                                                         else if (column.Name == StringDecoder.Decode(5518) || column.Name == StringDecoder.Decode(206724))
-                                                                            columnReaders.Add(reader.ReadSpecialBinary2010);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                         else if (column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(207194) || column.Name == StringDecoder.Decode(203458) || column.Name == StringDecoder.Decode(207208) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142))
-                                                                            columnReaders.Add(reader.ReadIdBinary2010);
-                                                                        else columnReaders.Add(reader.ReadDefaultBinary);
+                                                                            columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
+                                                                        else columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                     }
-                                                                    else columnReaders.Add(reader.ReadDefaultBinary);
+                                                                    else columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                 }
                                                             }
                                                         }

@@ -83,29 +83,29 @@ namespace ExchangeMailBoxRecovery
                                         // as not found because the check is > 0. When a start
                                         // marker is followed directly by an end marker, the
                                         // position moves past the first marker.
-                                        int HashId1Pos = param.IndexOf(StartOfBlockData, length);
-                                        if ((HashId1Pos > 0) && (param.Substring(HashId1Pos + 2, 2) == EndOfBlockData))
+                                        int startMarkerPos = param.IndexOf(StartOfBlockData, length);
+                                        if ((startMarkerPos > 0) && (param.Substring(startMarkerPos + 2, 2) == EndOfBlockData))
                                         {
-                                            HashId1Pos += 2;
+                                            startMarkerPos += 2;
                                         }
 
-                                        int HashId2Pos = param.IndexOf(EndOfBlockData, length);
-                                        if ((HashId2Pos > 0) && (param.Substring(HashId2Pos + 2, 2) == EndOfBlockData))
+                                        int endMarkerPos = param.IndexOf(EndOfBlockData, length);
+                                        if ((endMarkerPos > 0) && (param.Substring(endMarkerPos + 2, 2) == EndOfBlockData))
                                         {
-                                            HashId2Pos += 2;
+                                            endMarkerPos += 2;
                                         }
 
                                         int nextPos = 0;
                                         // The nearer of the two markers ends the current value. If
                                         // neither marker is found, the value is a fixed 4
                                         // characters, clipped to the end of the text.
-                                        if ((HashId1Pos > 0) && (HashId1Pos < HashId2Pos))
+                                        if ((startMarkerPos > 0) && (startMarkerPos < endMarkerPos))
                                         {
-                                            nextPos = HashId1Pos;
+                                            nextPos = startMarkerPos;
                                         }
-                                        else if (HashId2Pos > 0)
+                                        else if (endMarkerPos > 0)
                                         {
-                                            nextPos = HashId2Pos;
+                                            nextPos = endMarkerPos;
                                         }
                                         else if (length + HowMuchText <= param.Length)
                                         {
@@ -282,7 +282,7 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static bool isSpamRegex(string value)
+        static bool LooksLikeMarkup(string value)
         {
             // Matches any four characters followed by "><?". Markup of this shape is counted as
             // UTF text by the caller.
@@ -295,11 +295,11 @@ namespace ExchangeMailBoxRecovery
         {
             string encoding = "";
 
-            // Records whose r43YVifIaw value matches the HPW or Win resource are never treated as
+            // Records whose messageCharset value matches the HPW or Win resource are never treated as
             // UTF, whatever their content.
-            if (!string.IsNullOrEmpty(r43YVifIaw))
+            if (!string.IsNullOrEmpty(messageCharset))
             {
-                if (r43YVifIaw.ToLower() == StringResources.HPW || r43YVifIaw.ToLower() == StringResources.Win)
+                if (messageCharset.ToLower() == StringResources.HPW || messageCharset.ToLower() == StringResources.Win)
                 {
                     return false;
                 }
@@ -322,7 +322,7 @@ namespace ExchangeMailBoxRecovery
 
             if (encoding.ToLower().Contains(StringResources.UTF))
             {
-                if (isSpamRegex(content) || (subencoding.ToLower().Contains(StringResources.WE)))
+                if (LooksLikeMarkup(content) || (subencoding.ToLower().Contains(StringResources.WE)))
                 {
                     return true;
                 }
@@ -343,15 +343,15 @@ namespace ExchangeMailBoxRecovery
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void getHTMLPersian(ref string destinatation, string strValue, bool bVal)
+        private void ToUtf8ByteChars(ref string result, string strValue, bool dropNulls)
         {
             try
             {
                 // Text judged not to be UTF is copied through unchanged. Otherwise each byte
-                // becomes one char, and when bVal is set, zero bytes are dropped.
+                // becomes one char, and when dropNulls is set, zero bytes are dropped.
                 if (!isUTF8Encode2(strValue))
                 {
-                    destinatation = strValue;
+                    result = strValue;
                 }
                 else
                 {
@@ -361,7 +361,7 @@ namespace ExchangeMailBoxRecovery
                     foreach (byte @char in bytes)
                     {
                         char chr = (char)@char;
-                        if (bVal)
+                        if (dropNulls)
                         {
                             if (chr != 0x00)
                             {
@@ -373,7 +373,7 @@ namespace ExchangeMailBoxRecovery
                             strbuild.Append(chr);
                         }
                     }
-                    destinatation = strbuild.ToString().Trim();
+                    result = strbuild.ToString().Trim();
                 }
             }
             catch
@@ -386,7 +386,7 @@ namespace ExchangeMailBoxRecovery
         /// a name that was already built.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string getFromMime4Net(string str1, string strvalue)
+        private static string DecodeEncodedWordsOrEmpty(string str1, string strvalue)
         {
             try
             {
@@ -403,7 +403,7 @@ namespace ExchangeMailBoxRecovery
         /// outputs are reset first, so a failure leaves them empty or partly filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void getMessageIdWithoutAt(ref string targetMsgId, ref string FromName, ref string ToName, ref string CCName, string strVal)
+        private void ParseHeaderFields(ref string targetMsgId, ref string FromName, ref string ToName, ref string CCName, string strVal)
         {
             targetMsgId = "";
             FromName = "";
@@ -418,7 +418,7 @@ namespace ExchangeMailBoxRecovery
                 if (!string.IsNullOrEmpty(strVal))
                 {
                     string val = "";
-                    getHTMLPersian(ref val, strVal, true);
+                    ToUtf8ByteChars(ref val, strVal, true);
 
                     if (!string.IsNullOrEmpty(val))
                     {
@@ -519,7 +519,7 @@ namespace ExchangeMailBoxRecovery
                                                             break;
                                                         }
 
-                                                        tmp1 = getFromMime4Net(tmp1, "");
+                                                        tmp1 = DecodeEncodedWordsOrEmpty(tmp1, "");
                                                         targetMsgId = targetMsgId + " " + tmp1;
                                                     }
                                                 }
@@ -535,7 +535,7 @@ namespace ExchangeMailBoxRecovery
                                             if (string.IsNullOrEmpty(targetMsgId))
                                             {
                                                 messageIdBegin = value.Replace(StringResources.MessID_3, "").Trim();
-                                                messageIdBegin = getFromMime4Net(messageIdBegin, "");
+                                                messageIdBegin = DecodeEncodedWordsOrEmpty(messageIdBegin, "");
                                             }
                                         }
                                     }
@@ -547,7 +547,7 @@ namespace ExchangeMailBoxRecovery
                                             if (string.IsNullOrEmpty(FromName))
                                             {
                                                 FromName = value.Replace(StringResources.Encode_4, "").Trim();
-                                                FromName = getFromMime4Net(FromName, "");
+                                                FromName = DecodeEncodedWordsOrEmpty(FromName, "");
 
                                                 if (MsgID.Length > positionId + 1)
                                                 {
@@ -579,7 +579,7 @@ namespace ExchangeMailBoxRecovery
                                                             break;
                                                         }
 
-                                                        tmp1 = getFromMime4Net(tmp1, "");
+                                                        tmp1 = DecodeEncodedWordsOrEmpty(tmp1, "");
                                                         FromName = FromName + " " + tmp1;
                                                     }
                                                 }
@@ -594,7 +594,7 @@ namespace ExchangeMailBoxRecovery
                                             if (string.IsNullOrEmpty(ToName))
                                             {
                                                 ToName = value.Replace(StringResources.Encode_5, "").Trim();
-                                                ToName = getFromMime4Net(ToName, "");
+                                                ToName = DecodeEncodedWordsOrEmpty(ToName, "");
                                             }
                                         }
                                     }
@@ -631,7 +631,7 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                 }
 
-                                                CCName = getFromMime4Net(CCName, "");
+                                                CCName = DecodeEncodedWordsOrEmpty(CCName, "");
                                                 // Punctuation left at either end of the decoded copy
                                                 // name is removed.
                                                 CCName = CCName.Trim(new char[] { '=', '&', '*', '%', '$', '#', '@', '!', '^', '(', ')', '-', '_', '+', ':', ';', ',', '.', '?', '/', '\\' });
@@ -660,13 +660,13 @@ namespace ExchangeMailBoxRecovery
         /// lstSpecialCharaters are then replaced, except strPoint and StartString.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void removeSpecialCharater(ref string targetMessageId, List<string> lstSpecialCharaters, string replaceText, string strPoint)
+        private static void removeSpecialCharater(ref string text, List<string> lstSpecialCharaters, string replaceText, string strPoint)
         {
             try
             {
-                if (!string.IsNullOrEmpty(targetMessageId))
+                if (!string.IsNullOrEmpty(text))
                 {
-                    targetMessageId = targetMessageId
+                    text = text
                         .Replace((char)8, ' ')
                         .Replace((char)0, ' ')
                         .Replace((char)9, ' ')
@@ -701,7 +701,7 @@ namespace ExchangeMailBoxRecovery
                             {
                                 if ((lstSpecialCharaters[i] != strPoint) && (lstSpecialCharaters[i] != StringResources.StartString))
                                 {
-                                    targetMessageId = targetMessageId.Replace(lstSpecialCharaters[i], replaceText);
+                                    text = text.Replace(lstSpecialCharaters[i], replaceText);
                                 }
                             }
                             catch
@@ -709,7 +709,7 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
                     }
-                    targetMessageId = targetMessageId.Trim();
+                    text = text.Trim();
                 }
             }
             catch
@@ -718,15 +718,15 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// Fills removeSpecialChar only when it is empty. Addresses are taken from the parts of
+        /// Fills address only when it is empty. Addresses are taken from the parts of
         /// strBlockData after the second LegacyExchangeDN split.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void getRecordDataSet(ref string removeSpecialChar, string strBlockData)
+        private void ExtractLegacyDnAddress(ref string address, string strBlockData)
         {
             try
             {
-                if (string.IsNullOrEmpty(removeSpecialChar))
+                if (string.IsNullOrEmpty(address))
                 {
                     if (!string.IsNullOrEmpty(strBlockData))
                     {
@@ -746,7 +746,7 @@ namespace ExchangeMailBoxRecovery
                                     removeSpecialCharater(ref tmpStr2, LstSpecialCharaters, "", StringResources.StartLegacyExchange);
                                     if (!tmpStr2.Contains(StringResources.EndAddress) && tmpStr2.Length >= 3)
                                     {
-                                        if (!removeSpecialChar.Contains(tmpStr2) && tmpStr2.Contains(StringResources.StartString) && (tmpStr2.Substring(0, 1) != StringResources.StartString) && (tmpStr2.Substring(0, 1) != StringResources.EndCharCN))
+                                        if (!address.Contains(tmpStr2) && tmpStr2.Contains(StringResources.StartString) && (tmpStr2.Substring(0, 1) != StringResources.StartString) && (tmpStr2.Substring(0, 1) != StringResources.EndCharCN))
                                         {
                                             string[] tmpStr2Split = tmpStr2.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                                             foreach (string tmp1 in tmpStr2Split)
@@ -754,7 +754,7 @@ namespace ExchangeMailBoxRecovery
                                                 if (!string.IsNullOrEmpty(tmp1) && tmp1.Length > 3 && tmp1.Contains(StringResources.StartString)  && (tmp1.Substring(0, 1) != StringResources.StartString) && (tmp1.Substring(0, 1) != StringResources.EndCharCN))
                                                 {
                                                     string tmp2 = tmp1;
-                                                    if (string.IsNullOrEmpty(removeSpecialChar))
+                                                    if (string.IsNullOrEmpty(address))
                                                     {
                                                         if (tmp1.Length < 100)
                                                         {
@@ -768,14 +768,14 @@ namespace ExchangeMailBoxRecovery
                                                             // candidate that starts or ends with StartString, or
                                                             // contains EndCharCN, is dropped and the next token
                                                             // is tried.
-                                                            removeSpecialChar = tmp2.TrimEnd(new char[] { 'Q' });
+                                                            address = tmp2.TrimEnd(new char[] { 'Q' });
                                                             if (
-                                                                   removeSpecialChar.StartsWith(StringResources.StartString) ||
-                                                                   removeSpecialChar.Contains(StringResources.EndCharCN) ||
-                                                                   removeSpecialChar.EndsWith(StringResources.StartString)
+                                                                   address.StartsWith(StringResources.StartString) ||
+                                                                   address.Contains(StringResources.EndCharCN) ||
+                                                                   address.EndsWith(StringResources.StartString)
                                                                 )
                                                             {
-                                                                removeSpecialChar = "";
+                                                                address = "";
                                                                 continue;
                                                             }
                                                             else
@@ -792,15 +792,15 @@ namespace ExchangeMailBoxRecovery
                                                             tmp2 = tmp2.Substring(0, tmplen);
                                                         }
 
-                                                        string prevSpecialChar = removeSpecialChar;
-                                                        removeSpecialChar = removeSpecialChar + StringResources.ecnSeparatorSecond + tmp2.TrimEnd(new char[] { 'Q' });
+                                                        string prevSpecialChar = address;
+                                                        address = address + StringResources.ecnSeparatorSecond + tmp2.TrimEnd(new char[] { 'Q' });
                                                         if (
-                                                                removeSpecialChar.StartsWith(StringResources.StartString) ||
-                                                                removeSpecialChar.Contains(StringResources.EndCharCN) ||
-                                                                removeSpecialChar.EndsWith(StringResources.StartString)
+                                                                address.StartsWith(StringResources.StartString) ||
+                                                                address.Contains(StringResources.EndCharCN) ||
+                                                                address.EndsWith(StringResources.StartString)
                                                             )
                                                         {
-                                                            removeSpecialChar = prevSpecialChar;
+                                                            address = prevSpecialChar;
                                                             continue;
                                                         }
                                                         else
@@ -814,7 +814,7 @@ namespace ExchangeMailBoxRecovery
 
                                         // The last part that passes these checks is kept as a
                                         // fallback. It is used only if no token was accepted.
-                                        if (!removeSpecialChar.Contains(tmpStr2) && !CurrentEvenID.Contains(tmpStr2) && tmpStr2.Substring(0, 1) != StringResources.StartString && tmpStr2.Substring(0, 1) != StringResources.EndCharCN && tmpStr2.Length < 100 && !tmpStr2.StartsWith(StringResources.StartString) && !tmpStr2.Contains(StringResources.EndCharCN) && !tmpStr2.EndsWith(StringResources.StartString))
+                                        if (!address.Contains(tmpStr2) && !CurrentEvenID.Contains(tmpStr2) && tmpStr2.Substring(0, 1) != StringResources.StartString && tmpStr2.Substring(0, 1) != StringResources.EndCharCN && tmpStr2.Length < 100 && !tmpStr2.StartsWith(StringResources.StartString) && !tmpStr2.Contains(StringResources.EndCharCN) && !tmpStr2.EndsWith(StringResources.StartString))
                                         {
                                             CurrentEvenID = tmpStr2;
                                         }
@@ -822,9 +822,9 @@ namespace ExchangeMailBoxRecovery
                                 }
                             }
 
-                            if (string.IsNullOrEmpty(removeSpecialChar))
+                            if (string.IsNullOrEmpty(address))
                             {
-                                removeSpecialChar = CurrentEvenID;
+                                address = CurrentEvenID;
                             }
                         }
                     }
@@ -843,30 +843,30 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// Picks one identifier from searchPoint after the Xm text is removed. strVal chooses which
+        /// Picks one identifier from text after the Xm text is removed. mode chooses which
         /// split parts are examined: Ex uses parts 3 and 4, and ZMessageId starts at part 4 (part 5
         /// when there are more than 6 parts).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void removeReduntData(ref string targetMessageId, string searchPoint, string strVal)
+        private void ExtractValueFromLines(ref string result, string text, string mode)
         {
-            targetMessageId = "";
+            result = "";
             string SearchPoint = string.Empty;
             try
             {
-                SearchPoint = replaceString(new StringBuilder(searchPoint, searchPoint.Length * 2), StringResources.Xm, "");
+                SearchPoint = replaceString(new StringBuilder(text, text.Length * 2), StringResources.Xm, "");
                 string[] valsearchMod = SearchPoint.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                 List<string> resLst = new List<string>(valsearchMod);
                 int resnumber = 0;
                 int maxres = 0;
                 int mMaxRes = 0;
 
-                if (strVal == StringResources.Ex)
+                if (mode == StringResources.Ex)
                 {
                     maxres = 2;
                     mMaxRes = 4;
                 }
-                else if (strVal == StringResources.ZMessageId)
+                else if (mode == StringResources.ZMessageId)
                 {
                     maxres = 3;
                     if (resLst.Count > 6)
@@ -896,7 +896,7 @@ namespace ExchangeMailBoxRecovery
 
                             foreach (string tmpMidVal1 in tmpMidVal)
                             {
-                                if (!(tmpMidVal1.Contains(StringResources.Text) || tmpMidVal1.Contains(StringResources.Microsoft_21)) || (strVal == StringResources.Ex))
+                                if (!(tmpMidVal1.Contains(StringResources.Text) || tmpMidVal1.Contains(StringResources.Microsoft_21)) || (mode == StringResources.Ex))
                                 {
                                     tmpMid = tmpMidVal1;
                                     removeSpecialCharater(ref tmpMid, LstSpecialCharaters, "", StringResources.StartLegacyExchange);
@@ -910,8 +910,8 @@ namespace ExchangeMailBoxRecovery
                                         tmpMid = tmpMid.Substring(0, tmpLen);
                                         if (tmpMid.Length > 2)
                                         {
-                                            targetMessageId = tmpMid;
-                                            targetMessageId = targetMessageId.Trim(new char[] { '=', '%', '$', '#', '@', '!', '^', '(', ')', '-', '_', '+', ':', ';', ',', '.', '?', '/', '\\' });
+                                            result = tmpMid;
+                                            result = result.Trim(new char[] { '=', '%', '$', '#', '@', '!', '^', '(', ')', '-', '_', '+', ':', ';', ',', '.', '?', '/', '\\' });
                                             break;
                                         }
                                     }
@@ -919,7 +919,7 @@ namespace ExchangeMailBoxRecovery
                             }
                         }
 
-                        if (!string.IsNullOrEmpty(targetMessageId))
+                        if (!string.IsNullOrEmpty(result))
                         {
                             break;
                         }

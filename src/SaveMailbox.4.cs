@@ -153,7 +153,7 @@ namespace ExchangeMailBoxRecovery
                                         string[] dupToArry = matchForTo.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216614) }, StringSplitOptions.None);
 
                                         string strOrigMatch = matchForTo.ToString();
-                                        PjVHZZO7WK(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                        removeSpecialCharater(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 
                                         foreach (string toStr in dupToArry)
                                         {
@@ -212,7 +212,7 @@ namespace ExchangeMailBoxRecovery
                                                         
                                                             // Cleanup runs after the cut, so characters removed
                                                             // here cannot act as separators in the loop above.
-                                                            PjVHZZO7WK(ref toFinalStr, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));                                                        
+                                                            removeSpecialCharater(ref toFinalStr, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));                                                        
 
 
                                                         // Fewer than five characters are treated as too
@@ -225,7 +225,7 @@ namespace ExchangeMailBoxRecovery
                                                             if (seperaterIndexOfAt > 0)
                                                             {
                                                                 strBfrAt = toFinalStr.Substring(0, seperaterIndexOfAt);
-                                                                PjVHZZO7WK(ref strBfrAt, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                                                removeSpecialCharater(ref strBfrAt, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                                             }
                                                             // Needs at least three characters before the last
                                                             // separator once cleaned, and the text must not
@@ -308,7 +308,7 @@ namespace ExchangeMailBoxRecovery
                                         string[] dupFromArry = matchFor.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842) }, StringSplitOptions.None);
 
                                         string strOrigMatch = matchFor.ToString();
-                                        PjVHZZO7WK(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                        removeSpecialCharater(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 
                                         foreach (string fromStr in dupFromArry)
                                         {
@@ -398,7 +398,7 @@ namespace ExchangeMailBoxRecovery
                                                         }
                                                         
 
-                                                        PjVHZZO7WK(ref fromStr2, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                                        removeSpecialCharater(ref fromStr2, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 
                                                         // A tail that still holds this marker is rejected,
                                                         // even when the length checks pass.
@@ -409,7 +409,7 @@ namespace ExchangeMailBoxRecovery
                                                             if (seperaterIndexOfAt > 0)
                                                             {
                                                                 strBfrAt = fromStr2.Substring(0, seperaterIndexOfAt);
-                                                                PjVHZZO7WK(ref strBfrAt, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+                                                                removeSpecialCharater(ref strBfrAt, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                                             }
                                                             // Requires more than two cleaned characters before
                                                             // the last separator. The result is the raw prefix
@@ -446,18 +446,18 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// Maps the parsed row fields in longSubject into vSenderTo and returns the To address.
-        /// vSenderTo must have at least 14 slots. Slots 0–13 are written, and 5, 6 and 8 are only
+        /// Maps the parsed row fields in rowValues into headerFields and returns the To address.
+        /// headerFields must have at least 14 slots. Slots 0–13 are written, and 5, 6 and 8 are only
         /// set if parsing gets that far. Returns "" for short input or on any exception, and in
-        /// that case vSenderTo may be partly filled.
+        /// that case headerFields may be partly filled.
         /// </summary>
-        private string GetRecipients(string[] longSubject, ref string[] vSenderTo, string strSubject)
+        private string GetRecipients(string[] rowValues, ref string[] headerFields, string strSubject)
         {
 
             try
             {
 
-                if (longSubject.Length < 7)
+                if (rowValues.Length < 7)
                 {
                     return "";
                 }
@@ -467,45 +467,45 @@ namespace ExchangeMailBoxRecovery
                 string strCC = "";
                 string strBCC = "";
 
-                string strFrom = longSubject[4];
+                string strFrom = rowValues[4];
 
                 // A non-empty last field overrides field 4 as the sender, after passing through
-                // dVjHPb1CpB.
-                if (!string.IsNullOrEmpty(longSubject[longSubject.Length - 1]))
+                // PassThrough.
+                if (!string.IsNullOrEmpty(rowValues[rowValues.Length - 1]))
                 {
-                    strFrom = PassThrough(longSubject[longSubject.Length - 1]);
+                    strFrom = PassThrough(rowValues[rowValues.Length - 1]);
                 }
 
-                vSenderTo[0] = strFrom;
-                vSenderTo[1] = longSubject[12];
-                vSenderTo[2] = longSubject[8];
-                vSenderTo[3] = "";
-                vSenderTo[4] = longSubject[7];
-                vSenderTo[7] = "";
-                vSenderTo[9] = longSubject[2];
-                vSenderTo[10] = longSubject[1];
-                vSenderTo[11] = longSubject[0];
-                vSenderTo[12] = longSubject[5];
-                vSenderTo[13] = longSubject[6];
+                headerFields[0] = strFrom;
+                headerFields[1] = rowValues[12];
+                headerFields[2] = rowValues[8];
+                headerFields[3] = "";
+                headerFields[4] = rowValues[7];
+                headerFields[7] = "";
+                headerFields[9] = rowValues[2];
+                headerFields[10] = rowValues[1];
+                headerFields[11] = rowValues[0];
+                headerFields[12] = rowValues[5];
+                headerFields[13] = rowValues[6];
 
                 string strMailInner = "";
-                if (!string.IsNullOrEmpty(longSubject[9]))
+                if (!string.IsNullOrEmpty(rowValues[9]))
                 {
-                    strMailInner = longSubject[9];
+                    strMailInner = rowValues[9];
                 }
                 if (!string.IsNullOrEmpty(strMailInner))
                 {
-                    getMessageIdWithoutAt(ref strCCSent, ref strTo, ref strCC, ref strBCC, strMailInner);
+                    ParseHeaderFields(ref strCCSent, ref strTo, ref strCC, ref strBCC, strMailInner);
                 }
 
                 // Field 11 is used for To only when parsing field 9 gave no To address.
                 if (string.IsNullOrEmpty(strTo))
                 {
-                    if (!string.IsNullOrEmpty(longSubject[11]))
+                    if (!string.IsNullOrEmpty(rowValues[11]))
                     {
-                        strMailInner = longSubject[11];
+                        strMailInner = rowValues[11];
 
-                        getRecordDataSet(ref strTo, strMailInner);
+                        ExtractLegacyDnAddress(ref strTo, strMailInner);
 
                     }
                 }
@@ -513,12 +513,12 @@ namespace ExchangeMailBoxRecovery
                 // lower-cased, contains a marker. The same test is repeated for BCC.
                 if (string.IsNullOrEmpty(strCCSent))
                 {
-                    if (!string.IsNullOrEmpty(longSubject[10]))
+                    if (!string.IsNullOrEmpty(rowValues[10]))
                     {   
-                        strMailInner = longSubject[10];
-                        if (vSenderTo[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
+                        strMailInner = rowValues[10];
+                        if (headerFields[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            removeReduntData(ref strCCSent, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
+                            ExtractValueFromLines(ref strCCSent, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216558));
                         }
                         else
                             ExtractCcAddress(ref strCCSent, strMailInner);
@@ -527,12 +527,12 @@ namespace ExchangeMailBoxRecovery
 
                 if (string.IsNullOrEmpty(strBCC))
                 {
-                    if (!string.IsNullOrEmpty(longSubject[10]))
+                    if (!string.IsNullOrEmpty(rowValues[10]))
                     {
-                        strMailInner = longSubject[10];
-                        if (vSenderTo[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
+                        strMailInner = rowValues[10];
+                        if (headerFields[4].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(214562)))
                         {
-                            removeReduntData(ref strBCC, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
+                            ExtractValueFromLines(ref strBCC, strMailInner, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(212634));
                         }
                         else
                             ExtractBccAddress(ref strBCC, strMailInner);
@@ -596,9 +596,9 @@ namespace ExchangeMailBoxRecovery
                     }
                 }
 
-                vSenderTo[5] = "";
-                vSenderTo[6] = strCCSent;
-                vSenderTo[8] = strBCC;
+                headerFields[5] = "";
+                headerFields[6] = strCCSent;
+                headerFields[8] = strBCC;
 
                 return strTo;
             }
@@ -716,7 +716,7 @@ namespace ExchangeMailBoxRecovery
                         // get the row
                         IEnumerable<string> columnvalues = from columngetter1 in columngetters1
                                                         select columngetter1(session, table);
-                        // The LINQ query is lazy. The getters run inside ChsH6ktyTg, which must
+                        // The LINQ query is lazy. The getters run inside JoinStrings, which must
                         // stay inside the using block while the table is still open.
                         String value2 = string.Empty;
                         try

@@ -20,14 +20,14 @@ public partial class SaveMailbox : Form
 			// If the second part is blank and a third exists, the third part is decoded instead.
 			if (string.IsNullOrEmpty(parts[1].ToString().Trim()) && parts.Length > 2)
 			{
-				getHTMLPersian(ref decodedText, parts[2], false);
+				ToUtf8ByteChars(ref decodedText, parts[2], false);
 			}
 			else
 			{
-				getHTMLPersian(ref decodedText, parts[1], false);
+				ToUtf8ByteChars(ref decodedText, parts[1], false);
 			}
 			string cleanedFrom = currentFrom.ToString();
-			PjVHZZO7WK(ref cleanedFrom, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+			removeSpecialCharater(ref cleanedFrom, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 			// A cleaned sender shorter than 3 characters is discarded.
 			if (cleanedFrom.Length < 3)
 			{
@@ -44,7 +44,7 @@ public partial class SaveMailbox : Form
 				if ((string.IsNullOrEmpty(currentFrom.ToString()) && currentFrom.ToString().Length < 2) || !currentFrom.ToString().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
 				{
 					string candidate = tokens[tokens.Length - 1].ToString();
-					PjVHZZO7WK(ref candidate, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+					removeSpecialCharater(ref candidate, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 					if (!candidate.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
 					{
 						// This walks from the second-to-last token back towards the first. A later
@@ -53,14 +53,14 @@ public partial class SaveMailbox : Form
 						for (int index = 2; index <= tokens.Length; index++)
 						{
 							string token = tokens[tokens.Length - index].ToString();
-							PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+							removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 							if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 							{
 								int position = tokens[tokens.Length - index].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
 								if (position >= 0)
 								{
 									token = tokens[tokens.Length - index].ToString().Substring(position + 1);
-									PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+									removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 									if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 									{
 										candidate = token;
@@ -72,7 +72,7 @@ public partial class SaveMailbox : Form
 									if (position >= 0)
 									{
 										token = tokens[tokens.Length - index].ToString().Substring(position + 1);
-										PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+										removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 										if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 										{
 											candidate = token;
@@ -84,7 +84,7 @@ public partial class SaveMailbox : Form
 										if (position >= 0)
 										{
 											token = tokens[tokens.Length - index].ToString().Substring(position + 1);
-											PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+											removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 											if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 											{
 												candidate = token;
@@ -96,7 +96,7 @@ public partial class SaveMailbox : Form
 											if (position >= 0)
 											{
 												token = tokens[tokens.Length - index].ToString().Substring(position + 1);
-												PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+												removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 												if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 												{
 													candidate = token;
@@ -108,7 +108,7 @@ public partial class SaveMailbox : Form
 												if (position >= 0)
 												{
 													token = candidate.ToString().Substring(position + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length);
-													PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+													removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 													if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 													{
 														candidate = token;
@@ -120,7 +120,7 @@ public partial class SaveMailbox : Form
 												position = token.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412));
 												if (position >= 3)
 												{
-													PjVHZZO7WK(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+													removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 													if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 													{
 														candidate = token;
@@ -146,7 +146,7 @@ public partial class SaveMailbox : Form
 				if (string.IsNullOrEmpty(currentFromIsp.ToString()) && currentFromIsp.ToString().Length < 2)
 				{
 					string ispToken = tokens[1].ToString();
-					PjVHZZO7WK(ref ispToken, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+					removeSpecialCharater(ref ispToken, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 					fromIsp = ispToken;
 				}
 			}
@@ -200,7 +200,7 @@ public partial class SaveMailbox : Form
 			string marker = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412);
 			string delimiter = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842);
 			part = text;
-			PjVHZZO7WK(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+			removeSpecialCharater(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 			if (part.Length > 10)
 			{
 				// When the marker is absent, marker becomes empty so every Contains(marker) test
@@ -222,7 +222,7 @@ public partial class SaveMailbox : Form
 					for (int blockIndex = 0; blockIndex < blocks.Length; blockIndex++)
 					{
 						part = blocks[blockIndex];
-						PjVHZZO7WK(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+						removeSpecialCharater(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 						if ((part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Length > 5) && part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "").Contains(marker))
 						{
 							part = blocks[blockIndex];
@@ -233,7 +233,7 @@ public partial class SaveMailbox : Form
 							for (int segmentIndex = 0; segmentIndex < segments.Length; segmentIndex++)
 							{
 								part = segments[segmentIndex];
-								PjVHZZO7WK(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+								removeSpecialCharater(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 								part = part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 								if ((part.Length > 8) && part.Contains(marker))
 								{
@@ -244,7 +244,7 @@ public partial class SaveMailbox : Form
 									for (int entryIndex = 0; entryIndex < entries.Length; entryIndex++)
 									{
 										part = entries[entryIndex];
-										PjVHZZO7WK(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+										removeSpecialCharater(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 										part = part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 										if ((part.Length > 8) && part.Contains(marker))
 										{
@@ -284,7 +284,7 @@ public partial class SaveMailbox : Form
 														part = part.Substring(position);
 													}
 												}
-												PjVHZZO7WK(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
+												removeSpecialCharater(ref part, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 												part = part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 												if ((part.Length > 8) && part.Contains(marker))
 												{
@@ -344,27 +344,27 @@ public partial class SaveMailbox : Form
 		ExMailHeaderClass header = null;
 		try
 		{
-			int attachmentIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203252), ref columnIndexes);
-			int priorityIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203264), ref columnIndexes);
-			int unreadIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203274), ref columnIndexes);
-			int sizeIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203286), ref columnIndexes);
-			int seekKeyIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203298), ref columnIndexes);
-			int domainIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203312), ref columnIndexes);
-			int typeIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203326), ref columnIndexes);
-			int replyIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203336), ref columnIndexes);
-			int fromIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203346), ref columnIndexes);
+			int attachmentIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203252), ref columnIndexes);
+			int priorityIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203264), ref columnIndexes);
+			int unreadIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203274), ref columnIndexes);
+			int sizeIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203286), ref columnIndexes);
+			int seekKeyIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203298), ref columnIndexes);
+			int domainIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203312), ref columnIndexes);
+			int typeIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203326), ref columnIndexes);
+			int replyIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203336), ref columnIndexes);
+			int fromIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203346), ref columnIndexes);
 			// When the first from column is missing, an alternative column name is tried.
 			if (fromIndex == -1)
 			{
-				fromIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203458), ref columnIndexes);
+				fromIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203458), ref columnIndexes);
 			}
-			int fromIspIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203360), ref columnIndexes);
-			int subjectIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203370), ref columnIndexes);
-			int sentDateIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203382), ref columnIndexes);
-			int unknownDateIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203392), ref columnIndexes);
-			int dateIndex = P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203406), ref columnIndexes);
+			int fromIspIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203360), ref columnIndexes);
+			int subjectIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203370), ref columnIndexes);
+			int sentDateIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203382), ref columnIndexes);
+			int unknownDateIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203392), ref columnIndexes);
+			int dateIndex = GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203406), ref columnIndexes);
 			// The result is discarded; only the lookup's effect on columnIndexes remains.
-			P1RH0wEVdR(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203444), ref columnIndexes);
+			GetColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(203444), ref columnIndexes);
 			// For this version the looked-up column positions are thrown away and a fixed layout
 			// of 0 to 13 is used. Index 13 is why the header is only built when values holds at
 			// least 14 entries.
@@ -386,7 +386,7 @@ public partial class SaveMailbox : Form
 				unreadIndex = 0xD;
 			}
 			string recipients = "";
-			// Rows with fewer than 10 values, or whose type value V5NHJF2bWt accepts, are skipped
+			// Rows with fewer than 10 values, or whose type value ContainsKeyword accepts, are skipped
 			// and yield null.
 			if (((values.Length >= 10) && (values != null)) && !ContainsKeyword(values[typeIndex]))
 			{
@@ -397,7 +397,7 @@ public partial class SaveMailbox : Form
 					{
 						decodedDomain = string.Empty;
 						// For these versions the domain value is decoded in place before use.
-						getHTMLPersian(ref decodedDomain, values[domainIndex], false);
+						ToUtf8ByteChars(ref decodedDomain, values[domainIndex], false);
 						values[domainIndex] = decodedDomain;
 					}
 				}
@@ -501,7 +501,7 @@ public partial class SaveMailbox : Form
 							{
 								// Values parsed from the fourth part override the sender,
 								// recipients and subject, but only where they are non-empty.
-								getMessageIdWithoutAt(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[3]);
+								ParseHeaderFields(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[3]);
 								if (!string.IsNullOrEmpty(headerFrom))
 								{
 									fromName = headerFrom;
@@ -540,7 +540,7 @@ public partial class SaveMailbox : Form
 						ExtractRecipients(propertyParts[0], ref recipients);
 						if (propertyParts.Length >= 2)
 						{
-							getMessageIdWithoutAt(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[1]);
+							ParseHeaderFields(ref headerFrom, ref headerTo, ref headerCc, ref headerSubject, propertyParts[1]);
 							// In this layout the sender is written to slot 9 regardless of the
 							// looked-up index.
 							fromIndex = 9;
@@ -607,7 +607,7 @@ public partial class SaveMailbox : Form
 						{
 							// Each decode replaces the value only when it returns something
 							// non-empty, so a failed decode keeps the raw text.
-							decodedFrom = getFromMime4Net(values[fromIndex], "");
+							decodedFrom = DecodeEncodedWordsOrEmpty(values[fromIndex], "");
 							if (!string.IsNullOrEmpty(decodedFrom))
 							{
 								values[fromIndex] = decodedFrom;
@@ -616,7 +616,7 @@ public partial class SaveMailbox : Form
 						string decodedSubject;
 						if (!string.IsNullOrEmpty(values[subjectIndex]))
 						{
-							decodedSubject = getFromMime4Net(values[subjectIndex], "");
+							decodedSubject = DecodeEncodedWordsOrEmpty(values[subjectIndex], "");
 							if (!string.IsNullOrEmpty(decodedSubject))
 							{
 								values[subjectIndex] = decodedSubject;
@@ -625,7 +625,7 @@ public partial class SaveMailbox : Form
 						string decodedRecipients;
 						if (!string.IsNullOrEmpty(recipients))
 						{
-							decodedRecipients = getFromMime4Net(recipients, "");
+							decodedRecipients = DecodeEncodedWordsOrEmpty(recipients, "");
 							if (!string.IsNullOrEmpty(decodedRecipients))
 							{
 								recipients = decodedRecipients;
@@ -634,7 +634,7 @@ public partial class SaveMailbox : Form
 						string decodedFromIsp;
 						if (!string.IsNullOrEmpty(values[fromIspIndex]))
 						{
-							decodedFromIsp = getFromMime4Net(values[fromIspIndex], "");
+							decodedFromIsp = DecodeEncodedWordsOrEmpty(values[fromIspIndex], "");
 							if (!string.IsNullOrEmpty(decodedFromIsp))
 							{
 								values[fromIspIndex] = decodedFromIsp;
@@ -691,7 +691,7 @@ public partial class SaveMailbox : Form
 						header.szUnKnownDate = ConvertFileTimeToString(values[unknownDateIndex], binaryDates);
 						header.szDate = ConvertFileTimeToString(values[dateIndex], binaryDates);
 						header.szTO = recipients;
-						header.szCHARSET = r43YVifIaw;
+						header.szCHARSET = messageCharset;
 						header.szMailBoxID = mailBoxId;
 						header.szCurrentFolderID = currentFolderId;
 						header.szNodeName = nodeName;

@@ -10,28 +10,28 @@ namespace ExchangeMailBoxRecovery
 {
     public partial class SaveMailbox : Form
     {
-        private void LoadMessageHeaders(string PST_X5, string folders, List<Func<JET_SESID, JET_TABLEID, string>> headers, string table_name, long lng, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, ref Hashtable htbl, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
+        private void LoadMessageHeaders(string messageTableName, string folderIdHex, List<Func<JET_SESID, JET_TABLEID, string>> headers, string table_name, long recordCount, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, ref Hashtable htbl, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
         {
             // Column values are joined with this sequence and split back on it, so the i-th entry
             // of parse lines up with the i-th reader in headers. A value that contains the
             // sequence would shift every later position.
-            string TitleStr = "\u0001\u0001\u07FE";
+            string valueSeparator = "\u0001\u0001\u07FE";
             JET_SESID session = EsentdbSesssionID;
             JET_DBID dbid = EsentdbID;
             // Counts listed headers. It numbers each header from 0 and drives the edition limit.
             aYjYGjQGem = 0;
 
-            bool IsClusturedIndex = false;
+            bool binaryDates = false;
 
             if (headers.Count > 0)
             {
-                using (var table = new Table(session, dbid, PST_X5, OpenTableGrbit.ReadOnly))
+                using (var table = new Table(session, dbid, messageTableName, OpenTableGrbit.ReadOnly))
                 {
                     // Sequential hint for the forward scan; it is cleared again after the loop.
                     Api.JetSetTableSequential(session, table, SetTableSequentialGrbit.None);
-                    IsClusturedIndex = true;
+                    binaryDates = true;
 
-                    byte[] col_items_bytearray = TextParsing.HexToBytes(folders);
+                    byte[] col_items_bytearray = TextParsing.HexToBytes(folderIdHex);
 
                     Api.JetSetCurrentIndex(session, table, "Parent");
                     // Positions at the first record whose Parent key is at or after this folder's
@@ -42,32 +42,32 @@ namespace ExchangeMailBoxRecovery
 
                     do
                     {
-                        // lng counts every record visited, including skipped ones. It is a
+                        // recordCount counts every record visited, including skipped ones. It is a
                         // by-value parameter, so the caller's value does not change.
-                        lng++;
+                        recordCount++;
 
                         // From a worker thread, only the progress bar moves. On the UI thread the
                         // bar is left alone, and the tree object's count and the label are updated
                         // instead. The bar keeps the Maximum of the folder saved before, so the
                         // value stops there (going past it threw and ended the load).
-                        if (this.v82knkweja.InvokeRequired)
+                        if (this.pbarMailBoxMessageList.InvokeRequired)
                         {
-                            this.v82knkweja.Invoke((MethodInvoker)delegate { this.v82knkweja.Value = Math.Min(this.v82knkweja.Value + 1, this.v82knkweja.Maximum); });
+                            this.pbarMailBoxMessageList.Invoke((MethodInvoker)delegate { this.pbarMailBoxMessageList.Value = Math.Min(this.pbarMailBoxMessageList.Value + 1, this.pbarMailBoxMessageList.Maximum); });
                         }
                         else
                         {
-                            if (i5EYtvngUn != null)
+                            if (objSavingLogProgress != null)
                             {
-                                i5EYtvngUn.loaded_message_count = lng;
-                                this.tHxkmlumCo.RefreshObject(i5EYtvngUn);
+                                objSavingLogProgress.loaded_message_count = recordCount;
+                                this.LVwMailboxlist.RefreshObject(objSavingLogProgress);
                             }
-                            this.LBLEDBRecCountData.Text = lng.ToString() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222500);
+                            this.LBLEDBRecCountData.Text = recordCount.ToString() + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222500);
 
                         }
 
                         // This flag is checked once per record, after the progress update, so
                         // setting it stops the scan at the next record.
-                        if (wYMYHfvSrG)
+                        if (isClosing)
                         {
                             break;
                         }
@@ -77,15 +77,15 @@ namespace ExchangeMailBoxRecovery
                         {
                             string[] parse = null;
 
-                            // The query is deferred. Each column reader runs only when ChsH6ktyTg
+                            // The query is deferred. Each column reader runs only when JoinStrings
                             // enumerates it, and it reads whatever record the cursor is on at that
                             // moment, so the query must be consumed before TryMoveNext moves on.
                             IEnumerable<string> query = (from func in headers select func(session, table));
 
-                            string messages_Array = String.Empty;
+                            string rowText = String.Empty;
                             try
                             {
-                                messages_Array = JoinStrings(query, TitleStr);
+                                rowText = JoinStrings(query, valueSeparator);
                             }
                             catch (Exception exp)
                             {
@@ -93,21 +93,21 @@ namespace ExchangeMailBoxRecovery
                             }
                             // A continue inside the do-while still evaluates TryMoveNext, so an
                             // unreadable record is skipped, not retried.
-                            if (string.IsNullOrEmpty(messages_Array)) continue;
-                            parse = messages_Array.Split(new string[] { TitleStr }, StringSplitOptions.None);
+                            if (string.IsNullOrEmpty(rowText)) continue;
+                            parse = rowText.Split(new string[] { valueSeparator }, StringSplitOptions.None);
 
-                            int j = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
+                            int j = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
 
                             // The Parent index is ordered by folder id, so the first record with
                             // another parent ends this folder's run. If the parent column is not
                             // found (-1), this check never stops the scan, and it runs on to the
                             // table's end or the edition limit.
-                            if (j != -1 && parse[j] != folders)
+                            if (j != -1 && parse[j] != folderIdHex)
                             {
                                 break;
                             }
 
-                            string _sz2Subject = "";
+                            string subjectText = "";
                             string _szStrFrom = "";
                             string _szStrTo = "";
                             string _szStrCc = "";
@@ -116,20 +116,20 @@ namespace ExchangeMailBoxRecovery
                             int szAttachment, szdate, szUnkDate, szSentDate, szCc, szMsgType, szMsgItemSize, szSubject, szSeekKey, szAttachInfo, szPriority, szUnread;
 
 
-                            szAttachment = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760));
-                            szdate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666));
-                            szUnkDate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694));
-                            szSentDate = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720));
-                            zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
-                            szPriority = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792));
-                            szUnread = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816));
-                            szMsgType = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832));
-                            szSeekKey = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860));
-                            szCc = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898));
-                            szSubject = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940));
-                            zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5968));
-                            szMsgItemSize = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998));
-                            szAttachInfo = zCgHfyaySn(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010));
+                            szAttachment = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5760));
+                            szdate = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5666));
+                            szUnkDate = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5694));
+                            szSentDate = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5720));
+                            GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5740));
+                            szPriority = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5792));
+                            szUnread = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5816));
+                            szMsgType = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5832));
+                            szSeekKey = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5860));
+                            szCc = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5898));
+                            szSubject = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5940));
+                            GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5968));
+                            szMsgItemSize = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(5998));
+                            szAttachInfo = GetHeaderColumnIndex(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(6010));
 
                             if (parse[szAttachment] != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(202784))
                             {
@@ -144,109 +144,109 @@ namespace ExchangeMailBoxRecovery
 
                             // The type checks below test the message-type column, not a sender
                             // column.
-                            string _szFrom = parse[szMsgType];
-                            var _szcc = parse[szCc];
+                            string messageType = parse[szMsgType];
+                            var headerText = parse[szCc];
 
                             // Only this first pattern reads the header text from the subject
                             // column. Every other type uses the Cc column.
-                            if (_szFrom.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216748)))
+                            if (messageType.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216748)))
                             {
-                                _szcc = parse[szSubject];
+                                headerText = parse[szSubject];
                             }
-                            else if (_szFrom.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216768)))
+                            else if (messageType.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216768)))
                             {
-                                _szcc = parse[szCc];
+                                headerText = parse[szCc];
                             }
-                            else if (_szFrom.ToLower().Contains("maildelivery"))
+                            else if (messageType.ToLower().Contains("maildelivery"))
                             {
-                                _szcc = parse[szCc];
+                                headerText = parse[szCc];
                             }
                             else
                             {
-                                _szcc = parse[szCc];
+                                headerText = parse[szCc];
                             }
-                            _szcc = _szcc.Replace("\u0009", "");
-                            _szcc = _szcc.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207902), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
-                            var message = _szcc.Split(new[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207450) }, StringSplitOptions.RemoveEmptyEntries);
+                            headerText = headerText.Replace("\u0009", "");
+                            headerText = headerText.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207902), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
+                            var headerLines = headerText.Split(new[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207450) }, StringSplitOptions.RemoveEmptyEntries);
 
                             _szStrFrom = _szStrTo = _szStrCc = "";
-                            _szEmail = _sz2Subject = "";
+                            _szEmail = subjectText = "";
                             string XHeader = "";
 
-                            if (_szFrom.ToLower().Contains("postmaster"))
+                            if (messageType.ToLower().Contains("postmaster"))
                             {
                                 string item = parse[szSubject];
 
-                                removeReduntData(ref _szStrFrom, item, "From");
-                                removeReduntData(ref _sz2Subject, item, "Subject");
+                                ExtractValueFromLines(ref _szStrFrom, item, "From");
+                                ExtractValueFromLines(ref subjectText, item, "Subject");
                             }
                             else
                             {
                                 var item = parse[szSubject];
                                 string str_onvert_txt = "";
-                                EmKHa9YDms(ref str_onvert_txt, item);
+                                ExtractHeaderFrom(ref str_onvert_txt, item);
                                 _szStrFrom = str_onvert_txt;
 
                                 str_onvert_txt = "";
-                                uYEHbKk0se(ref str_onvert_txt, item);
-                                _sz2Subject = str_onvert_txt;
+                                ExtractHeaderSubject(ref str_onvert_txt, item);
+                                subjectText = str_onvert_txt;
                             }
 
                             // For delivery reports with no sender found, the Original-Recipient
                             // value from the header text is shown as the sender.
-                            if (_szFrom.ToLower().Contains("maildelivery") && _szStrFrom == "")
+                            if (messageType.ToLower().Contains("maildelivery") && _szStrFrom == "")
                             {
-                                _szStrFrom = KjYHKIvKrX(_szcc, "Original-Recipient");
+                                _szStrFrom = HeaderFieldValue(headerText, "Original-Recipient");
                             }
 
                             // Only header text containing "commail" is scanned here. Each field
                             // keeps its first match and never overwrites a value already set
                             // above, so the postmaster and maildelivery results take precedence.
-                            if (_szcc.ToLower().Contains("commail"))
+                            if (headerText.ToLower().Contains("commail"))
                             {
-                                foreach (var msg in message)
+                                foreach (var msg in headerLines)
                                 {
                                     if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458)) && _szStrFrom == "")
                                     {
-                                        _szStrFrom = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458), "").Trim();
+                                        _szStrFrom = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207458), "").Trim();
                                     }
 
                                     if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502)) && _szStrTo == "")
                                     {
-                                        _szStrTo = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502), "").Trim();
+                                        _szStrTo = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207502), "").Trim();
                                     }
 
                                     if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534)) && _szStrCc == "")
                                     {
-                                        _szStrCc = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534), "").Trim();
+                                        _szStrCc = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207534), "").Trim();
                                     }
 
                                     if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910)) && _szEmail == "")
                                     {
-                                        _szEmail = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910), "").Trim();
+                                        _szEmail = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216910), "").Trim();
                                     }
 
-                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372)) && _sz2Subject == "")
+                                    if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372)) && subjectText == "")
                                     {
-                                        _sz2Subject = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372), "").Trim();
+                                        subjectText = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216372), "").Trim();
                                     }
 
                                     if (msg.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922)) && XHeader == "")
                                     {
-                                        XHeader = LV2H4FBCxe(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922), "").Trim();
+                                        XHeader = RegexReplaceIgnoreCase(msg, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216922), "").Trim();
                                     }
                                 }
                             }
 
                             // A record is listed only if a sender or a subject was found. Other
-                            // records are dropped silently but are still counted in lng.
-                            if (!string.IsNullOrEmpty(_szStrFrom) || !string.IsNullOrEmpty(_sz2Subject))
+                            // records are dropped silently but are still counted in recordCount.
+                            if (!string.IsNullOrEmpty(_szStrFrom) || !string.IsNullOrEmpty(subjectText))
                             {
                                 // Encoded words are decoded in place: "Hello =?utf-8?B?SGk=?="
                                 // becomes "Hello Hi".
-                                if (_sz2Subject.Contains("=?"))
+                                if (subjectText.Contains("=?"))
                                 {
-                                    _sz2Subject = getFromMime4Net(_sz2Subject, "");
+                                    subjectText = DecodeEncodedWordsOrEmpty(subjectText, "");
 
                                 }
 
@@ -261,14 +261,14 @@ namespace ExchangeMailBoxRecovery
                                 op.szReply = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936);
                                 op.szFrom = _szStrFrom;
                                 op.szFromIsp = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936);
-                                op.szSubject = _sz2Subject;
-                                op.szSentDate = ConvertFileTimeToString(parse[szSentDate], IsClusturedIndex);
-                                op.szUnKnownDate = ConvertFileTimeToString(parse[szUnkDate], IsClusturedIndex);
-                                op.szDate = ConvertFileTimeToString(parse[szdate], IsClusturedIndex);
+                                op.szSubject = subjectText;
+                                op.szSentDate = ConvertFileTimeToString(parse[szSentDate], binaryDates);
+                                op.szUnKnownDate = ConvertFileTimeToString(parse[szUnkDate], binaryDates);
+                                op.szDate = ConvertFileTimeToString(parse[szdate], binaryDates);
                                 op.szTO = _szStrTo;
-                                op.szCHARSET = r43YVifIaw;
+                                op.szCHARSET = messageCharset;
                                 op.szMailBoxID = MAILBOX_DB_ID;
-                                op.szCurrentFolderID = folders;
+                                op.szCurrentFolderID = folderIdHex;
                                 op.szNodeName = "";
                                 op.szPriority = parse[szPriority];
                                 op.szUnread = parse[szUnread];
@@ -286,13 +286,13 @@ namespace ExchangeMailBoxRecovery
                                 // InvokeRequired is read from the progress bar but the label is
                                 // written, which relies on both controls belonging to the same
                                 // thread.
-                                if (this.v82knkweja.InvokeRequired)
+                                if (this.pbarMailBoxMessageList.InvokeRequired)
                                 {
-                                    this.v82knkweja.Invoke((MethodInvoker)delegate { this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject; });
+                                    this.pbarMailBoxMessageList.Invoke((MethodInvoker)delegate { this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + subjectText; });
                                 }
                                 else
                                 {
-                                    this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + _sz2Subject;
+                                    this.Genstatuslbl.Text = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216942) + subjectText;
                                 }
 
                                 if (op != null)
@@ -302,8 +302,8 @@ namespace ExchangeMailBoxRecovery
 
                                     // The list and the grid are kept in step. LoadFolderHeaders
                                     // later hands this list to the folder object.
-                                    noCkQsFVb8.Add(op);
-                                    tHxkmlumCo.AddObject(op);
+                                    sMessagesHeaderList.Add(op);
+                                    LVwMailboxlist.AddObject(op);
 
 
                                 }
@@ -431,7 +431,7 @@ namespace ExchangeMailBoxRecovery
         /// read. Characters become bytes through ASCII, which writes '?' for any non-ASCII
         /// character. Example: with offset 10, "=?utf-8?Q?a=41?=" yields "aA".
         /// </summary>
-        private static string DecodeQuotedPrintable(Encoding encoding, string quotedString, int offset, bool isUnderlineAsSpace)
+        private static string DecodeQuotedPrintable(Encoding encoding, string quotedString, int offset, bool dropEncodedWordEnd)
         {
             byte[] bytes = Encoding.ASCII.GetBytes(quotedString);
 
@@ -492,10 +492,10 @@ namespace ExchangeMailBoxRecovery
                         }
                         break;
                     case (byte)'?':
-                        // With isUnderlineAsSpace set, a '?' followed by '=' is dropped, which
+                        // With dropEncodedWordEnd set, a '?' followed by '=' is dropped, which
                         // removes the closing ?= of an encoded word. Underscores are not mapped
                         // here.
-                        if (isUnderlineAsSpace && bytes[srcPos + 1] == 0x3d)
+                        if (dropEncodedWordEnd && bytes[srcPos + 1] == 0x3d)
                         {
                             srcPos += 2;
                         }
@@ -577,12 +577,12 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// "Message" folders read the ba7kX8jnjq columns and go through LoadMessageHeaders. Any
-        /// other type takes its columns from GetColumnNames and goes through TFwHct6St4. Every
+        /// "Message" folders read the messageColumnNames columns and go through LoadMessageHeaders. Any
+        /// other type takes its columns from GetColumnNames and goes through enterMailData. Every
         /// exception is swallowed, so a failed load leaves the folder's MessageHeaderList as it
         /// was.
         /// </summary>
-        private void LoadFolderHeaders(String PST_X5, string folders, string folderType, long lng, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
+        private void LoadFolderHeaders(String messageTableName, string folderIdHex, string folderType, long lng, string bodytablename, string attachtablename, string MAILBOX_DB_ID, string current_dbpath, string parentidstr, string bodytablestr, string attachidtablestr, ExMailBoxFolderTreeClass TreeFolderObj)
         {
             try
             {
@@ -594,46 +594,46 @@ namespace ExchangeMailBoxRecovery
                 Hashtable htbl1 = new Hashtable();
                 if (folderType == "Message")
                 {
-                    string[] Column_Names = EDBmailboxNames;
-                    BuildColumnReaders(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    string[] Column_Names = messageColumnNames;
+                    BuildColumnReaders(lsession, EsentdbID, messageTableName, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
                     if (headerstoquery.Count > 0)
                     {
                         // A new list is made for every folder instead of clearing the old one, so
                         // a list already given to another folder object keeps its headers.
-                        if (noCkQsFVb8.Count > 0) { this.tHxkmlumCo.ClearObjects(); }
-                        noCkQsFVb8 = new List<ExMailHeaderClass>();
+                        if (sMessagesHeaderList.Count > 0) { this.LVwMailboxlist.ClearObjects(); }
+                        sMessagesHeaderList = new List<ExMailHeaderClass>();
 
-                        LoadMessageHeaders(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
+                        LoadMessageHeaders(messageTableName, folderIdHex, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
 
 
-                        TreeFolderObj.MessageHeaderList = noCkQsFVb8;
+                        TreeFolderObj.MessageHeaderList = sMessagesHeaderList;
                     }
                 }
                 else
                 {
                     string[] Column_Names = GetColumnNames(folderType);
 
-                    BuildColumnReaders(lsession, EsentdbID, PST_X5, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    BuildColumnReaders(lsession, EsentdbID, messageTableName, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
 
                     if (headerstoquery.Count > 0)
                     {
                         // All three branches end with a fresh list for this folder.
-                        if (noCkQsFVb8 == null)
-                            noCkQsFVb8 = new List<ExMailHeaderClass>();
+                        if (sMessagesHeaderList == null)
+                            sMessagesHeaderList = new List<ExMailHeaderClass>();
                         else
-                            if (noCkQsFVb8.Count > 0)
+                            if (sMessagesHeaderList.Count > 0)
                             {
-                                noCkQsFVb8 = new List<ExMailHeaderClass>();
+                                sMessagesHeaderList = new List<ExMailHeaderClass>();
                             }
                             else
                             {
-                                noCkQsFVb8 = new List<ExMailHeaderClass>();
+                                sMessagesHeaderList = new List<ExMailHeaderClass>();
                             }
 
-                        enterMailData(PST_X5, folders, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
+                        enterMailData(messageTableName, folderIdHex, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);
 
 
-                        TreeFolderObj.MessageHeaderList = noCkQsFVb8;
+                        TreeFolderObj.MessageHeaderList = sMessagesHeaderList;
                     }
                 }
 

@@ -13,34 +13,34 @@ namespace ExchangeMailBoxRecovery
         /// Builds the folder path for one tree node and hands it to DBCopyfolders. Any exception is
         /// swallowed, so a node that fails creates no folder and reports nothing.
         /// </summary>
-        void Createfolders(int outlookversion, string folderpath, ExMailBoxFolderTreeClass myTreeClass)
+        void LoadTreeFolderHeaders(int version, string tableNamePrefix, ExMailBoxFolderTreeClass myTreeClass)
         {
             try
             {
-                string cs = "";
+                string folderIdHex = "";
                 string fid = "";
                 string mailboxid = "";
-                string folderid = "";
-                string folderclass = "";
+                string attachmentTableName = "";
+                string bodyTableName = "";
                 if (string.IsNullOrEmpty(fid)) { fid = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213036); }
                 Convert.ToInt32(fid);
-                if (outlookversion == 2010)
+                if (version == 2010)
                 {
                     // For 2010, a public database uses the node's own ID as the path key.
                     // Otherwise the key is MailBoxID. cs stays the node ID in both cases.
                     if (ispubdb) { fid = myTreeClass.ID.ToString(); }
                     else { fid = myTreeClass.MailBoxID.ToString(); }
-                    cs = myTreeClass.ID.ToString();
+                    folderIdHex = myTreeClass.ID.ToString();
                 }
                 else
                 {
                     fid = myTreeClass.ID.ToString();
-                    cs = myTreeClass.ID.ToString();
+                    folderIdHex = myTreeClass.ID.ToString();
 
                 }
                 // cs is set from ID.ToString() on every branch, so this guard only skips nodes
                 // whose ID text is empty.
-                if (!string.IsNullOrEmpty(cs))
+                if (!string.IsNullOrEmpty(folderIdHex))
                 {
                     Convert.ToInt32(myTreeClass.seq_no);
                     string clstype = myTreeClass.CLSTYPE.ToString().ToLower();
@@ -48,27 +48,27 @@ namespace ExchangeMailBoxRecovery
                     // For every version except 2013, an ID longer than 16 characters loses its
                     // first three characters. For example, a 19-character ID becomes 16
                     // characters. IDs of 16 characters or fewer are left as they are.
-                    if (outlookversion != 2013)
+                    if (version != 2013)
                     {
-                        if (cs.Length > 16) cs = cs.Substring(3);
+                        if (folderIdHex.Length > 16) folderIdHex = folderIdHex.Substring(3);
                         if (fid.Length > 16) fid = fid.Substring(3);
                     }
                     string fullfolderpath = "";
                     // 2013 keys the path by the lower-cased MailBoxID, not by fid. It also
-                    // resolves a second path into folderid, and that value is passed on to
-                    // DBCopyfolders.
-                    if (outlookversion == 2013)
+                    // resolves a second path into attachmentTableName, and that value is passed on to
+                    // LoadFolderHeaders.
+                    if (version == 2013)
                     {
                         mailboxid = myTreeClass.MailBoxID.ToString().ToLower();
-                        string folderpath1 = NewGetMessageTablesAttachment(mailboxid, outlookversion, folderpath);
+                        string folderpath1 = ResolveTableName(mailboxid, version, tableNamePrefix);
                         fullfolderpath = folderpath1;
-                        folderclass = folderpath1;
-                        string folderpath2 = getid(outlookversion, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217548));
-                        folderid = NewGetMessageTablesAttachment(mailboxid, outlookversion, folderpath2);
+                        bodyTableName = folderpath1;
+                        string folderpath2 = MailBoxRecovery.getVerFolderFilter(version, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217548));
+                        attachmentTableName = ResolveTableName(mailboxid, version, folderpath2);
                     }
                     else
                     {
-                        fullfolderpath = NewGetMessageTablesAttachment(fid, outlookversion, folderpath);
+                        fullfolderpath = ResolveTableName(fid, version, tableNamePrefix);
                     }
                     // tp and sl are always empty here, and DBCopyfolders receives 0L as its
                     // numeric argument. The folder type is "Message", the one type
@@ -76,7 +76,7 @@ namespace ExchangeMailBoxRecovery
                     // here, which matched none and read nothing).
                     string tp = "";
                     string sl = "";
-                    LoadFolderHeaders(fullfolderpath, cs, "Message", 0L, folderclass, folderid, mailboxid, tp, sl, "", "", myTreeClass);
+                    LoadFolderHeaders(fullfolderpath, folderIdHex, "Message", 0L, bodyTableName, attachmentTableName, mailboxid, tp, sl, "", "", myTreeClass);
                 }
             }
             catch
@@ -114,7 +114,7 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         private string CreateEmlFile(string emlFilePath, ExMailHeaderClass exHeaderClass)
         {
-            string retValue = "";
+            string attachmentFileName = "";
             try
             {
 
@@ -328,12 +328,12 @@ namespace ExchangeMailBoxRecovery
                             // Missing files are skipped silently.
                             if (file != null && System.IO.File.Exists(file.FilePath))
                             {
-                                retValue = file.FileName;
+                                attachmentFileName = file.FileName;
                                 MimeEntity att = me.ChildEntities.Add();
                                 att.ContentType = MediaType_enum.Application_octet_stream;
                                 att.ContentDisposition = ContentDisposition_enum.Attachment;
                                 att.ContentTransferEncoding = ContentTransferEncoding_enum.Base64;
-                                att.ContentDisposition_FileName = retValue;
+                                att.ContentDisposition_FileName = attachmentFileName;
                                 att.DataFromFile(file.FilePath);
                             }
                         }
@@ -426,7 +426,7 @@ namespace ExchangeMailBoxRecovery
         /// Copies sender, recipients, subject and dates from the parsed MIME into the MapiMessage.
         /// Each address is read on its own inside a try, so one bad entry does not stop the rest.
         /// </summary>
-        void MailBoxConverter(Mime mailDocument, MapiMessage eItem)
+        void CopyMimeHeadersToMapi(Mime mailDocument, MapiMessage eItem)
         {
             MimeEntity[] entities = mailDocument.MimeEntities;
             if (entities != null)
@@ -563,11 +563,11 @@ namespace ExchangeMailBoxRecovery
 
 
         /// <summary>
-        /// Converts one MIME file to a MapiMessage and appends it to the PST folder in M8ok4PrIHF.
+        /// Converts one MIME file to a MapiMessage and appends it to the PST folder in mainFolder.
         /// Nothing happens when that folder is null. Parse errors from Mime.Parse are not caught
         /// here.
         /// </summary>
-        void SavePFstFile(string mf)
+        void AddMimeFileToPstFolder(string mf)
         {
             if (mainFolder != null)
             {
@@ -578,13 +578,13 @@ namespace ExchangeMailBoxRecovery
                 {
                     try
                     {
-                        MailBoxConverter(mailDocument, eItem);
+                        CopyMimeHeadersToMapi(mailDocument, eItem);
                         
                         eItem.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
                     }
                     catch { }
-                    int e11 = mailDocument.Attachments.Length;
-                    for (int i = 0; i < e11; i++)
+                    int attachmentCount = mailDocument.Attachments.Length;
+                    for (int i = 0; i < attachmentCount; i++)
                     {
                         if (mailDocument.Attachments[i].ContentDisposition_FileName != null)
                         {
@@ -627,12 +627,12 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            int e111 = mailDocument.MimeEntities.Length;
-                            if (e111 > 0)
+                            int entityCount = mailDocument.MimeEntities.Length;
+                            if (entityCount > 0)
                             {
                                 // Every entity that has data overwrites the body, so the last such
                                 // entity is the one kept.
-                                for (int i = 0; i < e111; i++)
+                                for (int i = 0; i < entityCount; i++)
                                 {
                                     MimeEntity data1 = mailDocument.MimeEntities[i];
                                     if (data1.Data != null)
@@ -653,11 +653,11 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>
-        /// Same conversion as SavePFstFile, but written to the file path in eItem. The third
-        /// argument picks the default MSG save or the EMLX save. Any unmatched value falls back to
+        /// Same conversion as AddMimeFileToPstFolder, but written to the file path in outputPath. The
+        /// third argument picks the default MSG save or the EMLX save. Any unmatched value falls back to
         /// the default save. Every failure is swallowed, and then no file is written.
         /// </summary>
-        void SaveConfigFile(string mf, string eItem, string aspemailfunction)
+        void SaveMimeFileAsMessage(string mf, string outputPath, string saveFormat)
         {
             try
             {
@@ -668,12 +668,12 @@ namespace ExchangeMailBoxRecovery
                 {
                     try
                     {
-                        MailBoxConverter(mailDocument, msg);
+                        CopyMimeHeadersToMapi(mailDocument, msg);
                         msg.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
                     }
                     catch { }
-                    int e11 = mailDocument.Attachments.Length;
-                    for (int i = 0; i < e11; i++)
+                    int attachmentCount = mailDocument.Attachments.Length;
+                    for (int i = 0; i < attachmentCount; i++)
                     {
                         if (mailDocument.Attachments[i].ContentDisposition_FileName != null)
                         {
@@ -710,10 +710,10 @@ namespace ExchangeMailBoxRecovery
                         }
                         else
                         {
-                            int e111 = mailDocument.MimeEntities.Length;
-                            if (e111 > 0)
+                            int entityCount = mailDocument.MimeEntities.Length;
+                            if (entityCount > 0)
                             {
-                                for (int i = 0; i < e111; i++)
+                                for (int i = 0; i < entityCount; i++)
                                 {
                                     MimeEntity mimeEntity = mailDocument.MimeEntities[i];
                                     if (mimeEntity.Data != null)
@@ -729,17 +729,17 @@ namespace ExchangeMailBoxRecovery
                 }
                 // The first and last branches both use the default format, so only the second
                 // lookup changes the output type.
-                if (aspemailfunction == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206992))
+                if (saveFormat == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206992))
                 {
-                    msg.Save(eItem);
+                    msg.Save(outputPath);
                 }
-                else if (aspemailfunction == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222846))
+                else if (saveFormat == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(222846))
                 {
-                    msg.Save(eItem, Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
+                    msg.Save(outputPath, Aspose.Email.Mail.SaveOptions.CreateSaveOptions(Aspose.Email.Mail.MailMessageSaveType.EmlxFormat));
                 }
                 else
                 {
-                    msg.Save(eItem);
+                    msg.Save(outputPath);
                 }
             }
             catch { }
@@ -794,7 +794,7 @@ namespace ExchangeMailBoxRecovery
         /// Walks the path one segment at a time and creates each missing level in order. For
         /// example, "A\B" creates A and then A\B.
         /// </summary>
-        private void CreateDeleteFolder(string folderpath)
+        private void CreateDirectoryPath(string folderpath)
         {
             string[] segments = folderpath.Split('\\');
             string check = "";

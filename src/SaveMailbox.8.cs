@@ -31,17 +31,17 @@ namespace ExchangeMailBoxRecovery
             double percentValue2;
             string saveMessageFileName;
             string szTableName;
-            string szMIMEData;
+            string tableLookupId;
             string mID;
             string szfolderId;
-            string szSeekKey;
+            string bodyTableName;
             string szMessageSeekKey;
             string szAttachment;
             MapiContact c_item;
             string strVal;
             Hashtable dictionaryColl = new Hashtable();
             MapiCalendar a_item;
-            string saveMessageSubject;
+            string itemValue;
             Hashtable appointDictionaryColl;
             MapiTask t_item;
             Hashtable taskDictionaryColl;
@@ -55,7 +55,7 @@ namespace ExchangeMailBoxRecovery
             MethodInvoker methodInvoker;
             MethodInvoker methodInvoker1;
             tempStorePath = string.Empty;
-            fsMessageHeader = new List<ExMailBoxDetailsClass>();
+            lstExMailBoxDetails = new List<ExMailBoxDetailsClass>();
             lstSavingLogProgress = new List<savingLogProgress>();
             // The save runs on a background worker, so every control access is marshalled to the
             // UI thread. Each UI step below has the same two branches: it runs directly when
@@ -64,7 +64,7 @@ namespace ExchangeMailBoxRecovery
             {
                 MethodInvoker method = delegate
                 {
-                    btnSaveAll.Enabled = false;
+                    BtnStart.Enabled = false;
                     // A public database has no mailbox list, so a single fixed entry stands for
                     // it. Its MailBoxID must match the MailBoxID on the folder records, or no
                     // folder is saved.
@@ -74,7 +74,7 @@ namespace ExchangeMailBoxRecovery
                         mbsdetails.MailBoxID = "{095C5BA4-7D26-8D47-B64F-739D46970F31}";
                         mbsdetails.MailBoxName = "int";
                         mbsdetails.MailBoxShortName = "int";
-                        fsMessageHeader.Add(mbsdetails);
+                        lstExMailBoxDetails.Add(mbsdetails);
                     }
                     else
                     {
@@ -85,12 +85,12 @@ namespace ExchangeMailBoxRecovery
                             // twice.
                             if (fromRootNode.MailBoxTreeNode.Checked == true)
                             {
-                                fsMessageHeader.Add(fromRootNode);
+                                lstExMailBoxDetails.Add(fromRootNode);
                                 continue;
                             }
-                            else if (getItemCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
+                            else if (CountCheckedLeafNodes(fromRootNode.MailBoxTreeNode.Nodes) > 0)
                             {
-                                fsMessageHeader.Add(fromRootNode);
+                                lstExMailBoxDetails.Add(fromRootNode);
                                 continue;
                             }
                         }
@@ -100,14 +100,14 @@ namespace ExchangeMailBoxRecovery
             }
             else
             {
-                btnSaveAll.Enabled = false;
+                BtnStart.Enabled = false;
                 if (ispubdb)
                 {
                     mbsdetails = new ExMailBoxDetailsClass();
                     mbsdetails.MailBoxID = "{095C5BA4-7D26-8D47-B64F-739D46970F31}";
                     mbsdetails.MailBoxName = "int";
                     mbsdetails.MailBoxShortName = "int";
-                    fsMessageHeader.Add(mbsdetails);
+                    lstExMailBoxDetails.Add(mbsdetails);
                 }
                 else
                 {
@@ -115,12 +115,12 @@ namespace ExchangeMailBoxRecovery
                     {
                         if (fromRootNode.MailBoxTreeNode.Checked == true)
                         {
-                            fsMessageHeader.Add(fromRootNode);
+                            lstExMailBoxDetails.Add(fromRootNode);
                             continue;
                         }
-                        else if (getItemCount(fromRootNode.MailBoxTreeNode.Nodes) > 0)
+                        else if (CountCheckedLeafNodes(fromRootNode.MailBoxTreeNode.Nodes) > 0)
                         {
-                            fsMessageHeader.Add(fromRootNode);
+                            lstExMailBoxDetails.Add(fromRootNode);
                             continue;
                         }
                     }
@@ -130,7 +130,7 @@ namespace ExchangeMailBoxRecovery
             // Mailboxes are saved one after another. A stop request is checked at the mailbox,
             // folder and message level, so saving ends after the current message.
             int foldersaveCount = 0;
-            foreach (ExMailBoxDetailsClass mb in fsMessageHeader)
+            foreach (ExMailBoxDetailsClass mb in lstExMailBoxDetails)
             {
                 if (isClosing == true)
                     break;
@@ -145,7 +145,7 @@ namespace ExchangeMailBoxRecovery
                 if (savingFormat == ".c_temp")
                 {
                     EDBFileSize = 0;
-                    OpenFile(szSavePath, tempFoldeerName);
+                    OpenOrCreatePst(szSavePath, tempFoldeerName);
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         MethodInvoker method = delegate
                         {
-                            btnSaveAll.Enabled = false;
+                            BtnStart.Enabled = false;
                             pbarMailFolderList.Value = foldersaveCount;
                             LBLEDBRecCountData.Text = percentage + "%";
                             pbarMailBoxMessageList.Value = 0;
@@ -204,7 +204,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        btnSaveAll.Enabled = false;
+                        BtnStart.Enabled = false;
                         pbarMailFolderList.Value = foldersaveCount;
                         LBLEDBRecCountData.Text = percentage + "%";
                         pbarMailBoxMessageList.Value = 0;
@@ -222,11 +222,11 @@ namespace ExchangeMailBoxRecovery
                             {
                                 continue;
                             }
-                            // Each checked folder gets its own log row. sprogress is a form field,
+                            // Each checked folder gets its own log row. objSavingLogProgress is a form field,
                             // so the UI delegates later in the loop refresh the row of the current
                             // folder.
-                            sprogress = new savingLogProgress();
-                            sprogress.mailbox_name = tempFoldeerName;
+                            objSavingLogProgress = new savingLogProgress();
+                            objSavingLogProgress.mailbox_name = tempFoldeerName;
                             string fileDestinationPath = "";
                             string tempCLSTYPE = g.CLSTYPE.ToString();
                             string tempFolderPath = g.FolderTreeNode.FullPath;
@@ -239,9 +239,9 @@ namespace ExchangeMailBoxRecovery
                             tempFolderPath = tempFolderPath.Replace(EDBFilePath + @"\" + tempFoldeerName, "");
                             tempFolderPath = tempFolderPath.Replace(EDBFilePath, "");
                             tempFolderPath = tempFolderPath.Replace(@"\", @"/");
-                            sprogress.folder_path = tempFolderPath;
-                            sprogress.loaded_message_count = 0;
-                            sprogress.saved_message_count = 0;
+                            objSavingLogProgress.folder_path = tempFolderPath;
+                            objSavingLogProgress.loaded_message_count = 0;
+                            objSavingLogProgress.saved_message_count = 0;
                             tempStorePath = g.FOLDER_NAME.ToString().ToLower();
 
                             mbfolder = g;
@@ -258,7 +258,7 @@ namespace ExchangeMailBoxRecovery
                                     // folder is still processed with tempSzPath possibly left
                                     // empty.
                                     tempSzPath = szSavePath + removeUnnecessaryCharactersFromFilename(tempFolderPath);
-                                    CreateDeleteFolder(tempSzPath);
+                                    CreateDirectoryPath(tempSzPath);
                                 }
                                 catch (Exception exuso)
                                 {
@@ -270,7 +270,7 @@ namespace ExchangeMailBoxRecovery
                                 try
                                 {
                                     tempSzPath = szSavePath + removeUnnecessaryCharactersFromFilename(tempFolderPath);
-                                    CreateDeleteFolder(tempSzPath);
+                                    CreateDirectoryPath(tempSzPath);
                                 }
                                 catch (Exception exuso)
                                 {
@@ -285,9 +285,9 @@ namespace ExchangeMailBoxRecovery
                                 MethodInvoker method = delegate
                                 {
                                     pbarMailBoxMessageList.Style = ProgressBarStyle.Marquee;
-                                    olvParsedMessages.AddObject(sprogress);
-                                    olvParsedMessages.SelectObject(sprogress);
-                                    olvParsedMessages.EnsureVisible(olvParsedMessages.GetItemCount() - 1);
+                                    LVwMailboxlist.AddObject(objSavingLogProgress);
+                                    LVwMailboxlist.SelectObject(objSavingLogProgress);
+                                    LVwMailboxlist.EnsureVisible(LVwMailboxlist.GetItemCount() - 1);
                                     LBLMailboxlist.Text = "Parsing message(s) from cached folder";
                                 };
                                 pbarMailBoxMessageList.Invoke(method);
@@ -295,18 +295,18 @@ namespace ExchangeMailBoxRecovery
                             else
                             {
                                 pbarMailBoxMessageList.Style = ProgressBarStyle.Marquee;
-                                olvParsedMessages.AddObject(sprogress);
-                                olvParsedMessages.SelectObject(sprogress);
-                                olvParsedMessages.EnsureVisible(olvParsedMessages.GetItemCount() - 1);
+                                LVwMailboxlist.AddObject(objSavingLogProgress);
+                                LVwMailboxlist.SelectObject(objSavingLogProgress);
+                                LVwMailboxlist.EnsureVisible(LVwMailboxlist.GetItemCount() - 1);
                                 LBLMailboxlist.Text = "Parsing message(s) from cached folder";
                             }
 
                             // Headers parsed earlier are cached on the folder object.
-                            // ExtractMessagesASync runs only when nothing is cached yet, so a
+                            // ExtractMessages runs only when nothing is cached yet, so a
                             // second save of the same folder does not parse it again.
                             if (mbfolder.MessageHeaderList == null)
                             {
-                                ExtractMessagesASync(mbfolder);
+                                ExtractMessages(mbfolder);
                                 sMessagesHeaderList = mbfolder.MessageHeaderList;
                             }
                             else
@@ -343,40 +343,40 @@ namespace ExchangeMailBoxRecovery
                                         MethodInvoker method = delegate
                                         {
                                             pbarMailBoxMessageList.Maximum = sMessagesHeaderList.Count;
-                                            sprogress.loaded_message_count = sMessagesHeaderList.Count;
-                                            olvParsedMessages.RefreshObject(sprogress);
+                                            objSavingLogProgress.loaded_message_count = sMessagesHeaderList.Count;
+                                            LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                         };
                                         pbarMailBoxMessageList.Invoke(method);
                                     }
                                     else
                                     {
                                         pbarMailBoxMessageList.Maximum = sMessagesHeaderList.Count;
-                                        sprogress.loaded_message_count = sMessagesHeaderList.Count;
-                                        olvParsedMessages.RefreshObject(sprogress);
+                                        objSavingLogProgress.loaded_message_count = sMessagesHeaderList.Count;
+                                        LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                     }
 
                                     szTableName = "";
                                     szTableName = GetTableName(exchangeVersion, "szMailBoxFolders");
                                     mID = mb.MailBoxID.ToLower();
-                                    szSeekKey = "";
+                                    bodyTableName = "";
                                     // Exchange 2003 and 2007 use the fixed seek key column name.
                                     // 2010 and 2013 look the key up in their own tables.
                                     if (exchangeVersion == Exchange.Exchange2003 || exchangeVersion == Exchange.Exchange2007)
                                     {
-                                        szSeekKey = "SeekKey";
+                                        bodyTableName = "SeekKey";
                                         szAttachment = AttachmentTableName20032007;
                                     }
                                     else if (exchangeVersion == Exchange.Exchange2010)
                                     {
                                         szTableName = GetTableName(exchangeVersion, "szMailBoxMessages");
                                         szfolderId = g.ID;
-                                        szMIMEData = g.MailBoxID;
+                                        tableLookupId = g.MailBoxID;
                                         // For a public database the folder ID is the key used for
                                         // the 2010 lookup. For a mailbox database the mailbox ID
                                         // is used, and the folder ID is replaced by it.
                                         if (ispubdb == true)
                                         {
-                                            szMIMEData = g.ID;
+                                            tableLookupId = g.ID;
                                         }
                                         else
                                         {
@@ -389,11 +389,11 @@ namespace ExchangeMailBoxRecovery
                                         {
                                             szfolderId = szfolderId.Substring(3);
                                         }
-                                        if (szMIMEData.Length > 16)
+                                        if (tableLookupId.Length > 16)
                                         {
-                                            szMIMEData = szMIMEData.Substring(3);
+                                            tableLookupId = tableLookupId.Substring(3);
                                         }
-                                        szSeekKey = NewGetMessageTablesAttachment(szMIMEData, exchangeVersion, szTableName);
+                                        bodyTableName = ResolveTableName(tableLookupId, exchangeVersion, szTableName);
                                     }
                                     else if (exchangeVersion == Exchange.Exchange2013)
                                     {
@@ -402,7 +402,7 @@ namespace ExchangeMailBoxRecovery
                                         // lower-cased, and not the ID of the mailbox from the
                                         // outer loop.
                                         mID = mbfolder.MailBoxID.ToLower();
-                                        szSeekKey = NewGetMessageTablesAttachment(mID, exchangeVersion, szTableName);
+                                        bodyTableName = ResolveTableName(mID, exchangeVersion, szTableName);
                                     }
 
 
@@ -443,7 +443,7 @@ namespace ExchangeMailBoxRecovery
                                         // and the attachment table name come from the header and
                                         // the version-specific lookup above.
                                         if (sHeader.MessageBody == null)
-                                            MailBoxRecovery.ExtractMessageData(szMessageSeekKey, szSeekKey, sHeader.AttachmentTableName, szAttachment, mb.MailBoxID, sHeader);
+                                            MailBoxRecovery.ExtractMessageData(szMessageSeekKey, bodyTableName, sHeader.AttachmentTableName, szAttachment, mb.MailBoxID, sHeader);
 
 
                                         if (pbarMailBoxMessageList.InvokeRequired)
@@ -776,7 +776,7 @@ namespace ExchangeMailBoxRecovery
                                         else if (sHeader.szType.ToLower().Contains("appointment") == true)
                                         {
                                             a_item = new MapiCalendar();
-                                            saveMessageSubject = "";
+                                            itemValue = "";
                                             if (sHeader.CalendarItems != null)
                                             {
                                                 try
@@ -788,21 +788,21 @@ namespace ExchangeMailBoxRecovery
                                                     a_item.Subject = sHeader.szSubject;
                                                     if (appointDictionaryColl["Location"] != null)
                                                     {
-                                                        saveMessageSubject = appointDictionaryColl["Location"].ToString();
-                                                        a_item.Location = saveMessageSubject;
+                                                        itemValue = appointDictionaryColl["Location"].ToString();
+                                                        a_item.Location = itemValue;
                                                     }
                                                     if (appointDictionaryColl["StartTime"] != null)
                                                     {
-                                                        saveMessageSubject = appointDictionaryColl["StartTime"].ToString();
+                                                        itemValue = appointDictionaryColl["StartTime"].ToString();
                                                         // An empty start or end value falls back to the
                                                         // message date. A value that does not parse leaves
                                                         // the library's default date on the item. The
                                                         // DateTime.Parse calls use the current culture.
-                                                        if (saveMessageSubject != "")
+                                                        if (itemValue != "")
                                                         {
                                                             try
                                                             {
-                                                                a_item.StartDate = DateTime.Parse(saveMessageSubject);
+                                                                a_item.StartDate = DateTime.Parse(itemValue);
                                                             }
                                                             catch
                                                             { }
@@ -819,12 +819,12 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                     if (appointDictionaryColl["EndTime"] != null)
                                                     {
-                                                        saveMessageSubject = appointDictionaryColl["EndTime"].ToString();
-                                                        if (saveMessageSubject != "")
+                                                        itemValue = appointDictionaryColl["EndTime"].ToString();
+                                                        if (itemValue != "")
                                                         {
                                                             try
                                                             {
-                                                                a_item.EndDate = DateTime.Parse(saveMessageSubject);
+                                                                a_item.EndDate = DateTime.Parse(itemValue);
                                                             }
                                                             catch
                                                             { }
@@ -845,11 +845,11 @@ namespace ExchangeMailBoxRecovery
                                                     // saved appointment.
                                                     if (appointDictionaryColl["RecurrenceType"] != null)
                                                     {
-                                                        saveMessageSubject = appointDictionaryColl["RecurrenceType"].ToString();
+                                                        itemValue = appointDictionaryColl["RecurrenceType"].ToString();
                                                     }
                                                     if (appointDictionaryColl["ItemType"] != null)
                                                     {
-                                                        saveMessageSubject = appointDictionaryColl["ItemType"].ToString();
+                                                        itemValue = appointDictionaryColl["ItemType"].ToString();
                                                     }
                                                     try
                                                     {
@@ -874,7 +874,7 @@ namespace ExchangeMailBoxRecovery
                                         else if (sHeader.szType.ToLower().Contains("taskrequest"))
                                         {
                                             t_item = new MapiTask();
-                                            saveMessageSubject = "";
+                                            itemValue = "";
                                             if (sHeader.TasksItems != null)
                                             {
                                                 try
@@ -884,12 +884,12 @@ namespace ExchangeMailBoxRecovery
                                                     t_item.Subject = sHeader.szSubject;
                                                     if (taskDictionaryColl["StartTime"] != null)
                                                     {
-                                                        saveMessageSubject = taskDictionaryColl["StartTime"].ToString();
-                                                        if (saveMessageSubject != "")
+                                                        itemValue = taskDictionaryColl["StartTime"].ToString();
+                                                        if (itemValue != "")
                                                         {
                                                             try
                                                             {
-                                                                t_item.StartDate = DateTime.Parse(saveMessageSubject);
+                                                                t_item.StartDate = DateTime.Parse(itemValue);
                                                             }
                                                             catch
                                                             { }
@@ -909,12 +909,12 @@ namespace ExchangeMailBoxRecovery
                                                     // Hashtable keys are case-sensitive.
                                                     if (taskDictionaryColl["Duedate"] != null)
                                                     {
-                                                        saveMessageSubject = taskDictionaryColl["Duedate"].ToString();
-                                                        if (saveMessageSubject != "")
+                                                        itemValue = taskDictionaryColl["Duedate"].ToString();
+                                                        if (itemValue != "")
                                                         {
                                                             try
                                                             {
-                                                                t_item.DueDate = DateTime.Parse(saveMessageSubject);
+                                                                t_item.DueDate = DateTime.Parse(itemValue);
                                                             }
                                                             catch
                                                             { }
@@ -932,11 +932,11 @@ namespace ExchangeMailBoxRecovery
                                                     }
                                                     if (taskDictionaryColl["RecurrenceType"] != null)
                                                     {
-                                                        saveMessageSubject = taskDictionaryColl["RecurrenceType"].ToString();
+                                                        itemValue = taskDictionaryColl["RecurrenceType"].ToString();
                                                     }
                                                     if (taskDictionaryColl["ItemType"] != null)
                                                     {
-                                                        saveMessageSubject = taskDictionaryColl["ItemType"].ToString();
+                                                        itemValue = taskDictionaryColl["ItemType"].ToString();
                                                     }
                                                     try
                                                     {
@@ -1009,21 +1009,21 @@ namespace ExchangeMailBoxRecovery
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.SavePFstFile(mapimessageFilePath);
+                                                        this.AddMimeFileToPstFolder(mapimessageFilePath);
                                                     }
                                                 }
                                                 else if (savingFormat == ".msg")
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.SaveConfigFile(mapimessageFilePath, fileDestinationPath, savingFormat);
+                                                        this.SaveMimeFileAsMessage(mapimessageFilePath, fileDestinationPath, savingFormat);
                                                     }
                                                 }
                                                 else if (savingFormat == ".pst")
                                                 {
                                                     if (File.Exists(mapimessageFilePath))
                                                     {
-                                                        this.SaveConfigFile(mapimessageFilePath, fileDestinationPath, savingFormat);
+                                                        this.SaveMimeFileAsMessage(mapimessageFilePath, fileDestinationPath, savingFormat);
                                                     }
                                                 }
                                                 else if (savingFormat == ".eml")
@@ -1072,13 +1072,13 @@ namespace ExchangeMailBoxRecovery
                                         {
                                             fsmethodInvoker = delegate
                                             {
-                                                if (sprogress != null)
+                                                if (objSavingLogProgress != null)
                                                 {
                                                     // szNo is used as a zero-based position, so the
                                                     // saved count is szNo + 1. After the first header
                                                     // (szNo 0) the log shows 1 saved message.
-                                                    sprogress.saved_message_count = sHeader.szNo + 1;
-                                                    olvParsedMessages.RefreshObject(sprogress);
+                                                    objSavingLogProgress.saved_message_count = sHeader.szNo + 1;
+                                                    LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                                 }
                                                 LBLEDBRecCount.Text = percentage1 + "%";
                                                 Genstatuslbl.Text = "Current Message:" + sHeader.szSubject;
@@ -1087,10 +1087,10 @@ namespace ExchangeMailBoxRecovery
                                         }
                                         else
                                         {
-                                            if (sprogress != null)
+                                            if (objSavingLogProgress != null)
                                             {
-                                                sprogress.saved_message_count = sHeader.szNo + 1;
-                                                olvParsedMessages.RefreshObject(sprogress);
+                                                objSavingLogProgress.saved_message_count = sHeader.szNo + 1;
+                                                LVwMailboxlist.RefreshObject(objSavingLogProgress);
                                             }
                                             LBLEDBRecCount.Text = percentage1 + "%";
                                             Genstatuslbl.Text = "Current Message:" + sHeader.szSubject;
@@ -1130,7 +1130,7 @@ namespace ExchangeMailBoxRecovery
                         this.pbarMailBoxMessageList.Value = 0;
                         this.pbarMailFolderList.Value = 0;
                         this.Genstatuslbl.Text = "No Message";
-                        this.btnSaveAll.Enabled = true;
+                        this.BtnStart.Enabled = true;
                     };
                     pbarMailFolderList.Invoke(methodInvoker);
                 }
@@ -1139,7 +1139,7 @@ namespace ExchangeMailBoxRecovery
                     this.pbarMailBoxMessageList.Value = 0;
                     this.pbarMailFolderList.Value = 0;
                     this.Genstatuslbl.Text = "No Message";
-                    this.btnSaveAll.Enabled = true;
+                    this.BtnStart.Enabled = true;
                 }
             }
             // A user stop closes the form without the summary message. The Invoke branch returns

@@ -12,82 +12,82 @@ namespace ExchangeMailBoxRecovery
     {
         void ExportDatatxt_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "messages.txt";
+            exportFileName = "messages.txt";
         }
 
         void ExportDataexcel_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "messages.csv";
+            exportFileName = "messages.csv";
         }
 
         void ExportDatapst_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "messages.pst";
+            exportFileName = "messages.pst";
         }
 
         void ExportDataMSG_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "PstFile.msg";
+            exportFileName = "PstFile.msg";
         }
 
         void ExportDataHTML_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "Outlook.htm";
+            exportFileName = "Outlook.htm";
         }
 
         void ExportDataMHTML_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "Outlook.mhtml";
+            exportFileName = "Outlook.mhtml";
         }
 
         void ExportDatapdf_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "Outlook.pdf";
+            exportFileName = "Outlook.pdf";
         }
 
         void ExportDataeml_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "messages.eml";
+            exportFileName = "messages.eml";
         }
 
         void ExportDataOther_Click(object o, EventArgs s)
         {
-            P3UkeZ6U8E = "messages.dat";
+            exportFileName = "messages.dat";
         }
 
         void ExportFormat_SelectedIndexChanged(object o, EventArgs s)
         {
             // A SelectedIndex of -1 means nothing is selected, so the last chosen file name is
             // kept.
-            if (IwSk0CTAeq.SelectedIndex == -1)
+            if (exportFormatComboBox.SelectedIndex == -1)
                 return;
-            switch (IwSk0CTAeq.Text)
+            switch (exportFormatComboBox.Text)
             {
                 case "Text":
-                    P3UkeZ6U8E = "messages.txt";
+                    exportFileName = "messages.txt";
                     break;
                 case "Excel":
-                    P3UkeZ6U8E = "messages.csv";
+                    exportFileName = "messages.csv";
                     break;
                 case "Pst":
-                    P3UkeZ6U8E = "messages.pst";
+                    exportFileName = "messages.pst";
                     break;
                 case "MSG":
-                    P3UkeZ6U8E = "PstFile.msg";
+                    exportFileName = "PstFile.msg";
                     break;
                 case "HTML":
-                    P3UkeZ6U8E = "Outlook.htm";
+                    exportFileName = "Outlook.htm";
                     break;
                 case "MHTML":
-                    P3UkeZ6U8E = "Outlook.mhtml";
+                    exportFileName = "Outlook.mhtml";
                     break;
                 case "PDF":
-                    P3UkeZ6U8E = "Outlook.pdf";
+                    exportFileName = "Outlook.pdf";
                     break;
                 // Any unlisted entry falls back to the text file name, so the name is never left
                 // unset by this handler.
                 default:
-                    P3UkeZ6U8E = "messages.txt";
+                    exportFileName = "messages.txt";
                     break;
             }
         }
@@ -128,7 +128,7 @@ namespace ExchangeMailBoxRecovery
                 else
                 {
                     // A mailbox with only some checked folders is still exported.
-                    if (getItemCount(mailboxdetails.MailBoxTreeNode.Nodes) > 0)
+                    if (CountCheckedLeafNodes(mailboxdetails.MailBoxTreeNode.Nodes) > 0)
                         lstExMailBoxDetails.Add(mailboxdetails);
                 }
             }
@@ -137,7 +137,7 @@ namespace ExchangeMailBoxRecovery
         private void InitFolderProgress()
         {
             // The folder bar advances one step per folder.
-            this.ProgBarEDBLogCount.Maximum = AllMailboxFolderTreeList.Count;
+            this.pbarMailFolderList.Maximum = AllMailboxFolderTreeList.Count;
         }
 
         private static string GetFolderName(ExMailBoxFolderTreeClass mailboxfoldertree)
@@ -148,18 +148,18 @@ namespace ExchangeMailBoxRecovery
         void ShowBuildingProgress()
         {
             // Marquee is used because the message total is not known until loading finishes.
-            this.v82knkweja.Style = ProgressBarStyle.Marquee;
+            this.pbarMailBoxMessageList.Style = ProgressBarStyle.Marquee;
 
-            this.tHxkmlumCo.AddObject(i5EYtvngUn);
-            this.tHxkmlumCo.SelectObject(i5EYtvngUn);
+            this.LVwMailboxlist.AddObject(objSavingLogProgress);
+            this.LVwMailboxlist.SelectObject(objSavingLogProgress);
             // Scrolls to the row just added at the end of the list.
-            this.tHxkmlumCo.EnsureVisible(this.tHxkmlumCo.GetItemCount() - 1);
+            this.LVwMailboxlist.EnsureVisible(this.LVwMailboxlist.GetItemCount() - 1);
             this.LBLMailboxlist.Text = "Building message content";
         }
 
         private void ShowInsertingProgress()
         {
-            this.v82knkweja.Style = ProgressBarStyle.Blocks;
+            this.pbarMailBoxMessageList.Style = ProgressBarStyle.Blocks;
             this.LBLMailboxlist.Text = "Inserting message content";
         }
 
@@ -167,15 +167,15 @@ namespace ExchangeMailBoxRecovery
         {
             // The bar's Maximum follows the loaded message count, so inserting progress can run
             // from 0 to that count.
-            this.v82knkweja.Maximum = noCkQsFVb8.Count;
-            i5EYtvngUn.loaded_message_count = noCkQsFVb8.Count;
-            this.tHxkmlumCo.RefreshObject(i5EYtvngUn);
+            this.pbarMailBoxMessageList.Maximum = sMessagesHeaderList.Count;
+            objSavingLogProgress.loaded_message_count = sMessagesHeaderList.Count;
+            this.LVwMailboxlist.RefreshObject(objSavingLogProgress);
         }
 
         private void ResetProgress()
         {
-            this.v82knkweja.Value = 0;
-            this.ProgBarEDBLogCount.Value = 0;
+            this.pbarMailBoxMessageList.Value = 0;
+            this.pbarMailFolderList.Value = 0;
             this.BtnStop.Text = "Calcel";
             this.BtnStart.Enabled = true;
         }

@@ -66,8 +66,8 @@ namespace ExchangeMailBoxRecovery
             this.BtnStart = new System.Windows.Forms.Button();
             this.BtnOutputBrowse = new System.Windows.Forms.Button();
             this.LBLMailboxlist = new System.Windows.Forms.Label();
-            this.ProgBarEDBLogSave = new System.Windows.Forms.ProgressBar();
-            this.ProgBarEDBLogCount = new System.Windows.Forms.ProgressBar();
+            this.pbarMailBoxMessageList = new System.Windows.Forms.ProgressBar();
+            this.pbarMailFolderList = new System.Windows.Forms.ProgressBar();
             this.LBLEDBLogSave = new System.Windows.Forms.Label();
             this.LBLEDBRecCount = new System.Windows.Forms.Label();
             this.LBLEDBRecCountData = new System.Windows.Forms.Label();
@@ -198,7 +198,7 @@ namespace ExchangeMailBoxRecovery
             this.BtnStop.Text = "&Stop";
             this.BtnStop.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnStop.UseVisualStyleBackColor = true;
-            this.BtnStop.Click += new System.EventHandler(this.btnOkay_Click);
+            this.BtnStop.Click += new System.EventHandler(this.BtnStop_Click);
             // 
             // BtnStart
             // 
@@ -237,19 +237,19 @@ namespace ExchangeMailBoxRecovery
             this.LBLMailboxlist.TabIndex = 13;
             this.LBLMailboxlist.Text = "Status";
             // 
-            // ProgBarEDBLogSave
+            // pbarMailBoxMessageList
             // 
-            this.ProgBarEDBLogSave.Location = new System.Drawing.Point(12, 474);
-            this.ProgBarEDBLogSave.Name = "ProgBarEDBLogSave";
-            this.ProgBarEDBLogSave.Size = new System.Drawing.Size(637, 15);
-            this.ProgBarEDBLogSave.TabIndex = 15;
+            this.pbarMailBoxMessageList.Location = new System.Drawing.Point(12, 474);
+            this.pbarMailBoxMessageList.Name = "pbarMailBoxMessageList";
+            this.pbarMailBoxMessageList.Size = new System.Drawing.Size(637, 15);
+            this.pbarMailBoxMessageList.TabIndex = 15;
             // 
-            // ProgBarEDBLogCount
+            // pbarMailFolderList
             // 
-            this.ProgBarEDBLogCount.Location = new System.Drawing.Point(12, 432);
-            this.ProgBarEDBLogCount.Name = "ProgBarEDBLogCount";
-            this.ProgBarEDBLogCount.Size = new System.Drawing.Size(639, 16);
-            this.ProgBarEDBLogCount.TabIndex = 16;
+            this.pbarMailFolderList.Location = new System.Drawing.Point(12, 432);
+            this.pbarMailFolderList.Name = "pbarMailFolderList";
+            this.pbarMailFolderList.Size = new System.Drawing.Size(639, 16);
+            this.pbarMailFolderList.TabIndex = 16;
             // 
             // LBLEDBLogSave
             // 
@@ -322,8 +322,8 @@ namespace ExchangeMailBoxRecovery
             this.Controls.Add(this.LBLEDBLogSaveData);
             this.Controls.Add(this.LBLEDBRecCount);
             this.Controls.Add(this.LBLEDBLogSave);
-            this.Controls.Add(this.ProgBarEDBLogCount);
-            this.Controls.Add(this.ProgBarEDBLogSave);
+            this.Controls.Add(this.pbarMailFolderList);
+            this.Controls.Add(this.pbarMailBoxMessageList);
             this.Controls.Add(this.LBLMailboxlist);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.BtnStop);
@@ -376,8 +376,8 @@ namespace ExchangeMailBoxRecovery
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.Label LBLMailboxlist;
         private System.Windows.Forms.ToolStripStatusLabel Genstatuslbl;
-        private System.Windows.Forms.ProgressBar ProgBarEDBLogSave;
-        private System.Windows.Forms.ProgressBar ProgBarEDBLogCount;
+        private System.Windows.Forms.ProgressBar pbarMailBoxMessageList;
+        private System.Windows.Forms.ProgressBar pbarMailFolderList;
         private System.Windows.Forms.Label LBLEDBLogSave;
         private System.Windows.Forms.Label LBLEDBRecCount;
         private System.Windows.Forms.Label LBLEDBRecCountData;
@@ -390,35 +390,24 @@ namespace ExchangeMailBoxRecovery
         /// </summary>
         private System.Windows.Forms.ComboBox CmbProdVer;
 
-        /// <summary>
-        /// EDBFilePath reads and writes the same field as ProgressFilePath, so setting either
-        /// changes both.
-        /// </summary>
-        public string EDBFilePath { get { return ProgressFilePath; } set { ProgressFilePath = value; } }
-        /// <summary>
-        /// This property is backed by the int exchange_ver, not the string Exchange_ver, which
-        /// differs only in case.
-        /// </summary>
+        public string EDBFilePath { get { return edbFilePath; } set { edbFilePath = value; } }
         public int exchangeVersion { get { return exchange_ver; } set { exchange_ver = value; } }
         public Product pd { get { return produc; } set { produc = value; } }
         public string SoftwareAs { get { return softwarelan; } set { softwarelan = value; } }
         public List<string> LstSpecialCharaters { get { return lst_SpecialCharaters; } set { lst_SpecialCharaters = value; } }
 
-        /// <summary>
-        /// This string is a separate field from the int exchange_ver; the two are never linked by
-        /// the shown code.
-        /// </summary>
-        private string Exchange_ver;
+        /// <summary>The output folder chosen with Browse.</summary>
+        private string saveDestination;
         private FolderInfo mainFolder;
         private PersonalStorage outPst;
-        private List<ExMailHeaderClass> exMailHeader;
-        private string[] EDBmailboxNames;
+        private List<ExMailHeaderClass> sMessagesHeaderList;
+        private string[] messageColumnNames;
         private TreeView TVFolder;
-        private string storeLongId;
+        private string exportFileName;
         private long rootFoldermessageCount;
         private long messageCount;
         private string logFilePath;
-        private string recoveryTarget;
+        private string messageCharset;
         private string strClientLngCode;
         private string strClientLngCodeCNT;
         private string replayExceptionMsg;
@@ -428,27 +417,27 @@ namespace ExchangeMailBoxRecovery
         private List<ExSetColumnNameWithIndex> lstSetColumnName;
         private List<savingLogProgress> lstSavingLogProgress;
         private savingLogProgress objSavingLogProgress;
-        private string ProgressFilePath;
+        private string edbFilePath;
         private int exchange_ver;
         private Product produc;
         private string softwarelan;
         private List<string> lst_SpecialCharaters;
-        private string logStoreId;
+        private string attachmentTableName20032007;
         private List<ExMailBoxDetailsClass> lstExMailboxesDetailsClass;
         private List<ExMailBoxFolderTreeClass> lstExMailBoxFolderTreeClass;
         private List<ExMailBoxTableList> lstExMailBoxTableList;
-        private object dbConn;
+        private object esentdbSession;
         /// <summary>
         /// These ESENT session and database handles are paired: dbId is valid only within the
         /// session it was opened on.
         /// </summary>
         private JET_SESID sesId;
-        private object edbExBoxConn;
+        private object esentdbInstance;
         private JET_DBID dbId;
-        private string mailPropEtxTbl;
-        private JET_SESID exBoxSession;
-        private Hashtable htColmnIdName;
-        private ExchangeMailBoxRecovery incExSessReference;
-        private bool isOutlookRunning;
+        private string appData;
+        private JET_SESID sessionId;
+        private Hashtable tableList;
+        private ExchangeMailBoxRecovery mailBoxRecovery;
+        private bool isPublicDatabase;
     }
 }

@@ -15,46 +15,8 @@ namespace ExchangeMailBoxRecovery
     /// </summary>
     public partial class SaveMailbox : Form
     {
-        #region Names the bodies use for the readable fields
-
-        // The fields of SaveMailbox.Code.cs pair with the bodies' names by declaration order and
-        // type (the constructor sets them in that order): Exchange_ver is the string the
-        // constructor clears first, which Browse fills with the chosen output folder.
-        private string saveDestination { get => Exchange_ver; set => Exchange_ver = value; }
-        private PersonalStorage QEKkDEIvYb { get => outPst; set => outPst = value; }
-        private List<ExMailHeaderClass> noCkQsFVb8 { get => exMailHeader; set => exMailHeader = value; }
-        private List<ExMailHeaderClass> sMessagesHeaderList { get => exMailHeader; set => exMailHeader = value; }
-        private string P3UkeZ6U8E { get => storeLongId; set => storeLongId = value; }
-        private string r43YVifIaw { get => recoveryTarget; set => recoveryTarget = value; }
+        // The headers' numbering, also the count the trial limit is checked against.
         private long aYjYGjQGem { get => messageCount; set => messageCount = value; }
-        private bool wYMYHfvSrG { get => isClosing; set => isClosing = value; }
-        private List<ExMailBoxDetailsClass> fsMessageHeader { get => lstExMailBoxDetails; set => lstExMailBoxDetails = value; }
-        private savingLogProgress i5EYtvngUn { get => objSavingLogProgress; set => objSavingLogProgress = value; }
-        private savingLogProgress sprogress { get => objSavingLogProgress; set => objSavingLogProgress = value; }
-
-        #endregion
-
-        #region Names the bodies use for the designer's controls
-
-        private Button btnSaveAll => BtnStart;
-        private FastObjectListView tHxkmlumCo => LVwMailboxlist;
-        private FastObjectListView olvParsedMessages => LVwMailboxlist;
-        // The upper bar (beside "Number of Records Sorted") follows the folders, the lower one
-        // (beside "Records Saved into PST") the messages of the current folder.
-        private ProgressBar pbarMailFolderList => ProgBarEDBLogCount;
-        private ProgressBar v82knkweja => ProgBarEDBLogSave;
-        private ProgressBar pbarMailBoxMessageList => ProgBarEDBLogSave;
-
-        #endregion
-
-        #region Names the bodies use for existing methods
-
-        private static void PjVHZZO7WK(ref string targetMessageId, List<string> lstSpecialCharaters, string replaceText, string strPoint) => removeSpecialCharater(ref targetMessageId, lstSpecialCharaters, replaceText, strPoint);
-        private int P1RH0wEVdR(string Columnfieldname, ref Hashtable tblcolumnIDIndex) => GetColumnIndex(Columnfieldname, ref tblcolumnIDIndex);
-        private int zCgHfyaySn(string columnName) => GetHeaderColumnIndex(columnName);
-        private string LV2H4FBCxe(string Html_, string Regex_, string toReplace_) => RegexReplaceIgnoreCase(Html_, Regex_, toReplace_);
-
-        #endregion
 
         #region Members that exist under no name
 
@@ -71,7 +33,7 @@ namespace ExchangeMailBoxRecovery
         /// Output-format list read by radSelected_Click and ExportFormat_SelectedIndexChanged. The
         /// designer has no such list and neither handler is wired, so it is never shown.
         /// </summary>
-        private ComboBox IwSk0CTAeq = new ComboBox();
+        private ComboBox exportFormatComboBox = new ComboBox();
 
         /// <summary>Server versions the worker compares exchangeVersion with.</summary>
         private static class Exchange
@@ -98,7 +60,7 @@ namespace ExchangeMailBoxRecovery
         /// "ipf.note" filter. Runs to the end before it returns, since the worker reads the
         /// folder's MessageHeaderList right after.
         /// </summary>
-        private void ExtractMessagesASync(ExMailBoxFolderTreeClass folder)
+        private void ExtractMessages(ExMailBoxFolderTreeClass folder)
         {
             int version = 2003;
             if (exchangeVersion == 2013)
@@ -109,11 +71,8 @@ namespace ExchangeMailBoxRecovery
             {
                 version = 2010;
             }
-            Createfolders(version, getid(version, "ipf.note"), folder);
+            LoadTreeFolderHeaders(version, MailBoxRecovery.getVerFolderFilter(version, "ipf.note"), folder);
         }
-
-        /// <summary>Folder-class filter for a version: the main window's getVerFolderFilter.</summary>
-        private string getid(int version, string fvalue) => MailBoxRecovery.getVerFolderFilter(version, fvalue);
 
         /// <summary>
         /// Table name for one of the worker's table keys ("szMailBoxFolders", "szMailBoxMessages").
@@ -141,21 +100,15 @@ namespace ExchangeMailBoxRecovery
         }
 
         /// <summary>Sender of a record whose subject column holds header text.</summary>
-        private void EmKHa9YDms(ref string from, string headerText)
+        private void ExtractHeaderFrom(ref string from, string headerText)
         {
             from = HeaderFieldValue(headerText, "From");
         }
 
         /// <summary>Subject of a record whose subject column holds header text.</summary>
-        private void uYEHbKk0se(ref string subject, string headerText)
+        private void ExtractHeaderSubject(ref string subject, string headerText)
         {
             subject = HeaderFieldValue(headerText, "Subject");
-        }
-
-        /// <summary>Value of one header field (such as Original-Recipient) in header text.</summary>
-        private string KjYHKIvKrX(string headerText, string fieldName)
-        {
-            return HeaderFieldValue(headerText, fieldName);
         }
 
         /// <summary>
@@ -201,7 +154,7 @@ namespace ExchangeMailBoxRecovery
     }
 
     /// <summary>
-    /// Mailbox-table queries read by SaveMailbox.ExchangeVersion, whose only caller (SaveQuery)
+    /// Mailbox-table queries read by SaveMailbox.GetMailBoxTableQuery, whose only caller (SaveQuery)
     /// nothing calls. Their text is not part of this source.
     /// </summary>
     internal static class XMLStructure
@@ -210,58 +163,5 @@ namespace ExchangeMailBoxRecovery
         public const string NewMailBoxTableQueryExchange2010 = "";
         public const string OldMailBoxTableQueryExchange2010 = "";
         public const string SingleMailBoxTableQueryExchange = "";
-    }
-
-    // The save dialog's column readers are the main window's readers under other names:
-    // ColumnReader = ColumnNumberObjClass, TextColumnReader = ByteArrayRecovery,
-    // LongTextColumnReader = LongTextRecovery (compare BuildColumnReaders with BuildColumnReaders).
-
-    /// <summary>ColumnNumberObjClass under the reader names BuildColumnReaders uses.</summary>
-    internal class ColumnReader : ColumnNumberObjClass
-    {
-        public string ReadBit(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsBoolean(s, t);
-        public string ReadUnsignedByte(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsByte(s, t);
-        public string ReadShort(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsInt16(s, t);
-        public string ReadLong(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsInt32(s, t);
-        public string ReadLongLong(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsInt64(s, t);
-        public string ReadSingle(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsFloat(s, t);
-        public string ReadDouble(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsDouble(s, t);
-        public string ReadDateTime2013(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsDecimal_New(s, t);
-        public string ReadDateTime(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsDateTime(s, t);
-        public string ReadNamedText(JET_SESID s, JET_TABLEID t) => RetriveColumnAsByteArray(s, t);
-        public string ReadNamedLongText(JET_SESID s, JET_TABLEID t) => RetriveColumnAsByteArray(s, t);
-        public string ReadUnsignedLong(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsLUID(s, t);
-        public string ReadNamedGuid(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsString2013(s, t);
-        public string ReadGuid(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsString(s, t);
-        public string ReadUnsignedShort(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsString(s, t);
-        public string ReadKnownBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadKnownBinaryAlt(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringModd(s, t);
-        public string ReadFolderKeyBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringModd(s, t);
-        public string ReadFolderBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadMessageBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsBigInt(s, t);
-        public string ReadMessageBinary2007(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsBigInt(s, t);
-        public string ReadMessageBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsInt32_New(s, t);
-        // As hex: LoadMessageHeaders compares the folder-id column read this way with the
-        // folder's hex id and reads its received date from hex.
-        public string ReadIdBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadDefaultBinary(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadFolderIdBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadFolderBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadSpecialBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-        public string ReadIdBinary2010(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsStringNoPro(s, t);
-    }
-
-    /// <summary>ByteArrayRecovery under the names BuildColumnReaders uses.</summary>
-    internal class TextColumnReader : ByteArrayRecovery
-    {
-        public ColumnNumberObjClass Parent { get => GetItemNumberObj; set => GetItemNumberObj = value; }
-        public string Read(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsByteArraySecondApproach(s, t);
-    }
-
-    /// <summary>LongTextRecovery under the names BuildColumnReaders uses.</summary>
-    internal class LongTextColumnReader : LongTextRecovery
-    {
-        public ColumnNumberObjClass Parent { get => GetItemNumberObj; set => GetItemNumberObj = value; }
-        public string Read(JET_SESID s, JET_TABLEID t) => RetrieveColumnAsByteArraySecondApproach(s, t);
     }
 }

@@ -20,8 +20,8 @@ namespace ExchangeMailBoxRecovery
     {
         public string AttachmentTableName20032007
         {
-            get { return logStoreId; }
-            set { logStoreId = value; }
+            get { return attachmentTableName20032007; }
+            set { attachmentTableName20032007 = value; }
         }
         public List<ExMailBoxDetailsClass> AllMailBoxDetails
         {
@@ -40,8 +40,8 @@ namespace ExchangeMailBoxRecovery
         }
         public object EsentdbSession
         {
-            get { return dbConn; }
-            set { dbConn = value; }
+            get { return esentdbSession; }
+            set { esentdbSession = value; }
         }
         public JET_SESID EsentdbSesssionID
         {
@@ -50,8 +50,8 @@ namespace ExchangeMailBoxRecovery
         }
         public object EsentdbInstance
         {
-            get { return edbExBoxConn; }
-            set { edbExBoxConn = value; }
+            get { return esentdbInstance; }
+            set { esentdbInstance = value; }
         }
         public JET_DBID EsentdbID
         {
@@ -60,28 +60,28 @@ namespace ExchangeMailBoxRecovery
         }
         public string szAppData
         {
-            get { return mailPropEtxTbl; }
-            set { mailPropEtxTbl = value; }
+            get { return appData; }
+            set { appData = value; }
         }
         public JET_SESID session
         {
-            get { return exBoxSession; }
-            set { exBoxSession = value; }
+            get { return sessionId; }
+            set { sessionId = value; }
         }
         public Hashtable szTableList
         {
-            get { return htColmnIdName; }
-            set { htColmnIdName = value; }
+            get { return tableList; }
+            set { tableList = value; }
         }
         public ExchangeMailBoxRecovery MailBoxRecovery
         {
-            get { return incExSessReference; }
-            set { incExSessReference = value; }
+            get { return mailBoxRecovery; }
+            set { mailBoxRecovery = value; }
         }
         public bool ispubdb
         {
-            get { return isOutlookRunning; }
-            set { isOutlookRunning = value; }
+            get { return isPublicDatabase; }
+            set { isPublicDatabase = value; }
         }
 
         #region "Constructor"
@@ -91,18 +91,18 @@ namespace ExchangeMailBoxRecovery
         public SaveMailbox()
         {
             saveDestination = "";
-            noCkQsFVb8 = new List<ExMailHeaderClass>();
-            EDBmailboxNames = new string[]{"Subject", "From Email Address",
+            sMessagesHeaderList = new List<ExMailHeaderClass>();
+            messageColumnNames = new string[]{"Subject", "From Email Address",
 								"To Email Address", "Cc", "Bcc", "Message date (UTC)",
 								"Message class", "Importance", "Body (Text)", "Body (HTML)",
 								"Attachment 1", "Attachment 2", "Attachment 3", "Attachment 4"}
 								// The header columns of a message table, as the main window reads them;
 								// LoadMessageHeaders finds its values by these names.
 								.Concat(ExchangeMailBoxRecovery.HeaderColumns).ToArray();
-            P3UkeZ6U8E = "-- No date --\r\nThere are no items with a date in this folder.";
+            exportFileName = "-- No date --\r\nThere are no items with a date in this folder.";
 
             logFilePath = string.Empty;
-            r43YVifIaw = string.Empty;
+            messageCharset = string.Empty;
             strClientLngCode = string.Empty;
             strClientLngCodeCNT = string.Empty;
             replayExceptionMsg = string.Empty;
@@ -123,41 +123,41 @@ namespace ExchangeMailBoxRecovery
         }
         private void radSelected_Click(object sender, EventArgs e)
         {
-            wYMYHfvSrG = false;
+            isClosing = false;
             // This selects the Outlook output format; if the entry is absent, FindString returns
             // -1 and the selection is cleared.
-            int i = IwSk0CTAeq.FindString("Outlook (.pst)");
-            IwSk0CTAeq.SelectedIndex = i;
+            int i = exportFormatComboBox.FindString("Outlook (.pst)");
+            exportFormatComboBox.SelectedIndex = i;
         }
 
-        private void btnOkay_Click(object sender, EventArgs e)
+        private void BtnStop_Click(object sender, EventArgs e)
         {
             // The same button either stops a running save or closes the form. While a save runs
             // the worker keeps the start button disabled; it checks this flag and closes the form
             // itself once it stops. (The test was on a "Next >" caption nothing ever sets, so Stop
             // only closed the form and the save ran on.)
-            if (!btnSaveAll.Enabled)
+            if (!BtnStart.Enabled)
             {
-                wYMYHfvSrG = true;
+                isClosing = true;
             }
             else
             {
                 Close();
             }
         }
-        private void OpenFile(string fpath, string mname)
+        private void OpenOrCreatePst(string fpath, string mname)
         {
             // An existing file that can't be opened is kept: the error is shown and the save run
             // stops, as a stop request does.
             if (!File.Exists(fpath))
             {
-                QEKkDEIvYb = PersonalStorage.Create(fpath, FileFormatVersion.Unicode);
+                outPst = PersonalStorage.Create(fpath, FileFormatVersion.Unicode);
             }
             else
             {
                 try
                 {
-                    QEKkDEIvYb = PersonalStorage.FromFile(fpath,true);
+                    outPst = PersonalStorage.FromFile(fpath,true);
                 }
                 catch (Exception ex)
                 {
@@ -171,16 +171,16 @@ namespace ExchangeMailBoxRecovery
             // best effort, because they may already exist in a reopened file.
             if (mname != "")
             {
-                QEKkDEIvYb.Store.ChangeDisplayName(mname);
+                outPst.Store.ChangeDisplayName(mname);
                 try
                 {
-                    QEKkDEIvYb.CreatePredefinedFolder("Calendar", StandardIpmFolder.Appointments);
-                    QEKkDEIvYb.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
-                    QEKkDEIvYb.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
-                    QEKkDEIvYb.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
-                    QEKkDEIvYb.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
-                    QEKkDEIvYb.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
-                    QEKkDEIvYb.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
+                    outPst.CreatePredefinedFolder("Calendar", StandardIpmFolder.Appointments);
+                    outPst.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
+                    outPst.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
+                    outPst.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
+                    outPst.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
+                    outPst.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
+                    outPst.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
                 }
                 catch
                 {
@@ -191,7 +191,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                QEKkDEIvYb.Dispose();
+                outPst.Dispose();
             }
             catch
             {
@@ -202,7 +202,7 @@ namespace ExchangeMailBoxRecovery
         /// This counts checked leaf nodes only; a checked parent with children is not counted
         /// itself.
         /// </summary>
-        private int getItemCount(TreeNodeCollection res)
+        private int CountCheckedLeafNodes(TreeNodeCollection res)
         {
             int count = 0;
             if (res != null)
@@ -218,7 +218,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else if (tnode.Nodes.Count > 0)
                     {
-                        count += getItemCount(tnode.Nodes);
+                        count += CountCheckedLeafNodes(tnode.Nodes);
                     }
                 }
             }
@@ -236,10 +236,10 @@ namespace ExchangeMailBoxRecovery
                 // folder level under the root. Existing folders are matched by exact display name,
                 // and when names repeat the last match wins.
                 string[] temArr = s.Split(Path.DirectorySeparatorChar);
-                FolderInfo fInfo = QEKkDEIvYb.RootFolder;
+                FolderInfo fInfo = outPst.RootFolder;
                 foreach (string t in temArr)
                 {
-                    if (QEKkDEIvYb != null)
+                    if (outPst != null)
                     {
                         try
                         {
@@ -303,12 +303,12 @@ namespace ExchangeMailBoxRecovery
             {
                 t = "IPF.Task";
             }
-            FolderInfo fInfo = QEKkDEIvYb.RootFolder;
+            FolderInfo fInfo = outPst.RootFolder;
             string tGiven = t;
             foreach (string t1 in temArr)
             {
                 t = tGiven;
-                if (QEKkDEIvYb != null)
+                if (outPst != null)
                 {
                     try
                     {
@@ -374,7 +374,7 @@ namespace ExchangeMailBoxRecovery
                 }
             }
             // This returns the root's path, not the path of the folder just created.
-            return QEKkDEIvYb.RootFolder.RetrieveFullPath();
+            return outPst.RootFolder.RetrieveFullPath();
         }
         private void Browse(object sender, EventArgs e)
         {
@@ -402,7 +402,7 @@ namespace ExchangeMailBoxRecovery
 
                 // Failures while saving a folder are swallowed, so one bad folder does not stop
                 // the rest.
-                string ver = ExchangeVersion(exchangeVersion, "new");
+                string ver = GetMailBoxTableQuery(exchangeVersion, "new");
                 SaveHexContent(exchangeVersion, ver, folderinfo);
             }
             catch
@@ -414,7 +414,7 @@ namespace ExchangeMailBoxRecovery
         /// This returns an empty query for unsupported versions or modes. In "old" mode, 2013
         /// reuses the new 2013 query.
         /// </summary>
-        string ExchangeVersion(int verint, string verstring)
+        string GetMailBoxTableQuery(int verint, string verstring)
         {
             string verQuery = "";
             if (verstring.ToLower() == "new")
@@ -591,7 +591,7 @@ namespace ExchangeMailBoxRecovery
         /// versions the name is derived from the id's hex parts, first by a direct lookup and then
         /// by the search in GetMessageTable20102013.
         /// </summary>
-        string NewGetMessageTablesAttachment(string tbl, int exchVerint, string newtblname)
+        string ResolveTableName(string tbl, int exchVerint, string newtblname)
         {
             string message = "";
             try
@@ -713,7 +713,7 @@ namespace ExchangeMailBoxRecovery
             string hex = System.Text.Encoding.Unicode.GetString(ba);
             return hex;
         }
-        internal static string ByteArrayToAnsiStringConvertor(byte[] ba)
+        internal static string ByteArrayToUtf8String(byte[] ba)
         {
             try
             {
