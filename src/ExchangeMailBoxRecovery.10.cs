@@ -333,7 +333,7 @@ namespace ExchangeMailBoxRecovery
                         // record.
                         try
                         {
-                            // Select is lazy, so the column readers only run when JoinColumnValues
+                            // Select is lazy, so the column readers only run when JoinValues
                             // enumerates them, and a read error is raised inside that try.
                             IEnumerable<string> values = funcs.Select(w => w(session, table));
                             string columnsData = string.Empty;
@@ -396,7 +396,7 @@ namespace ExchangeMailBoxRecovery
         #region FetchExtractMessageAttachment
         /// <summary>
         /// Parses szAttachment into a list whose first entry is the attachment count and whose next
-        /// entries are attachment ids, then loads each one with FetchAttachmentValues. The header's
+        /// entries are attachment ids, then loads each one with ReadAttachment. The header's
         /// Attachment list is assigned only after the loop ends, so an error part way through
         /// leaves it unchanged and shows the message in a box.
         /// </summary>

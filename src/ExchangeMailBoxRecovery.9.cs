@@ -45,7 +45,7 @@ namespace ExchangeMailBoxRecovery
                     Api.MakeKey(session, t, pageNumber, MakeKeyGrbit.NewKey);
 
                     Api.JetSeek(session, t, SeekGrbit.SeekGE);
-                    // The column readers run lazily, when JoinColumns enumerates them, so they
+                    // The column readers run lazily, when JoinValues enumerates them, so they
                     // must be enumerated while the table is still open inside this using block.
                     var columns = selectColumns.Select(selectColumnFunc => selectColumnFunc(session, t));
                     try

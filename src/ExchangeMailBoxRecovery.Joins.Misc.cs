@@ -6,8 +6,8 @@ using System.Runtime.CompilerServices;
 
 namespace ExchangeMailBoxRecovery
 {
-    // Joins for the 2010-layout reader (.8), the header/file helpers (.12) and the address parser (.19):
-    // one-line members that forward a name some caller uses to the method holding its body.
+    // The message's code pages, and small text helpers: line breaks for display, a path's folder
+    // part, and plain-name checks.
     public partial class ExchangeMailBoxRecovery
     {
         // The message's code page number (text) and the second one read from the header index; their

@@ -10,9 +10,8 @@ using Microsoft.Isam.Esent.Interop;
 
 namespace ExchangeMailBoxRecovery
 {
-    // Joins for the preview job (folder -> message list -> message preview): one-line members that
-    // forward a name some caller uses to the method holding its body, and the few members that
-    // exist under no name.
+    // Helpers of the message preview: the 2013 attachment columns, the Base64 test, body clean-up,
+    // writing an attachment, and the attachment names in the streaming (.stm) file.
     public partial class ExchangeMailBoxRecovery
     {
         // Columns of the 2013 attachment table: the file name, and the content.

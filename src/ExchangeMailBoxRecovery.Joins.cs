@@ -12,8 +12,8 @@ using Microsoft.Isam.Esent.Interop;
 namespace ExchangeMailBoxRecovery
 {
     /// <summary>
-    /// Members the form's other files call that had no body, and one-line joins of names that
-    /// stand for an existing method.
+    /// Mailbox and folder table lookups, attachments found by their key, and the form's setup
+    /// helpers.
     /// </summary>
     public partial class ExchangeMailBoxRecovery : Form
     {

@@ -15,13 +15,13 @@ namespace cg7QiDlw6LxHmkOr9d
 
 namespace ExchangeMailBoxRecovery
 {
-    /// <summary>The hidden-string table under the name SaveMailbox.2.cs uses.</summary>
+    /// <summary>The hidden-string table under another name.</summary>
     internal static class StringDecoder
     {
         public static string Decode(int id) => cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(id);
     }
 
-    /// <summary>The hidden-string table under the name ExchangeMailBoxRecovery.14.cs uses.</summary>
+    /// <summary>The hidden-string table under another name.</summary>
     internal static class EncodedStrings
     {
         public static string Get(int id) => cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(id);

@@ -10,7 +10,7 @@ namespace ExchangeMailBoxRecovery
     public partial class SaveMailbox : Form
     {
         /// <summary>
-        /// Builds the folder path for one tree node and hands it to DBCopyfolders. Any exception is
+        /// Builds the folder path for one tree node and hands it to LoadFolderHeaders. Any exception is
         /// swallowed, so a node that fails creates no folder and reports nothing.
         /// </summary>
         void LoadTreeFolderHeaders(int version, string tableNamePrefix, ExMailBoxFolderTreeClass myTreeClass)
@@ -70,7 +70,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         fullfolderpath = ResolveTableName(fid, version, tableNamePrefix);
                     }
-                    // tp and sl are always empty here, and DBCopyfolders receives 0L as its
+                    // tp and sl are always empty here, and LoadFolderHeaders receives 0L as its
                     // numeric argument. The folder type is "Message", the one type
                     // LoadFolderHeaders reads message headers for (the version text was passed
                     // here, which matched none and read nothing).

@@ -9,16 +9,15 @@ using BrightIdeasSoftware;
 namespace ExchangeMailBoxRecovery
 {
     /// <summary>
-    /// Joins for the save dialog: names the method bodies use, pointed at the designer's controls
-    /// and the readable fields of SaveMailbox.Code.cs, plus the few members that exist under no
-    /// name at all.
+    /// The save dialog's output format and save state, the header load for folders never opened
+    /// in the main window, and header-text field helpers.
     /// </summary>
     public partial class SaveMailbox : Form
     {
         // The headers' numbering, also the count the trial limit is checked against.
         private long aYjYGjQGem { get => messageCount; set => messageCount = value; }
 
-        #region Members that exist under no name
+        #region Output format, save state and header helpers
 
         /// <summary>
         /// Output format the worker branches on. Nothing assigns it; the dialog saves as PST
