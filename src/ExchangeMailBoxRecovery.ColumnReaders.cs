@@ -39,7 +39,7 @@ namespace ExchangeMailBoxRecovery
             // table leaves tableColumn empty and adds no readers.
             foreach (var checktblname in ExMailBoxTableColumnNameList)
             {
-                if (checktblname.TableName.ToLower().Trim().ToString() == tableName.ToLower().Trim().ToString())
+                if (checktblname.TableName.ToLower().Trim() == tableName.ToLower().Trim())
                 {
                     isTableIsValid = true;
                     tableName = checktblname.TableName;
@@ -68,7 +68,7 @@ namespace ExchangeMailBoxRecovery
                         for (int i = 0; i < columnName.Length; i++)
                         {
                             var colName = columnName[i];
-                            var itemName = item.Name.ToString().ToLower();
+                            var itemName = item.Name.ToLower();
                             var fieldName = colName.Trim().ToLower();
 
                             if (fieldName == itemName)

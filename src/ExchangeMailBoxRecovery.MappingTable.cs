@@ -63,7 +63,7 @@ namespace ExchangeMailBoxRecovery
                             // carry no name.
                             if (string.IsNullOrEmpty(mailBoxID))
                             {
-                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
+                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5]))
                                 {
                                     return;
                                 }
@@ -72,7 +72,7 @@ namespace ExchangeMailBoxRecovery
                             }
                             else
                             {
-                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5].ToString()))
+                                if (mappingTableColumnArray.Length > 5 && !string.IsNullOrEmpty(mappingTableColumnArray[5]))
                                 {
                                     return;
                                 }
@@ -404,9 +404,8 @@ namespace ExchangeMailBoxRecovery
         private void FetchExtractMessageAttachment(string bodyString, ExMailHeaderClass objExchMessageHeader)
         {
             string attIDs = string.Empty;
-            List<string> valuesAttachmentTable = new List<string>();
             List<ExMessageAttachment> attList = new List<ExMessageAttachment>();
-            valuesAttachmentTable = SplitOnSeparator(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
+            List<string> valuesAttachmentTable = SplitOnSeparator(objExchMessageHeader.szAttachment, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213154), true);
             ExMessageAttachment messageAttachment = null;
             try
             {
@@ -418,13 +417,12 @@ namespace ExchangeMailBoxRecovery
                 for (int RecipIndex = 1; RecipIndex <= AttachmentCount; RecipIndex++)
                 {
                     // Entries holding this marker are skipped and produce no attachment.
-                    if (!valuesAttachmentTable[RecipIndex].ToString().ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213478)))
+                    if (!valuesAttachmentTable[RecipIndex].ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213478)))
                     {
 
                         // Ids are padded on the right with '0' to 16 characters, so "1A2B" becomes
                         // "1A2B000000000000". Longer ids are kept as they are.
-                        string AttachmentTableID = valuesAttachmentTable[RecipIndex].ToString().PadRight(16, '0');
-                        messageAttachment = new ExMessageAttachment();
+                        string AttachmentTableID = valuesAttachmentTable[RecipIndex].PadRight(16, '0');
                         messageAttachment = ReadAttachment(objExchMessageHeader.AttachmentTableName, AttachmentTableID, objExchMessageHeader);
                         attList.Add(messageAttachment);
                     }
@@ -472,9 +470,7 @@ namespace ExchangeMailBoxRecovery
 
             try
             {
-                string sMsgString = string.Empty;
-                sMsgString = ReadMessageBody(objExchMessageHeader.BodyTableName, SKeyWithoutSave7, sMcu_Sbnm2, objExchMessageHeader);
-                bodyData = sMsgString;
+                bodyData = ReadMessageBody(objExchMessageHeader.BodyTableName, SKeyWithoutSave7, sMcu_Sbnm2, objExchMessageHeader);
             }
             catch
             {
@@ -568,8 +564,7 @@ namespace ExchangeMailBoxRecovery
                     ReadObjectProperties(seekKeyBytes, ref bodyString, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), ref itemTable, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213692), false, messageHeader.szSentDate, messageHeader.szDate, messageHeader);
                     if (!string.IsNullOrEmpty(bodyString))
                     {
-                        string bodyTableName = attachmentTableName2003;
-                        ExtractAttachmentsFromKeys(bodyString, bodyTableName, true, messageHeader);
+                        ExtractAttachmentsFromKeys(bodyString, attachmentTableName2003, true, messageHeader);
                     }
                     if (itemType != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213490))
                     {
@@ -632,7 +627,7 @@ namespace ExchangeMailBoxRecovery
                     FetchMessageBodyTableData(sSeekKey, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208040), messageHeader);
                     // Attachments are fetched only when sAttStat is non-empty and not the marker
                     // value.
-                    if (sAttStat.ToLower().ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213754) && !string.IsNullOrEmpty(sAttStat))
+                    if (sAttStat.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213754) && !string.IsNullOrEmpty(sAttStat))
                     {
                         FetchExtractMessageAttachment(sSeekKey, messageHeader);
                     }

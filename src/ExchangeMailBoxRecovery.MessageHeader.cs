@@ -95,7 +95,7 @@ namespace ExchangeMailBoxRecovery
                     Int32 xSize = 0;
                     if (!string.IsNullOrEmpty(MailData[ItemSize_Index].ToString()))
                     {
-                        xSize = Convert.ToInt32(MailData[ItemSize_Index].ToString());
+                        xSize = Convert.ToInt32(MailData[ItemSize_Index]);
                         // Size is shown in KB and rounds down, except that any non-zero size under
                         // 1024 bytes shows as 1. For example, 500 gives 1, 2047 gives 1 and 3072
                         // gives 3. Zero stays 0.
@@ -110,7 +110,7 @@ namespace ExchangeMailBoxRecovery
                     if (!string.IsNullOrEmpty(MailData[Seekkey_Index].ToString()))
                     {
 
-                        string strValue = MailData[Seekkey_Index].ToString();
+                        string strValue = MailData[Seekkey_Index];
                         Byte[] bSeekkey = new byte[8];
                         List<Func<JET_SESID, JET_TABLEID, string>> lszColumn = new List<Func<JET_SESID, JET_TABLEID, string>>();
                         object columnidobject = null;
@@ -379,8 +379,7 @@ namespace ExchangeMailBoxRecovery
             //Mail Parser
             try
             {
-                string szFrom = DecodeMimeEncodedWords(Data);
-                return szFrom;
+                return DecodeMimeEncodedWords(Data);
             }
             catch
             {
@@ -517,7 +516,7 @@ namespace ExchangeMailBoxRecovery
                     {
                         // 2007 values are raw bytes, and only an 8-byte result is read as a UTC
                         // FILETIME. Any other length gives "".
-                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc.ToString());
+                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc);
                         if (temptimedata.Length == 8)
                         {
                             timeStr = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0)).ToString();
@@ -551,29 +550,25 @@ namespace ExchangeMailBoxRecovery
                         {
                             tempDate = DateTime.FromFileTime(tTime);
                             Year = tempDate.Year;
-                            string timeStr = tempDate.ToString();
-                            return timeStr;
+                            return tempDate.ToString();
                         }
                     }
                     else
                     {
-                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc.ToString());
+                        Byte[] temptimedata = TextParsing.HexToBytes(DataSrc);
                         if (temptimedata.Length == 8)
                         {
                             DateTime tempDate = DateTime.FromFileTimeUtc(BitConverter.ToInt64(temptimedata, 0));
                             Year = tempDate.Year;
-                            string timeStr = tempDate.ToString();
-                            return timeStr;
+                            return tempDate.ToString();
                         }
                     }
                 }
-                string Str = "";
-                return Str;
+                return "";
             }
             catch
             {
-                string Str = "";
-                return Str;
+                return "";
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

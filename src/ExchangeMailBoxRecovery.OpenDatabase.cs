@@ -205,7 +205,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         if (table != null)
                                         {
-                                            ((IDisposable)table).Dispose();
+                                            table.Dispose();
                                         }
                                     }
                                     // This break leaves the outer foreach after the one matching
@@ -558,8 +558,7 @@ namespace ExchangeMailBoxRecovery
             StringBuilder builder = new StringBuilder(data.Length * 2);
             for (int i = 0; i < data.Length; i++)
             {
-                byte num2 = data[i];
-                builder.AppendFormat(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206506), num2);
+                builder.AppendFormat(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206506), data[i]);
             }
             return builder.ToString();
         }
@@ -612,8 +611,7 @@ namespace ExchangeMailBoxRecovery
                 {
                     return null;
                 }
-                string str = Encoding.UTF8.GetString(data);
-                return str;
+                return Encoding.UTF8.GetString(data);
             }
             catch
             {

@@ -54,11 +54,10 @@ namespace ExchangeMailBoxRecovery
                     // no field mapping, and no change to items or header.
                     if (schemaName != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208024))
                     {
-                        System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
-                        // The empty list created above is replaced by this split. Entries are
-                        // looked up by the numeric positions held in columnMap, so any change to
-                        // the separator or the flag changes which column each position refers to.
-                        values = SplitOnSeparator(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644), false);
+                        // Entries are looked up by the numeric positions held in columnMap, so any
+                        // change to the separator or the flag changes which column each position
+                        // refers to.
+                        System.Collections.Generic.List<string> values = SplitOnSeparator(result, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644), false);
                         // itemType is lowercased on both sides, so the match ignores case under
                         // the current culture. A null itemType throws here, and the catch then
                         // returns the raw row text.
@@ -83,32 +82,32 @@ namespace ExchangeMailBoxRecovery
                                     // A position at or past values.Count is skipped and the next
                                     // candidate is tried. For example, position 3 is read when
                                     // there are 5 values, and ignored when there are 3.
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208074)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208074)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208088)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208088)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208102)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208102)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208116)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208116)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208130)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208130)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; } }
                                 }
                                 // isUnicodeBody starts false on every call and is only set by the
                                 // last candidate below.
@@ -116,7 +115,7 @@ namespace ExchangeMailBoxRecovery
                                 if (string.IsNullOrEmpty(result) && columnMap.ContainsKey(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208144)))
                                 {
                                     string indexText = columnMap[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208144)].ToString();
-                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index].ToString(); if (!string.IsNullOrEmpty(result)) { isUnicodeBody = true; } } }
+                                    if (!string.IsNullOrEmpty(indexText)) { int index = System.Convert.ToInt32(indexText); if (values.Count > index) { result = values[index]; if (!string.IsNullOrEmpty(result)) { isUnicodeBody = true; } } }
                                     // Whenever this last column is mapped, header receives a body
                                     // with the type from dwASLo7YBS(208158), even if the value is
                                     // empty. The decoding paths further down replace it.

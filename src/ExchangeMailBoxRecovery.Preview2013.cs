@@ -55,8 +55,7 @@ namespace ExchangeMailBoxRecovery
                                     columns,
                                     constColumnSeperators);
 
-                        var list = new List<string>();
-                        list = SplitOnSeparator(output, constColumnSeperators, false);
+                        var list = SplitOnSeparator(output, constColumnSeperators, false);
                         var coulmnArrayList = new List<HashGeyTable>();
 
                         foreach (var c in tableColumn)
@@ -66,7 +65,7 @@ namespace ExchangeMailBoxRecovery
                             kp.key = c.ColumnName;
                             // c.Index must be a valid position in the split list. An out-of-range
                             // index throws, and the whole column list for the row is then dropped.
-                            kp.value = list[c.Index].ToString();
+                            kp.value = list[c.Index];
                             coulmnArrayList.Add(kp);
                         }
 
@@ -130,10 +129,9 @@ namespace ExchangeMailBoxRecovery
 
         private static bool ContainsCyrillicLetters(string text)
         {
-            var enumerableText = text;
             // Matches the basic Cyrillic capitals and small letters (U+0410 to U+044F) plus the
             // two forms of Yo, U+0401 and U+0451.
-            return enumerableText.Any(c => (c >= 0x0410 && c <= 0x044F) || c == 0x0451 || c == 0x0401);
+            return text.Any(c => (c >= 0x0410 && c <= 0x044F) || c == 0x0451 || c == 0x0401);
         }
 
         /// <summary>
@@ -402,7 +400,6 @@ namespace ExchangeMailBoxRecovery
         {
             MethodInvoker tempMethod;
 
-            string rtfString = inputText;
             string outPut = "";
             try
             {
@@ -413,12 +410,12 @@ namespace ExchangeMailBoxRecovery
                 {
                     messageBrowser.Invoke(tempMethod = delegate
                     {
-                        outPut = mc.ConvertRtfToHtml(rtfString);
+                        outPut = mc.ConvertRtfToHtml(inputText);
                     });
                 }
                 else
                 {
-                    outPut = mc.ConvertRtfToHtml(rtfString);
+                    outPut = mc.ConvertRtfToHtml(inputText);
                 }
 
             }
@@ -576,8 +573,7 @@ namespace ExchangeMailBoxRecovery
                         // pcid must hold a JET_COLUMNID set by BuildColumnReaders. A null or
                         // other type throws and falls into the null result.
                         JET_COLUMNID jetClumnId = (JET_COLUMNID)pcid;
-                        byte[] valuebytes = Api.RetrieveColumn(session, t, jetClumnId);
-                        return valuebytes;
+                        return Api.RetrieveColumn(session, t, jetClumnId);
                     }
                     catch
                     {

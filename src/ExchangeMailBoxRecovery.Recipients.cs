@@ -39,22 +39,20 @@ namespace ExchangeMailBoxRecovery
                     // Counting starts at 1, so the first non-empty line is counted as line 1 and
                     // is never turned into a name below.
                     lineNumber++;
-                    string current = string.Empty;
                     string name = string.Empty;
-                    current = line;
                     // A line is considered only if, once lowercased, it contains none of these
                     // three substrings.
-                    if ((!current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213768))) && (!current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213778))) && (!current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788))))
+                    if ((!line.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213768))) && (!line.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213778))) && (!line.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788))))
                     {
                         // This is an OR of two negations: the line is rejected only when both
                         // substrings are present together; either one alone still passes.
-                        if ((!current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376))) || !current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
+                        if ((!line.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376))) || !line.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                         {
                             if (lineNumber != 1)
                             {
                                 // Splits with the same separator as the whole text, and empty
                                 // pieces are dropped.
-                                string[] parts = current.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
+                                string[] parts = line.Split(TextParsing.LineBreaks, StringSplitOptions.RemoveEmptyEntries);
                                 foreach (string part in parts)
                                 {
                                     // The first piece that is still longer than two characters
@@ -170,19 +168,19 @@ namespace ExchangeMailBoxRecovery
             try
             {
                 // If fields[1] is blank and a third entry exists, the third is decoded instead.
-                string path = ""; if (string.IsNullOrEmpty(fields[1].ToString().Trim()) && fields.Length > 2)
+                string path = ""; if (string.IsNullOrEmpty(fields[1].Trim()) && fields.Length > 2)
                 { DecodeText(fields[2], ref path, false); }
                 else
                 { DecodeText(fields[1], ref path, false); } string cleanName = displayName.ToString(); CleanSpecialCharacters(ref cleanName, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                      (cleanName.Length < 3)
-                { cleanName = ""; }; resolvedName = cleanName; string pathText = path; char[] separators = new char[] { '\0' }; string[] pathParts = pathText.Split(separators, StringSplitOptions.RemoveEmptyEntries); if
+                { cleanName = ""; }; resolvedName = cleanName; char[] separators = new char[] { '\0' }; string[] pathParts = path.Split(separators, StringSplitOptions.RemoveEmptyEntries); if
                      (pathParts.Length >= 3)
                 {
                     // The && binds before ||, so in effect this runs whenever the display name
                     // lacks the marker.
                     if (string.IsNullOrEmpty(displayName.ToString()) && displayName.ToString().Length < 2 || !displayName.ToString().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                     {
-                        string candidate = pathParts[pathParts.Length - 1].ToString(); CleanSpecialCharacters(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                        string candidate = pathParts[pathParts.Length - 1]; CleanSpecialCharacters(ref candidate, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                              (!candidate.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                         {
                             // Walks backwards from the second-to-last piece to the first. A later
@@ -190,45 +188,45 @@ namespace ExchangeMailBoxRecovery
                             // the path wins.
                             for (int k = 2; k <= pathParts.Length; k++)
                             {
-                                string part = pathParts[pathParts.Length - k].ToString(); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
+                                string part = pathParts[pathParts.Length - k]; CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if
                                  ((part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && part.Length >= 3)
                                 {
                                     // Four delimiters are tried in order, and only the first one
                                     // present in a piece is used. The text after it must not equal
                                     // the excluded value and must be at least three characters
                                     // long.
-                                    int index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
+                                    int index = pathParts[pathParts.Length - k].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
                                     if (index >= 0)
                                     {
-                                        part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                        part = pathParts[pathParts.Length - k].Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                     }
                                     else
                                     {
-                                        index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
+                                        index = pathParts[pathParts.Length - k].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
                                         if (index >= 0)
                                         {
-                                            part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                            part = pathParts[pathParts.Length - k].Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                         }
                                         else
                                         {
-                                            index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
+                                            index = pathParts[pathParts.Length - k].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
                                             if (index >= 0)
                                             {
-                                                part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                part = pathParts[pathParts.Length - k].Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                             }
                                             else
                                             {
-                                                index = pathParts[pathParts.Length - k].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
+                                                index = pathParts[pathParts.Length - k].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
                                                 if (index >= 0)
                                                 {
-                                                    part = pathParts[pathParts.Length - k].ToString().Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
+                                                    part = pathParts[pathParts.Length - k].Substring(index + 1); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; }
                                                 }
                                                 else if (candidate.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)))
                                                 {
                                                     // This branch splits the current candidate rather
                                                     // than the path piece, keeping what follows the last
                                                     // occurrence.
-                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.ToString().Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
+                                                    index = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832)); if (index >= 0) { part = candidate.Substring(index + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length); CleanSpecialCharacters(ref part, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); if (part.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788) && part.Length >= 3) { candidate = part; } }
                                                 }
                                                 else if (part.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
                                                 {
@@ -248,7 +246,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     // An empty address is replaced by the second path piece (index 1), cleaned.
                     if (string.IsNullOrEmpty(address.ToString()) && address.ToString().Length < 2)
-                    { string firstPart = pathParts[1].ToString(); CleanSpecialCharacters(ref firstPart, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
+                    { string firstPart = pathParts[1]; CleanSpecialCharacters(ref firstPart, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800)); resolvedAddress = firstPart; }
                 }
             }
             catch { }

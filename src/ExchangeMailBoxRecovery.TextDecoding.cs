@@ -18,7 +18,7 @@ namespace ExchangeMailBoxRecovery
             string str;
             try
             {
-                int num = Convert.ToInt32(hexValue, 0x10);
+                int num = Convert.ToInt32(hexValue, 16);
                 byte[] bytes = BitConverter.GetBytes(num);
                 string str2 = "";
                 foreach (byte num2 in bytes)
@@ -230,14 +230,13 @@ namespace ExchangeMailBoxRecovery
                 string str2 = "";
                 if (!string.IsNullOrEmpty(lowPart))
                 {
-                    str = ToLittleEndianHex(lowPart.ToString());
+                    str = ToLittleEndianHex(lowPart);
                 }
                 if (!string.IsNullOrEmpty(highPart))
                 {
-                    str2 = ToLittleEndianHex(highPart.ToString());
+                    str2 = ToLittleEndianHex(highPart);
                 }
-                string str3 = str2 + str;
-                return Convert.ToUInt64(str3, 0x10);
+                return Convert.ToUInt64(str2 + str, 16);
             }
             catch
             {
@@ -301,24 +300,21 @@ namespace ExchangeMailBoxRecovery
                             // A matching segment shorter than the prefix length throws, and the
                             // outer catch ends parsing with only the fields already set. The same
                             // holds for the two checks below.
-                            string str2 = str.Substring(0, 6);
-                            if ((str2 == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A70)) && string.IsNullOrEmpty(first))
+                            if ((str.Substring(0, 6) == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A70)) && string.IsNullOrEmpty(first))
                             {
                                 first = str.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A80), "").Trim();
                             }
                         }
                         else if (str.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A8E)))
                         {
-                            string str3 = str.Substring(0, 4);
-                            if ((str3 == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A98)) && string.IsNullOrEmpty(second))
+                            if ((str.Substring(0, 4) == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32A98)) && string.IsNullOrEmpty(second))
                             {
                                 second = str.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32AA4), "").Trim();
                             }
                         }
                         else if (str.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32AAE)))
                         {
-                            string str4 = str.Substring(0, 4);
-                            if ((str4 == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32AB8)) && string.IsNullOrEmpty(third))
+                            if ((str.Substring(0, 4) == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32AB8)) && string.IsNullOrEmpty(third))
                             {
                                 third = str.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32AC4), "").Trim();
                             }
@@ -539,12 +535,12 @@ namespace ExchangeMailBoxRecovery
                     return encryptedValue;
                 }
                 // Only the first 16 characters of the key are used.
-                if (recordKey.Length > 0x10)
+                if (recordKey.Length > 16)
                 {
-                    recordKey = recordKey.Substring(0, 0x10);
+                    recordKey = recordKey.Substring(0, 16);
                 }
                 byte[] bytes = TextParsing.HexToBytes(recordKey);
-                string[] columnNames = GetTableColumns(0x7d3, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
+                string[] columnNames = GetTableColumns(2003, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x1244), "");
                 List<Func<JET_SESID, JET_TABLEID, string>> recordGetters = new List<Func<JET_SESID, JET_TABLEID, string>>();
                 JET_SESID sesid = jetSessionId;
                 object tableid = null;
@@ -558,8 +554,7 @@ namespace ExchangeMailBoxRecovery
                         string str2 = "";
                         string str3 = "";
                         string str4 = "";
-                        List<string> list2 = new List<string>();
-                        list2 = SplitOnSeparator(str, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B1C), false);
+                        List<string> list2 = SplitOnSeparator(str, cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B1C), false);
                         if (submittedFields[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B30)] != null)
                         {
                             str2 = submittedFields[cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(0x32B30)].ToString();
@@ -576,11 +571,11 @@ namespace ExchangeMailBoxRecovery
                         // only if it is in range and the entry at that position is non-empty.
                         if ((!string.IsNullOrEmpty(str2) && (list2.Count > Convert.ToInt32(str2))) && (!string.IsNullOrEmpty(str2) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str2)])))
                         {
-                            str = list2[Convert.ToInt32(str2)].ToString();
+                            str = list2[Convert.ToInt32(str2)];
                         }
                         else if ((!string.IsNullOrEmpty(str3) && (list2.Count > Convert.ToInt32(str3))) && (!string.IsNullOrEmpty(str3) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str3)])))
                         {
-                            str = list2[Convert.ToInt32(str3)].ToString();
+                            str = list2[Convert.ToInt32(str3)];
                         }
                         else
                         {
@@ -588,7 +583,7 @@ namespace ExchangeMailBoxRecovery
                         }
                         if ((!string.IsNullOrEmpty(str4) && (list2.Count > Convert.ToInt32(str4))) && (!string.IsNullOrEmpty(str4) && !string.IsNullOrEmpty(list2[Convert.ToInt32(str4)])))
                         {
-                            charset = list2[Convert.ToInt32(str4)].ToString();
+                            charset = list2[Convert.ToInt32(str4)];
                         }
                         if (!string.IsNullOrEmpty(str))
                         {
