@@ -260,9 +260,8 @@ namespace ExchangeMailBoxRecovery
                     // to or cc.
                     int md = 0;
                     int xp = 0;
-                    foreach (string key in line)
+                    foreach (string useme in line)
                     {
-                        string useme = key.ToString();
                         {
                             if (!header.ContainsValue(useme))
                             {

@@ -175,15 +175,13 @@ namespace ExchangeMailBoxRecovery {
                 List<string> signatureLines = new List<string>();
 
                 int count = 0;
-                foreach (string entry in lineList.ToArray()) {
+                foreach (string current in lineList.ToArray()) {
                     // count goes up before the skip checks, so lines skipped by the keyword tests
                     // still use up a position. Only the very first line of the body is dropped by
                     // the count check.
                     count++;
-                    string current = string.Empty;
                     string candidate = string.Empty;
 
-                    current = entry;
                     if (current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213768)) ||
                         current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213778)) ||
                         current.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788))) {
@@ -301,11 +299,10 @@ namespace ExchangeMailBoxRecovery {
                     }
                     phone = phone.Trim();
     
-                    string phoneText = phone;
                     int digitCount = 0;
 
-                    if (!string.IsNullOrEmpty(phoneText)) {
-                        char[] phoneChars = phoneText.ToCharArray();
+                    if (!string.IsNullOrEmpty(phone)) {
+                        char[] phoneChars = phone.ToCharArray();
                         foreach (char phoneChar in phoneChars) {
                             int code = (int)phoneChar;
                             if (code >= 48 && code <= 57) {

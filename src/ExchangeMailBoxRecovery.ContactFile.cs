@@ -22,11 +22,10 @@ namespace ExchangeMailBoxRecovery
             {
                 decodedText = encoding.GetString(bytes);
                 StringBuilder builder = new StringBuilder();
-                string source = decodedText;
                 // Embedded NUL characters are dropped, so a decoded "A\0B" becomes "AB".
-                for (int index = 0; index < source.Length; index++)
+                for (int index = 0; index < decodedText.Length; index++)
                 {
-                    char character = source[index];
+                    char character = decodedText[index];
                     if (character != '\0')
                     {
                         builder.Append(character);

@@ -31,8 +31,7 @@ namespace ExchangeMailBoxRecovery
 				object state = null;
 				Hashtable values = new Hashtable();
 				this.BuildColumnReaders(this.jetSessionId, this.jetDatabaseId, "MSExchangeDELIVERYmailbox", array, ref list, ref state, ref values, false);
-				string text2 = "";
-				text = text2;
+				text = "";
 			}
 			catch
 			{
@@ -130,9 +129,7 @@ namespace ExchangeMailBoxRecovery
 						// non-hex first half, which sends control to the catch and stops
 						// processing.
 						int.Parse(text3, NumberStyles.HexNumber);
-						string text5 = string.Empty;
-						text5 = GetTopParentString(text2, 2010, "MBXPR06A001");
-						this.ReadFolderTable(text5, text, "");
+						this.ReadFolderTable(GetTopParentString(text2, 2010, "MBXPR06A001"), text, "");
 					}
 				}
 			}
@@ -176,7 +173,7 @@ namespace ExchangeMailBoxRecovery
 					ExMailBoxFolderTreeClass exMailBoxFolderTreeClass = enumerator.Current;
 					// Folders with an empty name are skipped here. BuildFolderTree treats them as
 					// mailbox roots.
-					if (exMailBoxFolderTreeClass.FOLDER_NAME != "" && !(exMailBoxFolderTreeClass.REFID != parentId) && !exMailBoxFolderTreeClass.status)
+					if (exMailBoxFolderTreeClass.FOLDER_NAME != "" && exMailBoxFolderTreeClass.REFID == parentId && !exMailBoxFolderTreeClass.status)
 					{
 						// A failure updating the status label must not stop the tree from being
 						// built.
@@ -229,7 +226,6 @@ namespace ExchangeMailBoxRecovery
 			{
 				treeView.Nodes.Clear();
 				TreeNode treeNode = new TreeNode(rootName);
-				TreeNode treeNode2 = treeNode;
 				treeView.Nodes.Add(treeNode);
 				treeView.BeginUpdate();
 				if (this.mailboxDetailsList.Count != 0)
@@ -239,7 +235,7 @@ namespace ExchangeMailBoxRecovery
 						while (enumerator.MoveNext())
 						{
 							ExMailBoxDetailsClass exMailBoxDetailsClass = enumerator.Current;
-							TreeNode treeNode3 = treeNode2.Nodes.Add(exMailBoxDetailsClass.MailBoxName);
+							TreeNode treeNode3 = treeNode.Nodes.Add(exMailBoxDetailsClass.MailBoxName);
 							treeNode3.Checked = true;
 							exMailBoxDetailsClass.MailBoxTreeNode = treeNode3;
 							foreach (ExMailBoxFolderTreeClass exMailBoxFolderTreeClass in this.mailboxFolderList)
@@ -324,7 +320,7 @@ namespace ExchangeMailBoxRecovery
 								{
 									try
 									{
-										TreeNode treeNode4 = treeNode2.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
+										TreeNode treeNode4 = treeNode.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
 										treeNode4.Checked = true;
 										exMailBoxFolderTreeClass2.FolderTreeNode = treeNode4;
 										this.AddChildFolders(treeNode4, exMailBoxFolderTreeClass2.ID, text2);
@@ -340,7 +336,7 @@ namespace ExchangeMailBoxRecovery
 								{
 									try
 									{
-										TreeNode treeNode5 = treeNode2.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
+										TreeNode treeNode5 = treeNode.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
 										treeNode5.Checked = true;
 										exMailBoxFolderTreeClass2.FolderTreeNode = treeNode5;
 										this.AddChildFolders(treeNode5, exMailBoxFolderTreeClass2.ID, text2);
@@ -354,7 +350,7 @@ namespace ExchangeMailBoxRecovery
 							{
 								try
 								{
-									TreeNode treeNode6 = treeNode2.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
+									TreeNode treeNode6 = treeNode.Nodes.Add(exMailBoxFolderTreeClass2.FOLDER_NAME);
 									treeNode6.Checked = true;
 									exMailBoxFolderTreeClass2.FolderTreeNode = treeNode6;
 									this.AddChildFolders(treeNode6, exMailBoxFolderTreeClass2.ID, text2);
@@ -371,9 +367,9 @@ namespace ExchangeMailBoxRecovery
 					}
 				}
 				treeView.EndUpdate();
-				if (treeNode2 != null)
+				if (treeNode != null)
 				{
-					treeNode2.Expand();
+					treeNode.Expand();
 				}
 			}
 			catch
@@ -393,8 +389,7 @@ namespace ExchangeMailBoxRecovery
 		{
 			try
 			{
-				string text = containerClass.ToLower();
-				switch (text)
+				switch (containerClass.ToLower())
 				{
 				case "ipf.note":
 				case "ipf.note.rss":
@@ -588,7 +583,7 @@ namespace ExchangeMailBoxRecovery
 								{
 									if (text3.ToLower().Contains("from:"))
 									{
-										string text4 = text3.Substring(0, (5));
+										string text4 = text3.Substring(0, 5);
 										if (text4.ToLower() == "from:" && string.IsNullOrEmpty(from))
 										{
 											from = text3.Replace("From:", "").Trim();
@@ -622,7 +617,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("else:from:"))
 									{
-										string text6 = text3.Substring(0, (10));
+										string text6 = text3.Substring(0, 10);
 										if (text6.ToLower() == "else:from:" && string.IsNullOrEmpty(from))
 										{
 											// Held separately and used for From only if no
@@ -633,7 +628,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("subject:"))
 									{
-										string text7 = text3.Substring(0, (8));
+										string text7 = text3.Substring(0, 8);
 										if (text7.ToLower() == "subject:" && string.IsNullOrEmpty(subject))
 										{
 											subject = text3.Replace("Subject:", "").Trim();
@@ -668,7 +663,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("date:"))
 									{
-										string text9 = text3.Substring(0, (5));
+										string text9 = text3.Substring(0, 5);
 										if (text9.ToLower() == "date:" && string.IsNullOrEmpty(date))
 										{
 											date = text3.Replace("Date:", "").Trim();
@@ -677,7 +672,7 @@ namespace ExchangeMailBoxRecovery
 									}
 									else if (text3.ToLower().Contains("boundary="))
 									{
-										string text10 = text3.Substring(0, (9));
+										string text10 = text3.Substring(0, 9);
 										if (text10.ToLower() == "boundary=" && string.IsNullOrEmpty(boundary))
 										{
 											boundary = text3.Replace("boundary=", "").Trim();

@@ -48,15 +48,14 @@ namespace ExchangeMailBoxRecovery
 					if (num >= 0 && string.IsNullOrEmpty(phone))
 					{
 						source = source.Substring(num);
-						string text2 = source;
 
 						// This reads from the first '(' or digit for as long as each character is
 						// a digit, one of the listed separators or a no-break space. num moves in
 						// step, so after the loop it points at the first character that was not
 						// taken.
-						for (int i = 0; i < text2.Length; i++)
+						for (int i = 0; i < source.Length; i++)
 						{
-							char c = text2[i];
+							char c = source[i];
 
 							if (!char.IsDigit(c) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2350) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219622) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207738) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217074) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219628) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219634) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219640) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219646) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219652) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219658) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888) && c.ToString() != text && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590) && c.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606))
 							{
@@ -105,11 +104,10 @@ namespace ExchangeMailBoxRecovery
 						if (num >= 0 && string.IsNullOrEmpty(mobile))
 						{
 							source = source.Substring(num);
-							string text3 = source;
 
-							for (int j = 0; j < text3.Length; j++)
+							for (int j = 0; j < source.Length; j++)
 							{
-								char c2 = text3[j];
+								char c2 = source[j];
 								if (!char.IsDigit(c2) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(2350) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216936) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219622) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207738) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217074) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213884) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219628) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219634) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219640) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219646) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219652) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219658) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213808) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205888) && c2.ToString() != text && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219590) && c2.ToString() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(219606))
 								{
 									break;
@@ -261,9 +259,7 @@ namespace ExchangeMailBoxRecovery
 
 							flag3 = (c3 != '?');
 
-							bool flag4 = !flag && c2 == '?';
-
-							if (flag4)
+							if (!flag && c2 == '?')
 							{
 								// After the first encoded word, plain text that is only whitespace
 								// is dropped. This way two words split by a folded line join with
@@ -294,8 +290,7 @@ namespace ExchangeMailBoxRecovery
 								// "=?utf-8?Q?abc?=" has '?' at count 1, 2, 3 and then 4. The whole
 								// word, including "?=", goes to DecodeMimeEncodedWord, and i moves past both
 								// characters.
-								bool flag5 = num > 3 && c6 == '=';
-								if (flag5)
+								if (num > 3 && c6 == '=')
 								{
 									flag = false;
 									stringBuilder3.Append(c.ToString());
@@ -309,9 +304,7 @@ namespace ExchangeMailBoxRecovery
 							break;
 						}
 				}
-				bool flag6 = flag;
-
-				if (flag6)
+				if (flag)
 				{
 					// Inside a word, '_' becomes a space except right next to the "=?" that opens
 					// it.
@@ -321,7 +314,7 @@ namespace ExchangeMailBoxRecovery
 					}
 					else
 					{
-						stringBuilder3.Append(('_' == c) ? c : c);
+						stringBuilder3.Append(c);
 					}
 					i++;
 				}
@@ -364,16 +357,13 @@ namespace ExchangeMailBoxRecovery
 
 				char[] array = new char[2];
 
-				byte b2 = b;
-
-				switch (b2)
+				switch (b)
 				{
 					case 61:
 						{
 							// An '=' in the last two bytes cannot hold two hex digits, so it is
 							// copied as is.
-							bool flag2 = i >= bytes.Length - 2;
-							if (flag2)
+							if (i >= bytes.Length - 2)
 							{
 								bytes[num] = bytes[i];
 								num++;
@@ -404,8 +394,7 @@ namespace ExchangeMailBoxRecovery
 										// i ahead by 3.
 										array[0] = (char)bytes[i + 1];
 										array[1] = (char)bytes[i + 2];
-										byte b3 = Convert.ToByte(new string(array, 0, 2), 16);
-										bytes[num] = b3;
+										bytes[num] = Convert.ToByte(new string(array, 0, 2), 16);
 										num++;
 										i += 3;
 									}
@@ -423,8 +412,7 @@ namespace ExchangeMailBoxRecovery
 						{
 							// When the caller asks, the "?=" that ends an encoded word is dropped
 							// instead of copied.
-							bool flag3 = skipEncodedWordEnd && bytes[i + 1] == 61;
-							if (flag3)
+							if (skipEncodedWordEnd && bytes[i + 1] == 61)
 							{
 								i += 2;
 							}
@@ -448,8 +436,7 @@ namespace ExchangeMailBoxRecovery
 			}
 			string text = string.Empty;
 			int k = num - start;
-			bool flag = k > 0;
-			if (flag)
+			if (k > 0)
 			{
 				// Only the compacted part from start to num is decoded with the given encoding. If
 				// nothing was written, the result is an empty string.
@@ -605,8 +592,7 @@ namespace ExchangeMailBoxRecovery
 					{
 						ExMailBoxFolderTreeClass current = enumerator.Current;
 						TreeNode folderTreeNode = current.FolderTreeNode;
-						bool flag = folderTreeView.SelectedNode == folderTreeNode;
-						if (flag)
+						if (folderTreeView.SelectedNode == folderTreeNode)
 						{
 							current.CLSTYPE.ToString();
 							current.FOLDER_NAME.ToString().ToLower();
@@ -618,8 +604,7 @@ namespace ExchangeMailBoxRecovery
 				messageListView.ClearObjects();
 				// A folder's headers are loaded once. Later selections reuse the list stored on
 				// the folder.
-				bool flag2 = selectedFolder.MessageHeaderList == null;
-				if (flag2)
+				if (selectedFolder.MessageHeaderList == null)
 				{
 					LoadFolderMessageHeaders(selectedFolder);
 				}

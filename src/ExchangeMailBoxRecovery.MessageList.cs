@@ -253,8 +253,7 @@ namespace ExchangeMailBoxRecovery
                     ikversion = 2003;
                 }
 
-                string Path = getVerFolderFilter(ikversion, "ipf.note");
-                FillFilesListView(ikversion, Path, s);
+                FillFilesListView(ikversion, getVerFolderFilter(ikversion, "ipf.note"), s);
 
             }
             catch (Exception)
@@ -273,8 +272,7 @@ namespace ExchangeMailBoxRecovery
             ExMailBoxFolderTreeClass r = new ExMailBoxFolderTreeClass();
             foreach (ExMailBoxFolderTreeClass x in mailboxFolderList)
             {
-                TreeNode tn = x.FolderTreeNode;
-                if (tn == o)
+                if (x.FolderTreeNode == o)
                 {
                     r = x;
                     break;
@@ -455,8 +453,7 @@ namespace ExchangeMailBoxRecovery
                     szTopParentName2 = L_TopParentString;
 
 
-                    string Path = getVerFolderFilter(ikversion, "ipm.contact");
-                    szTopParentName = GetTopParentString(local_vol_folder, ikversion, Path);
+                    szTopParentName = GetTopParentString(local_vol_folder, ikversion, getVerFolderFilter(ikversion, "ipm.contact"));
 
 
                 }
@@ -482,8 +479,7 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string ReplaceString(String data, String strToMatch, String strWithReplace)
         {
-            data = System.Text.RegularExpressions.Regex.Replace(data, strToMatch, strWithReplace, RegexOptions.IgnoreCase);
-            return data;
+            return System.Text.RegularExpressions.Regex.Replace(data, strToMatch, strWithReplace, RegexOptions.IgnoreCase);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,8 +537,7 @@ namespace ExchangeMailBoxRecovery
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MessagePreviewWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            string msgnum = e.Argument.ToString();
-            ShowMessagePreview(msgnum);
+            ShowMessagePreview(e.Argument.ToString());
         }
 
         #region Form load
@@ -577,7 +572,7 @@ namespace ExchangeMailBoxRecovery
         {
             try
             {
-                string s = Convert.ToString(getOutlookInstallPath()).Trim();
+                string s = getOutlookInstallPath().Trim();
                 // Only paths that contain "Common Files" are redirected. The local "temp_outlook"
                 // folder is used only when both IO_FileRename calls for the MAPI file
                 // that is present succeed. In every other case the path is returned unchanged, and

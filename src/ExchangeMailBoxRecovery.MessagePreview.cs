@@ -107,10 +107,8 @@ namespace ExchangeMailBoxRecovery
                     string itemFile = "";
                     if (messageHeader.MessageBody != null)
                     {
-                        ExMailBodyClass messageBody = new ExMailBodyClass();
-                        // The new instance is replaced at once, so messageBody refers to the same
-                        // object stored on the header.
-                        messageBody = messageHeader.MessageBody;
+                        // messageBody refers to the same object stored on the header.
+                        ExMailBodyClass messageBody = messageHeader.MessageBody;
                         // The message type chooses the temp file name for the body, so one type
                         // gets its own name and every other type shares the second name.
                         if (messageBody.MessageType == cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(208168))

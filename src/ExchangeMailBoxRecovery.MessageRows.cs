@@ -247,8 +247,7 @@ namespace ExchangeMailBoxRecovery
         private string RegexFrom(string EmailAdd, string Pattern)
         {
             Regex regex = new Regex(Pattern);
-            string str = regex.Match(EmailAdd).Groups[1].ToString();
-            return str;
+            return regex.Match(EmailAdd).Groups[1].ToString();
         }
 
         /// <summary>
@@ -523,8 +522,7 @@ namespace ExchangeMailBoxRecovery
                 // markers. Other text is returned unchanged.
                 if ((s.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216996))) || (s.ToLower().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(217012))))
                 {
-                    var rtfStripped = RichTextStripper.StripRichTextFormat(s);
-                    return rtfStripped;
+                    return RichTextStripper.StripRichTextFormat(s);
                 }
                 else
                 {

@@ -29,7 +29,7 @@ namespace ExchangeMailBoxRecovery
                             if (strTmpLine.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) && strTmpLine.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                             {
                                 string[] blocks = strTmpLine.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842) }, StringSplitOptions.None);
-                                string sIn = strTmpLine.ToString();
+                                string sIn = strTmpLine;
                                 // The cleaned copy sIn is not read again, so this call matters
                                 // only for any side effect CleanSpecialCharacters may have.
                                 CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
@@ -183,7 +183,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     iEnd = listBlocks.Count;
                 }
-                foreach (string block in listBlocks.ToArray())
+                foreach (string strTmp in listBlocks.ToArray())
                 {
                     i++;
                     if (i > iStart)
@@ -192,9 +192,7 @@ namespace ExchangeMailBoxRecovery
                         {
                             break;
                         }
-                        string strTmp = string.Empty;
                         string strBlock = string.Empty;
-                        strTmp = block;
                         if (!strTmp.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216524)))
                         {
                             string[] blks = strTmp.Split(TextParsing.FieldSeparators, StringSplitOptions.RemoveEmptyEntries);
@@ -346,7 +344,7 @@ namespace ExchangeMailBoxRecovery
                             if (strTmp2.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206376)) && strTmp2.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318)))
                             {
                                 string[] blocks = strTmp2.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216614) }, StringSplitOptions.None);
-                                string sIn = strTmp2.ToString();
+                                string sIn = strTmp2;
                                 CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 foreach (string strTmp in blocks)
                                 {
@@ -449,7 +447,7 @@ namespace ExchangeMailBoxRecovery
                             // The first two pieces of the split are never checked.
                             if (iInsts > 2)
                             {
-                                string sIn = strTmpF.ToString();
+                                string sIn = strTmpF;
                                 CleanSpecialCharacters(ref sIn, specialCharacters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
                                 if (!sIn.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216626)) && sIn.Length >= 3)
                                 {

@@ -65,7 +65,7 @@ namespace ExchangeMailBoxRecovery
                         // The map holds a column index into values, stored as text. A stored index
                         // at or beyond values.Count throws, and the outer catch then returns
                         // whatever Content holds at that point.
-                        Content = values[Convert.ToInt32(value8001005)].ToString();
+                        Content = values[Convert.ToInt32(value8001005)];
                         if (!string.IsNullOrEmpty(Content))
                         {
                             string content = string.Empty;
@@ -92,7 +92,7 @@ namespace ExchangeMailBoxRecovery
                     if (htPRRecordNumber[EncodedStrings.Get(208074)] != null)
                     {
                         value8001006 = htPRRecordNumber[EncodedStrings.Get(208074)].ToString();
-                        Content = values[Convert.ToInt32(value8001006)].ToString();
+                        Content = values[Convert.ToInt32(value8001006)];
                         if (!string.IsNullOrEmpty(Content))
                         {
                             string content = string.Empty;
@@ -118,7 +118,7 @@ namespace ExchangeMailBoxRecovery
                     if (htPRRecordNumber[EncodedStrings.Get(208144)] != null)
                     {
                         value8001021 = htPRRecordNumber[EncodedStrings.Get(208144)].ToString();
-                        Content = values[Convert.ToInt32(value8001021)].ToString();
+                        Content = values[Convert.ToInt32(value8001021)];
                         // isUnicode is set before the content check, so any decoded body from this
                         // source below is read as UTF-16.
                         isUnicode = true;
@@ -184,7 +184,7 @@ namespace ExchangeMailBoxRecovery
                         value80001005 = htPRRecordNumber[EncodedStrings.Get(215168)].ToString();
                         // This is the only place secondaryValue is set. It stays empty unless this
                         // property is in the map.
-                        secondaryValue = values[Convert.ToInt32(value80001005)].ToString();
+                        secondaryValue = values[Convert.ToInt32(value80001005)];
                     }
                     // Runs only when none of the three body sources above produced a non-empty
                     // body and EX did not already carry one. Its text comes from EX.szTempBody,

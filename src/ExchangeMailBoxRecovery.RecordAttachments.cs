@@ -82,20 +82,20 @@ namespace ExchangeMailBoxRecovery
                     is2010Layout = true;
                 }
 
-                Convert.ToString(getOutlookInstallPath()).Trim();
+                getOutlookInstallPath().Trim();
                 // If AttachEdbDatabase returns false, CloseEdbDatabase runs. The short sleeps with DoEvents let
                 // the form repaint between steps. OnDatabaseHeaderWriteFailed runs only when writing the header
                 // bytes failed.
                 if (!AttachEdbDatabase(edbFilePath, edbPageSize, edbFileSize))
                 {
                     CloseEdbDatabase();
-                    Thread.Sleep(0x64);
+                    Thread.Sleep(100);
                     Application.DoEvents();
                     if (!status)
                     {
                         OnDatabaseHeaderWriteFailed(edbFilePath);
                     }
-                    Thread.Sleep(0x64);
+                    Thread.Sleep(100);
                     Application.DoEvents();
                 }
                 // This builds a lowercase-keyed map of table names. The first spelling seen for a
@@ -210,7 +210,7 @@ namespace ExchangeMailBoxRecovery
                                 atdata = atdata + @"\";
                             }
 
-                            string filepath = ReadAttachmentRecord(tableName, atdata.ToString());
+                            string filepath = ReadAttachmentRecord(tableName, atdata);
                             
                             // If the first lookup finds nothing, the lookup is retried with
                             // leading 'f' characters trimmed. A result shorter than 16 characters
@@ -223,11 +223,10 @@ namespace ExchangeMailBoxRecovery
                                 {
                                     atdata = atdata + @"\";
                                 }
-                                filepath = ReadAttachmentRecord(tableName, atdata.ToString());
+                                filepath = ReadAttachmentRecord(tableName, atdata);
                             }
                             
-                            List<string> parts = new List<string>();
-                            parts = SplitOnSeparator(filepath, str, false);
+                            List<string> parts = SplitOnSeparator(filepath, str, false);
                             // At least two parts are needed: parts[0] holds the data and parts[1]
                             // holds the file name.
                             if (parts.Count >= 2)
@@ -488,7 +487,7 @@ namespace ExchangeMailBoxRecovery
                             }
 
                             string attachmentName = "";
-                            byte[] dataBytes = ReadAttachmentContent(tableName, atdata.ToString(), ref attachmentName);
+                            byte[] dataBytes = ReadAttachmentContent(tableName, atdata, ref attachmentName);
                             // A null result means nothing was found, so the lookup is retried with
                             // leading 'f' characters stripped. A key shortened below 16 characters
                             // gets a trailing backslash, as in the first attempt.
@@ -501,7 +500,7 @@ namespace ExchangeMailBoxRecovery
                                     atdata = atdata + @"\";
                                 }
                                 attachmentName = "";
-                                dataBytes = ReadAttachmentContent(tableName, atdata.ToString(), ref attachmentName);
+                                dataBytes = ReadAttachmentContent(tableName, atdata, ref attachmentName);
                             }
 
                             if (!string.IsNullOrEmpty(attachmentName))
@@ -830,8 +829,7 @@ namespace ExchangeMailBoxRecovery
                 if (emailBodyData.Length > 0)
                 {
                     string separator = cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(207644);
-                    List<string> cachedeleted = new List<string>();
-                    cachedeleted = SplitOnSeparator(emailBodyData, separator, false);
+                    List<string> cachedeleted = SplitOnSeparator(emailBodyData, separator, false);
 
                     if (cachedeleted.Count > 0)
                     {
@@ -882,7 +880,7 @@ namespace ExchangeMailBoxRecovery
                 
                 // OpenOrCreate creates the file if it is missing, so a wrong path still produces a
                 // file containing only these bytes.
-                FileStream fs = (File.Open(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite));
+                FileStream fs = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
                 if (fs != null)
                 {
                     BinaryWriter writeBinary = new BinaryWriter(fs);

@@ -134,15 +134,13 @@ namespace ExchangeMailBoxRecovery
                         // members rather than inline literals, so they are whatever those members
                         // hold at call time; if either member is null, null is returned here,
                         // which is the only path that can hand back null.
-                        var    by = sortedFolderNames;
-                        return by;
+                        return sortedFolderNames;
                     }
                     if (tableName.ToLower() == Strings.dwASLo7YBS(4676).ToLower())
                     {
                         // Same as above: this result depends on the current value of draftsFolderNames,
                         // not on a fixed list, and is passed back as is without a null check.
-                        var cb = draftsFolderNames;
-                        return cb;
+                        return draftsFolderNames;
                     }
                     if (tableName.ToLower() == Strings.dwASLo7YBS(213592).ToLower())
                     {

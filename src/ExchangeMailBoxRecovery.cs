@@ -220,7 +220,7 @@ namespace ExchangeMailBoxRecovery
             {
                 // components can be null when the form holds no designer components that need
                 // disposal. Disposing it also disposes every component added to it.
-                if ((this.components != null))
+                if (this.components != null)
                 {
                     this.components.Dispose();
                 }
