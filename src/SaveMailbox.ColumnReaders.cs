@@ -53,7 +53,7 @@ namespace ExchangeMailBoxRecovery
                                             {
                                                 // Only the requested name is trimmed; both sides are
                                                 // lowercased, so " Foo" matches column "foo".
-                                                string columnName = column.Name.ToString().ToLower(), requestedName = name.Trim().ToLower();
+                                                string columnName = column.Name.ToLower(), requestedName = name.Trim().ToLower();
                                                 {
                                                     if (requestedName == columnName)
                                                     {
@@ -146,7 +146,7 @@ namespace ExchangeMailBoxRecovery
                                                                             {
                                                                                 textReader.GetItemNumberObj = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206676);
-                                                                                textReader.encoding = (int)column.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)column.Cp);
+                                                                                textReader.encoding = column.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding((int)column.Cp);
                                                                                 // The name comparison here is exact and
                                                                                 // case-sensitive, while the request match above
                                                                                 // ignores case and surrounding spaces.
@@ -165,7 +165,7 @@ namespace ExchangeMailBoxRecovery
                                                                             {
                                                                                 longTextReader.GetItemNumberObj = reader;
                                                                                 columnEntry.type = StringDecoder.Decode(206688);
-                                                                                longTextReader.encoding = (int)column.Cp == 1200 ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding((int)column.Cp);
+                                                                                longTextReader.encoding = column.Cp == JET_CP.Unicode ? System.Text.Encoding.Unicode : System.Text.Encoding.GetEncoding((int)column.Cp);
                                                                                 if (column.Name == StringDecoder.Decode(203418))
                                                                                 {
                                                                                     columnReaders.Add(reader.RetriveColumnAsByteArray);
@@ -246,7 +246,7 @@ namespace ExchangeMailBoxRecovery
                                                                             else if (exchangeVersion == 2007) columnReaders.Add(reader.RetrieveColumnAsBigInt);
                                                                             else columnReaders.Add(reader.RetrieveColumnAsInt32_New);
                                                                         }
-                                                                        else if (column.Name == StringDecoder.Decode(207058) || column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207072) || column.Name == StringDecoder.Decode(5518) || column.Name == StringDecoder.Decode(207086) || column.Name == StringDecoder.Decode(206852) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206810) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206724) || column.Name == StringDecoder.Decode(5740) || column.Name == StringDecoder.Decode(202740) || column.Name == StringDecoder.Decode(207114) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142) || column.Name == StringDecoder.Decode(203326) || column.Name == StringDecoder.Decode(207156) || column.Name == StringDecoder.Decode(207170) || column.Name == StringDecoder.Decode(207180) || column.Name == StringDecoder.Decode(207194) || column.Name == StringDecoder.Decode(203458) || column.Name == StringDecoder.Decode(207208) || column.Name == StringDecoder.Decode(5666) || column.Name == StringDecoder.Decode(5740) || (column.Name == StringDecoder.Decode(5940) && extendedColumns != false))
+                                                                        else if (column.Name == StringDecoder.Decode(207058) || column.Name == StringDecoder.Decode(203444) || column.Name == StringDecoder.Decode(207072) || column.Name == StringDecoder.Decode(5518) || column.Name == StringDecoder.Decode(207086) || column.Name == StringDecoder.Decode(206852) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206810) || column.Name == StringDecoder.Decode(207100) || column.Name == StringDecoder.Decode(206824) || column.Name == StringDecoder.Decode(206724) || column.Name == StringDecoder.Decode(5740) || column.Name == StringDecoder.Decode(202740) || column.Name == StringDecoder.Decode(207114) || column.Name == StringDecoder.Decode(207128) || column.Name == StringDecoder.Decode(207142) || column.Name == StringDecoder.Decode(203326) || column.Name == StringDecoder.Decode(207156) || column.Name == StringDecoder.Decode(207170) || column.Name == StringDecoder.Decode(207180) || column.Name == StringDecoder.Decode(207194) || column.Name == StringDecoder.Decode(203458) || column.Name == StringDecoder.Decode(207208) || column.Name == StringDecoder.Decode(5666) || column.Name == StringDecoder.Decode(5740) || (column.Name == StringDecoder.Decode(5940) && extendedColumns))
                                                                             columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                         else columnReaders.Add(reader.RetrieveColumnAsStringNoPro);
                                                                     }
@@ -277,7 +277,7 @@ namespace ExchangeMailBoxRecovery
                                 // Entries are created for every table column, but only matched
                                 // ones have ColumnName set, so unmatched columns are never
                                 // recorded.
-                                if (columnEntry != null && !(columnEntry.ColumnName == "") && columnEntry.ColumnName != null) lstSetColumnName.Add(columnEntry);
+                                if (columnEntry != null && columnEntry.ColumnName != "" && columnEntry.ColumnName != null) lstSetColumnName.Add(columnEntry);
                             }
                         }
                     }

@@ -254,7 +254,7 @@ namespace ExchangeMailBoxRecovery
                                 op = new ExMailHeaderClass();
                                 op.szNo = aYjYGjQGem;
                                 op.szAttachment = _szAttachment;
-                                op.szItemSize = parse[szMsgItemSize].ToString();
+                                op.szItemSize = parse[szMsgItemSize];
                                 op.szSeekKey = parse[szSeekKey];
                                 op.szDomainMail = "";
                                 op.szType = parse[szMsgType];
@@ -594,8 +594,7 @@ namespace ExchangeMailBoxRecovery
                 Hashtable htbl1 = new Hashtable();
                 if (folderType == "Message")
                 {
-                    string[] Column_Names = messageColumnNames;
-                    BuildColumnReaders(lsession, EsentdbID, messageTableName, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    BuildColumnReaders(lsession, EsentdbID, messageTableName, messageColumnNames, ref headerstoquery, ref tableobj, ref htbl1, false);
                     if (headerstoquery.Count > 0)
                     {
                         // A new list is made for every folder instead of clearing the old one, so
@@ -611,9 +610,7 @@ namespace ExchangeMailBoxRecovery
                 }
                 else
                 {
-                    string[] Column_Names = GetColumnNames(folderType);
-
-                    BuildColumnReaders(lsession, EsentdbID, messageTableName, Column_Names, ref headerstoquery, ref tableobj, ref htbl1, false);
+                    BuildColumnReaders(lsession, EsentdbID, messageTableName, GetColumnNames(folderType), ref headerstoquery, ref tableobj, ref htbl1, false);
 
                     if (headerstoquery.Count > 0)
                     {
@@ -661,18 +658,15 @@ namespace ExchangeMailBoxRecovery
                 if (tableName == "Inbox" || tableName == "DeletedItems")
                 {
 
-                    string[] templateColumns = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance",
+                    szSQLColumn = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance",
                                                              "Attachment","ConversationId","Ancestor","ContentIndex","ContentLength","ContentTag","IdNoseeing",
                                                              "NoAttachSeekkey", "ReceivedByEmailAddress","ReceivedByEmailType" };
-                    szSQLColumn = templateColumns;
                 }
                 else if (tableName == "Messages")
                 {
-                    string[] templateColumns = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance", "SubmitDate",
+                    szSQLColumn = new String[]{"ParentId", "Size", "DateSent", "DateReceived", "Importance", "SubmitDate",
                                                              "Attachment","ConversationId","Ancestor","NewItem","ContentLength","ContentTag","IdNoseeing",
                                                              "NoAttachSeekkey", "ReceivedByEmailAddress" };
-
-                    szSQLColumn = templateColumns;
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace ExchangeMailBoxRecovery
                     }
                     else
                     {
-                        byte[] b_filetime = TextParsing.HexToBytes(sVal.ToString());
+                        byte[] b_filetime = TextParsing.HexToBytes(sVal);
 
                         if (b_filetime.Length == 8)
                         {
@@ -408,16 +408,13 @@ namespace ExchangeMailBoxRecovery
 
             Regex RegexObj1 = new Regex(Regex_);
             Match MatchResult1 = RegexObj1.Match(Html_);
-            string InnnerValue = MatchResult1.Groups[1].ToString();
-
-            return InnnerValue;
+            return MatchResult1.Groups[1].ToString();
 
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private string RegexReplaceIgnoreCase(string Html_, string Regex_, string toReplace_)
         {
-            Html_ = Regex.Replace(Html_, Regex_, toReplace_, RegexOptions.IgnoreCase);
-            return Html_;
+            return Regex.Replace(Html_, Regex_, toReplace_, RegexOptions.IgnoreCase);
         }
 
         #endregion

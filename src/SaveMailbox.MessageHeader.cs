@@ -18,7 +18,7 @@ public partial class SaveMailbox : Form
 		{
 			string decodedText = "";
 			// If the second part is blank and a third exists, the third part is decoded instead.
-			if (string.IsNullOrEmpty(parts[1].ToString().Trim()) && parts.Length > 2)
+			if (string.IsNullOrEmpty(parts[1].Trim()) && parts.Length > 2)
 			{
 				ToUtf8ByteChars(ref decodedText, parts[2], false);
 			}
@@ -34,16 +34,15 @@ public partial class SaveMailbox : Form
 				cleanedFrom = "";
 			}
 			fromName = cleanedFrom;
-			string sourceText = decodedText;
 			// A one-element char array holds '\0', so the decoded text is split on NUL characters
 			// and empty runs are dropped.
 			char[] separators = new char[1];
-			string[] tokens = sourceText.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+			string[] tokens = decodedText.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 			if (tokens.Length >= 3)
 			{
-				if ((string.IsNullOrEmpty(currentFrom.ToString()) && currentFrom.ToString().Length < 2) || !currentFrom.ToString().Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
+				if ((string.IsNullOrEmpty(currentFrom) && currentFrom.Length < 2) || !currentFrom.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
 				{
-					string candidate = tokens[tokens.Length - 1].ToString();
+					string candidate = tokens[tokens.Length - 1];
 					removeSpecialCharater(ref candidate, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 					if (!candidate.Contains(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206412)))
 					{
@@ -52,14 +51,14 @@ public partial class SaveMailbox : Form
 						// wins. With 3 tokens it visits tokens[1] and then tokens[0].
 						for (int index = 2; index <= tokens.Length; index++)
 						{
-							string token = tokens[tokens.Length - index].ToString();
+							string token = tokens[tokens.Length - index];
 							removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 							if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 							{
-								int position = tokens[tokens.Length - index].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
+								int position = tokens[tokens.Length - index].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(205786));
 								if (position >= 0)
 								{
-									token = tokens[tokens.Length - index].ToString().Substring(position + 1);
+									token = tokens[tokens.Length - index].Substring(position + 1);
 									removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 									if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 									{
@@ -68,10 +67,10 @@ public partial class SaveMailbox : Form
 								}
 								else
 								{
-									position = tokens[tokens.Length - index].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
+									position = tokens[tokens.Length - index].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206154));
 									if (position >= 0)
 									{
-										token = tokens[tokens.Length - index].ToString().Substring(position + 1);
+										token = tokens[tokens.Length - index].Substring(position + 1);
 										removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 										if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 										{
@@ -80,10 +79,10 @@ public partial class SaveMailbox : Form
 									}
 									else
 									{
-										position = tokens[tokens.Length - index].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
+										position = tokens[tokens.Length - index].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206142));
 										if (position >= 0)
 										{
-											token = tokens[tokens.Length - index].ToString().Substring(position + 1);
+											token = tokens[tokens.Length - index].Substring(position + 1);
 											removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 											if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 											{
@@ -92,10 +91,10 @@ public partial class SaveMailbox : Form
 										}
 										else
 										{
-											position = tokens[tokens.Length - index].ToString().IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
+											position = tokens[tokens.Length - index].IndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213890));
 											if (position >= 0)
 											{
-												token = tokens[tokens.Length - index].ToString().Substring(position + 1);
+												token = tokens[tokens.Length - index].Substring(position + 1);
 												removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 												if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 												{
@@ -107,7 +106,7 @@ public partial class SaveMailbox : Form
 												position = candidate.ToLower().LastIndexOf(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832));
 												if (position >= 0)
 												{
-													token = candidate.ToString().Substring(position + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length);
+													token = candidate.Substring(position + cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213832).Length);
 													removeSpecialCharater(ref token, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 													if ((token.ToLower() != cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213788)) && (token.Length >= 3))
 													{
@@ -143,9 +142,9 @@ public partial class SaveMailbox : Form
 				}
 				// This runs only when no ISP value was supplied. The second NUL-separated token is
 				// then used as the sender ISP.
-				if (string.IsNullOrEmpty(currentFromIsp.ToString()) && currentFromIsp.ToString().Length < 2)
+				if (string.IsNullOrEmpty(currentFromIsp) && currentFromIsp.Length < 2)
 				{
-					string ispToken = tokens[1].ToString();
+					string ispToken = tokens[1];
 					removeSpecialCharater(ref ispToken, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 					fromIsp = ispToken;
 				}
@@ -288,8 +287,7 @@ public partial class SaveMailbox : Form
 												part = part.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 												if ((part.Length > 8) && part.Contains(marker))
 												{
-													string address = part;
-													address = address.Trim();
+													string address = part.Trim();
 													address = address.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286), "");
 													address = address.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213868), "");
 													address = address.TrimStart(new char[]
@@ -380,10 +378,10 @@ public partial class SaveMailbox : Form
 				fromIspIndex = 7;
 				subjectIndex = 8;
 				sentDateIndex = 9;
-				unknownDateIndex = 0xA;
-				dateIndex = 0xB;
-				priorityIndex = 0xC;
-				unreadIndex = 0xD;
+				unknownDateIndex = 10;
+				dateIndex = 11;
+				priorityIndex = 12;
+				unreadIndex = 13;
 			}
 			string recipients = "";
 			// Rows with fewer than 10 values, or whose type value ContainsKeyword accepts, are skipped
@@ -407,7 +405,7 @@ public partial class SaveMailbox : Form
 					// Stored sizes are in bytes and are shown in KB with integer division. Any
 					// non-zero size under 1024 rounds up to 1 so small items never show as 0: 500
 					// gives 1, 1500 gives 1, 2048 gives 2. A size of 0 stays 0.
-					sizeInKb = Convert.ToInt32(values[sizeIndex].ToString());
+					sizeInKb = Convert.ToInt32(values[sizeIndex]);
 					if ((sizeInKb < 1024) && (sizeInKb != 0))
 					{
 						sizeInKb = 1;
@@ -420,7 +418,7 @@ public partial class SaveMailbox : Form
 				string propertyText = "";
 				if (!string.IsNullOrEmpty(values[seekKeyIndex].ToString()))
 				{
-					string seekKey = values[seekKeyIndex].ToString();
+					string seekKey = values[seekKeyIndex];
 					byte[] keyBytes = new byte[8];
 					List<Func<JET_SESID, JET_TABLEID, string>> columnReaders = new List<Func<JET_SESID, JET_TABLEID, string>>();
 					object columnState = null;
@@ -737,7 +735,7 @@ public partial class SaveMailbox : Form
 					// A binary value is turned into bytes and must be exactly 8 long. It is read
 					// with BitConverter, in machine byte order, and taken as UTC. Any other
 					// length, or any parse failure, gives an empty string.
-					byte[] bytes = TextParsing.HexToBytes(value.ToString());
+					byte[] bytes = TextParsing.HexToBytes(value);
 					if (bytes.Length == 8)
 					{
 						result = DateTime.FromFileTimeUtc(BitConverter.ToInt64(bytes, 0)).ToString();

@@ -43,8 +43,8 @@ namespace ExchangeMailBoxRecovery
                 if (!string.IsNullOrEmpty(folderIdHex))
                 {
                     Convert.ToInt32(myTreeClass.seq_no);
-                    string clstype = myTreeClass.CLSTYPE.ToString().ToLower();
-                    if (string.IsNullOrEmpty(clstype)) { clstype = myTreeClass.FOLDER_NAME.ToString().ToLower(); }
+                    string clstype = myTreeClass.CLSTYPE.ToLower();
+                    if (string.IsNullOrEmpty(clstype)) { clstype = myTreeClass.FOLDER_NAME.ToLower(); }
                     // For every version except 2013, an ID longer than 16 characters loses its
                     // first three characters. For example, a 19-character ID becomes 16
                     // characters. IDs of 16 characters or fewer are left as they are.
@@ -59,7 +59,7 @@ namespace ExchangeMailBoxRecovery
                     // LoadFolderHeaders.
                     if (version == 2013)
                     {
-                        mailboxid = myTreeClass.MailBoxID.ToString().ToLower();
+                        mailboxid = myTreeClass.MailBoxID.ToLower();
                         string folderpath1 = ResolveTableName(mailboxid, version, tableNamePrefix);
                         fullfolderpath = folderpath1;
                         bodyTableName = folderpath1;
@@ -160,8 +160,7 @@ namespace ExchangeMailBoxRecovery
                                         {
                                             a = Name[0];
                                             b = Name[1];
-                                            string cleaned = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
-                                            b = cleaned;
+                                            b = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
                                         }
                                         // When name and cleaned address match, the same text fills
                                         // both fields.
@@ -208,8 +207,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         a = Name[0];
                                         b = Name[1];
-                                        string cleaned = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
-                                        b = cleaned;
+                                        b = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
                                     }
                                     if (a == b)
                                     { me.From.Add(new MailboxAddress(a, a)); }
@@ -249,8 +247,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         x = Name[0];
                                         y = Name[1];
-                                        string cleaned = y.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
-                                        y = cleaned;
+                                        y = y.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
                                     }
                                     if (x == y)
                                     { me.Cc.Add(new MailboxAddress(x, x)); }
@@ -289,8 +286,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         a = Name[0];
                                         b = Name[1];
-                                        string cleaned = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
-                                        b = cleaned;
+                                        b = b.Replace(cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(206318), cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(1286));
                                     }
                                     if (a == b)
                                     { me.Bcc.Add(new MailboxAddress(a, a)); }
@@ -637,8 +633,7 @@ namespace ExchangeMailBoxRecovery
                                     MimeEntity data1 = mailDocument.MimeEntities[i];
                                     if (data1.Data != null)
                                     {
-                                        byte[] data = data1.Data;
-                                        eItem.SetBodyContent(ReadFully(data), Aspose.Email.Outlook.BodyContentType.PlainText);
+                                        eItem.SetBodyContent(ReadFully(data1.Data), Aspose.Email.Outlook.BodyContentType.PlainText);
                                     }
                                 }
                             }
@@ -718,8 +713,7 @@ namespace ExchangeMailBoxRecovery
                                     MimeEntity mimeEntity = mailDocument.MimeEntities[i];
                                     if (mimeEntity.Data != null)
                                     {
-                                        byte[] data = mimeEntity.Data;
-                                        msg.SetBodyContent(ReadFully(data), Aspose.Email.Outlook.BodyContentType.PlainText);
+                                        msg.SetBodyContent(ReadFully(mimeEntity.Data), Aspose.Email.Outlook.BodyContentType.PlainText);
                                     }
                                 }
                             }

@@ -152,7 +152,7 @@ namespace ExchangeMailBoxRecovery
                                     {
                                         string[] dupToArry = matchForTo.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(216614) }, StringSplitOptions.None);
 
-                                        string strOrigMatch = matchForTo.ToString();
+                                        string strOrigMatch = matchForTo;
                                         removeSpecialCharater(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 
                                         foreach (string toStr in dupToArry)
@@ -180,7 +180,7 @@ namespace ExchangeMailBoxRecovery
                                                         {
                                                             toFinalStr = toFinalStr.Substring(lastIndexOfAt + 1);
                                                         }
-                                                        string strFinalStr = toFinalStr.ToString();
+                                                        string strFinalStr = toFinalStr;
                                                         // Repeatedly cuts at the current separator and keeps
                                                         // the last non-empty part, until no separator is
                                                         // left. Each pass leaves a shorter tail, which is
@@ -307,7 +307,7 @@ namespace ExchangeMailBoxRecovery
 
                                         string[] dupFromArry = matchFor.Split(new string[] { cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213842) }, StringSplitOptions.None);
 
-                                        string strOrigMatch = matchFor.ToString();
+                                        string strOrigMatch = matchFor;
                                         removeSpecialCharater(ref strOrigMatch, LstSpecialCharaters, "", cg7QiDlw6LxHmkOr9d.h3nKWheJhZoyRSsKrX.dwASLo7YBS(213800));
 
                                         foreach (string fromStr in dupFromArry)

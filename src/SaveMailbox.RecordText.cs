@@ -742,7 +742,7 @@ namespace ExchangeMailBoxRecovery
                                 // The first two split parts are skipped.
                                 if (recNumber > 2)
                                 {
-                                    string tmpStr2 = tmpStr.ToString();
+                                    string tmpStr2 = tmpStr;
                                     removeSpecialCharater(ref tmpStr2, LstSpecialCharaters, "", StringResources.StartLegacyExchange);
                                     if (!tmpStr2.Contains(StringResources.EndAddress) && tmpStr2.Length >= 3)
                                     {

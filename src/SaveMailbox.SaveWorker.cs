@@ -242,7 +242,7 @@ namespace ExchangeMailBoxRecovery
                             objSavingLogProgress.folder_path = tempFolderPath;
                             objSavingLogProgress.loaded_message_count = 0;
                             objSavingLogProgress.saved_message_count = 0;
-                            tempStorePath = g.FOLDER_NAME.ToString().ToLower();
+                            tempStorePath = g.FOLDER_NAME.ToLower();
 
                             mbfolder = g;
                             if (savingFormat == ".c_temp")

@@ -598,8 +598,7 @@ namespace ExchangeMailBoxRecovery
             {
                 if (exchVerint == 2013)
                 {
-                    string retVal = newtblname + tbl;
-                    message = retVal;
+                    message = newtblname + tbl;
                 }
                 else
                 {
@@ -710,8 +709,7 @@ namespace ExchangeMailBoxRecovery
             if (ba == null)
                 return null;
             // The bytes are decoded as UTF-16LE.
-            string hex = System.Text.Encoding.Unicode.GetString(ba);
-            return hex;
+            return System.Text.Encoding.Unicode.GetString(ba);
         }
         internal static string ByteArrayToUtf8String(byte[] ba)
         {
@@ -720,8 +718,7 @@ namespace ExchangeMailBoxRecovery
                 if (ba == null)
                     return null;
                 // Despite the name, the bytes are decoded as UTF-8, not as an ANSI code page.
-                string hex = System.Text.Encoding.UTF8.GetString(ba);
-                return hex;
+                return System.Text.Encoding.UTF8.GetString(ba);
             }
             catch
             {
