@@ -79,8 +79,6 @@ namespace ExchangeMailBoxRecovery
         // Column names of the mailbox table, for 2003 to 2010 and for 2013: an id and a name.
         private readonly string[] mailboxTableColumns = { "MailBoxID", "MailBoxName" };
         private readonly string[] mailboxTableColumns2013 = { "MailBoxID", "MailBoxName" };
-        // The 2013 message columns are the ones every layout reads.
-        private string[] messageColumns2013 => TypeBasedColumn(MagicNumbers.RootFolderId);
 
         /// <summary>The registry key and product id are set before anything reads them.</summary>
         private void InitializeFormSettings()

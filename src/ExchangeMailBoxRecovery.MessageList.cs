@@ -496,7 +496,7 @@ namespace ExchangeMailBoxRecovery
                 // with a string constant to choose which column set and logging routine to use.
                 if (MBXVersion == MagicNumbers.RootFolderId)
                 {
-                    string[] primaryCol = messageColumns2013;
+                    string[] primaryCol = this.TypeBasedColumn(MBXVersion);
                     BuildColumnReaders(sesid, jetDatabaseId, sFolderIdColumn, primaryCol, ref readColumns, ref dummy, ref colName, false);
                     if (readColumns.Count > 0)
                     {
