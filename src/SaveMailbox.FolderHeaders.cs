@@ -300,10 +300,9 @@ namespace ExchangeMailBoxRecovery
                                     op.BodyTableName = bodytablename;
                                     op.AttachmentTableName = attachtablename;
 
-                                    // The list and the grid are kept in step. LoadFolderHeaders
-                                    // later hands this list to the folder object.
+                                    // LoadFolderHeaders later hands this list to the folder
+                                    // object; the grid is the save log and keeps the folder rows.
                                     sMessagesHeaderList.Add(op);
-                                    LVwMailboxlist.AddObject(op);
 
 
                                 }
@@ -599,7 +598,6 @@ namespace ExchangeMailBoxRecovery
                     {
                         // A new list is made for every folder instead of clearing the old one, so
                         // a list already given to another folder object keeps its headers.
-                        if (sMessagesHeaderList.Count > 0) { this.LVwMailboxlist.ClearObjects(); }
                         sMessagesHeaderList = new List<ExMailHeaderClass>();
 
                         LoadMessageHeaders(messageTableName, folderIdHex, headerstoquery, folderType, lng, bodytablename, attachtablename, MAILBOX_DB_ID, current_dbpath, ref htbl1, parentidstr, bodytablestr, attachidtablestr, TreeFolderObj);

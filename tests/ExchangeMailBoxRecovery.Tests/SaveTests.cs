@@ -268,6 +268,8 @@ namespace ExchangeMailBoxRecovery.Tests
             Run unopened = Save(WithMessages(), true);
             Assert.Equal(3, unopened.Saved().Count(l => l.StartsWith("Subject: ")));
             Assert.Equal(opened.Pst, unopened.Pst);
+            // The log holds one row per checked folder, as when the folders were opened.
+            Assert.Equal(new[] { "Alice|/Calendar|1|1", "Alice|/Inbox|2|2", "Alice|/Inbox/Projects|0|0" }, unopened.Rows());
         }
     }
 }
